@@ -1,0 +1,55 @@
+namespace appWelriRa
+{
+    public partial class FormChannels : System.Windows.Forms.Form
+    {
+        private static string sMsg;
+
+        private void PreActivationSC()
+        {
+            try
+            {
+                // подготовительный шаг
+                iAddress = iSecondMRESensor;
+                iStartRegister = (int)nudRegisterMRE.Value;
+                iLengthOrValue = 0;
+
+                while (true)
+                {
+                    bAnswer = false;
+
+                    Command06_WriteRegister(nudValueMaxMRE);
+
+                    if (bAnswer)
+                    {
+                        bAnswer = false;
+
+                        break;
+                    }
+                }
+
+                // активация
+                iAddress = (int)nudAddressMRE.Value;
+                iStartRegister = (int)nudRegisterMRE.Value;
+                iLengthOrValue = (int) nudValueMinMRE.Value;
+
+                while (true)
+                {
+                    bAnswer = false;
+
+                    Command06_WriteRegister(nudValueMinMRE);
+
+                    if (bAnswer)
+                    {
+                        bAnswer = false;
+
+                        break;
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                sMsg = ex.ToString();
+            }
+        }
+    }
+}
