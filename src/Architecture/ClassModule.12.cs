@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
-using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Threading;
 using MySql.Data.MySqlClient;
@@ -13,14 +12,13 @@ using System.Net.NetworkInformation;
 using System.Media;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
-using Microsoft.Reporting.WinForms;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.Versioning;
 using System.Deployment.Application;
 
 namespace appWelriRa.Architecture
 {
-    class ClassModule
+    partial class ClassModule
     {
         public System.Media.SoundPlayer spCriticalStop = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Critical_Stop);
         public System.Media.SoundPlayer spSuccess = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Exclamation);
@@ -233,7 +231,7 @@ namespace appWelriRa.Architecture
         /// changes every later number.
         /// </summary>
         [Flags]
-        public enum IdentifyTable
+        public enum SaveTablesForSync
         {
             Systems = 1,
             Operators,
@@ -241,15 +239,15 @@ namespace appWelriRa.Architecture
             Locals,
             Trains,
             Cars,
-            UnitsComponentsAndSubComponents,
+            UnitsComponents,
             Activities,
             Users,
             Contacts,
-            Addresses,
+            AddressesBook,
             Telephones,
             ElectronicAddresses,
             StatusOfActivities,
-            NCM,
+            Configurations,
             TypesTelephones,
             TypesElectronicAddresses,
             CitiesStatesAndCountries,

@@ -5,7 +5,7 @@ namespace appWelriRa.Architecture {
     /// Holds the tool's settings under HKEY_CURRENT_USER\SOFTWARE\ELECTRON. Every method opens the
     /// key, acts on one or all values and closes it, so no handle is kept between calls.
     /// </summary>
-    class ClassModule {
+    partial class ClassModule {
 
         /// <summary>
         /// Writes the whole default set only when the key does not exist yet. If the key exists,

@@ -1,6 +1,5 @@
 using MySql.Data.MySqlClient;
 using appWelriRa.Architecture;
-using appWelriRa.View_Model;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,16 +2,9 @@ using System.Windows.Forms;
 using System;
 using System.Windows;
 using System.Data;
-using Microsoft.Reporting.WinForms;
 using MySql.Data.MySqlClient;
-using appWelriRa.Database;
-using appWelriRa.Entity;
-using appWelriRa.Model;
 using appWelriRa.Architecture;
-using AForge.Video.DirectShow;
-using AForge.Video;
 using System.Media;
-using appWelriRa.Views;
 
 namespace appWelriRa.Architecture
 {

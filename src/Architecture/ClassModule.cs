@@ -14,7 +14,7 @@ namespace appWelriRa.Architecture
     /// with no validation. It also has shared helpers for dialogs, hashing and seeding default
     /// settings under HKEY_CURRENT_USER.
     /// </summary>
-    class ClassModule
+    partial class ClassModule
     {
         #region Build-in Attributes
         int iIDActivity;
@@ -51,30 +51,15 @@ namespace appWelriRa.Architecture
         #endregion
 
         #region Serial Port Attributes
-        SerialPort mySerialPort;
         #endregion Serial Port Attributes
 
         #region Variable Attributes
-        string sProject;
-        string sSystem;
-        string sTrain;
-        string sCar;
-        string sDepot;
-        string sSystemItem;
-        string sCustomer;
-        string sSummaryFault;
-        string sFaulireCause;
-        string sServicePerformed;
-        string sAction;
-        int iSerialNumber;
         #endregion Variable Attributes
 
         #region Variable Object Testing
-        int iIDTpEquipment;
         #endregion Variable Object Testing
 
         #region Message Attributes
-        string sMsg;
 
         #endregion Message Attributes
 
