@@ -10,7 +10,6 @@ namespace appWelriRa
     public partial class FormChannels : Form
     {
         //   Declaração global da porta Serial
-        static SerialPort mySerialPort = new SerialPort();
 
 
         private void ProcedureAutomaticSensorsCalibration(int iSenMM, ushort uiOriginalValue)

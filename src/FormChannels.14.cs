@@ -139,7 +139,7 @@ namespace appWelriRa
             // Relatório em Português
             FormProductionTestReport_01 newMDI = new FormProductionTestReport_01();
             newMDI.DT = dt;
-            newMDI.ILanguage = Convert.ToInt16(readRegistry("LanguageNumberTIIE"));
+            newMDI.ILanguage = Convert.ToInt16(cm.readRegistry("LanguageNumberTIIE"));
             newMDI.DCalibragem = dCalibragem;
             newMDI.SVersaoFirmware = (sVersaoFirmware == null) ? " " : sVersaoFirmware;
             newMDI.INumeroSerie = iSerialNumber;

@@ -12,9 +12,7 @@ namespace appWelriRa
 {
     public partial class FormChannels : Form
     {
-        static System.IO.Ports.SerialPort mySerialPort;
 
-        static string sMsg;
 
 
         #region ExecutedInLoadOrClosingOfForm :

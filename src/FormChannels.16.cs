@@ -1,5 +1,3 @@
-using AForge.Video;
-using AForge.Video.DirectShow;
 using MySql.Data.MySqlClient;
 using Renci.SshNet;
 using Renci.SshNet.Common;

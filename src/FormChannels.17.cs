@@ -9,9 +9,7 @@ namespace appWelriRa
     public partial class FormChannels : Form
     {
         #region Atributos
-        private static SerialPort mySerialPort;
         private static byte[] bNumber = new byte[1];
-        private static string sMsg;
         #endregion
 
         #region Eventos

@@ -12,8 +12,6 @@ using MySql.Data.MySqlClient;  //to aspirated connection
 using MySql.Data;
 using Renci.SshNet;
 using System.Drawing.Imaging;
-using AForge.Video;
-using AForge.Video.DirectShow;
 using wpfUserControls;              //my user controls for WFP
 using System.Windows.Forms.Integration;
 /*==================================================================================================================================*/

@@ -2,7 +2,6 @@ namespace appWelriRa
 {
     public partial class FormChannels : System.Windows.Forms.Form
     {
-        private static string sMsg;
 
         private void PreActivationSC()
         {

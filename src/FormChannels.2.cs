@@ -379,7 +379,7 @@ namespace appWelriRa
                 }
             }
         }
-        string mTR(string sStr) { return cm.mTranslate(sStr); }
+        string MTR(string sStr) { return cm.mTranslate(sStr); }
         /// <summary>
         /// Only the middle argument, plus the fourth in the overload, goes through translation. The
         /// other parts are joined around it unchanged.

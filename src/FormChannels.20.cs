@@ -4,12 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using AForge.Video;
-using AForge.Video.DirectShow;
 using appWelriRa.Properties;
-using srCommon.ePLC;
-using srCommon.Settings;
-using wpfUseControls;
 
 namespace appWelriRa
 {

@@ -21,7 +21,6 @@ namespace appWelriRa
         private static SerialPort mySerialPort = new SerialPort();
 
         // Used to store the last RX/TX byte 
-        private static byte[] bNumber = new byte[ 1 ];
    
         #region Variable Declarations
 

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using appTestForEasy;
 
 #endregion
 
@@ -40,7 +39,7 @@ namespace appWelriRa
                 // only on the first tick.
                 bOpacity = false;
                 this.Location = new Point(0, 0);
-                makeAppear();
+                FormMain.makeAppear(this);
             }
 
             //Sintonize Canvas to Camera
@@ -1184,13 +1183,13 @@ namespace appWelriRa
                                                                 using (FormProductionTestReport_01 frm = new FormProductionTestReport_01())
                                                                 {
                                                                     //Send id test for frm report card
-                                                                    if (this.iIDTpEquipment == this.iEQUIPMENT_EP3)
+                                                                    if (this.iIDTpEquipment == iEQUIPMENT_EP3)
                                                                     {
                                                                         //Read from database
                                                                         DataSet dataSet = cp.ViewData_ProductionEP3Last(iSerialNumber);
                                                                         dt = dataSet.Tables["ProductionEP3Last"];
                                                                     }
-                                                                    if (this.iIDTpEquipment == this.iEQUIPMENT_EP4)
+                                                                    if (this.iIDTpEquipment == iEQUIPMENT_EP4)
                                                                     {
                                                                         //Read from database
                                                                         DataSet dataSet = cp.ViewData_ProductionEP4Last(iSerialNumber);
@@ -1203,9 +1202,9 @@ namespace appWelriRa
                                                                     // next tick.
                                                                     if (dt.Rows.Count == 0)
                                                                     {
-                                                                        this.sMsg = "     " + this.mTR("ContacteDesenvolvedor") + "     " + Environment.NewLine + Environment.NewLine;
-                                                                        this.sMsg += "    Por favor, não faça mais nenhuma operação.";
-                                                                        MessageBox.Show(sMsg, this.mTR("Atencao") + "...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                                                        sMsg = "     " + MTR("ContacteDesenvolvedor") + "     " + Environment.NewLine + Environment.NewLine;
+                                                                        sMsg += "    Por favor, não faça mais nenhuma operação.";
+                                                                        MessageBox.Show(sMsg, MTR("Atencao") + "...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                                                                         return;
                                                                     }

@@ -12,9 +12,6 @@ using Font = System.Drawing.Font;
 using Microsoft.Win32;
 using System.Data.OleDb;
 using Microsoft.CSharp.RuntimeBinder;
-using AForge.Video.DirectShow;
-using AForge.Video;
-using static appWelriRa.Form1;
 using System.Media;
 using System.Runtime.CompilerServices;
 
@@ -117,8 +114,8 @@ namespace appWelriRa
 
                 // The Supervisory folder under the registry "Path" value is created on first use
                 // so the dialog can open there.
-                if (!Directory.Exists(readRegistry("Path") + "\\ralleTor\\Supervisory")) Directory.CreateDirectory(readRegistry("Path") + "\\ralleTor\\Supervisory");
-                openFileDialog1.InitialDirectory = readRegistry("Path") + "\\ralleTor\\Supervisory";
+                if (!Directory.Exists(cm.readRegistry("Path") + "\\ralleTor\\Supervisory")) Directory.CreateDirectory(cm.readRegistry("Path") + "\\ralleTor\\Supervisory");
+                openFileDialog1.InitialDirectory = cm.readRegistry("Path") + "\\ralleTor\\Supervisory";
 
                 openFileDialog1.CheckFileExists = true;
                 openFileDialog1.CheckPathExists = true;
@@ -557,7 +554,7 @@ namespace appWelriRa
             }
             catch (Exception)
             {
-                spError.Play();
+                cm.spError.Play();
             }
         }
 

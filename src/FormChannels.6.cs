@@ -13,7 +13,6 @@ namespace appWelriRa
     {
         #region variables
 
-        private static SerialPort mySerialPort;
         #endregion
 
         private void btnADw_Click(object sender, EventArgs e)

@@ -398,8 +398,8 @@ namespace appWelriRa
                     // se o equipamento não responder
                     if (iGetOutCO == 10)
                     {
-                        sMsg = "     " + mTR("ContacteDesenvolvedor") + "     ";
-                        MessageBox.Show(sMsg, mTR("Atencao") + "...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        sMsg = "     " + MTR("ContacteDesenvolvedor") + "     ";
+                        MessageBox.Show(sMsg, MTR("Atencao") + "...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         break;
                     }
 

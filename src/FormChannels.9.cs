@@ -15,7 +15,6 @@ namespace appWelriRa
     {
         #region DECLARATIONS
         #region VARIABLES
-        private static System.IO.Ports.SerialPort mySerialPort;
         #endregion
         #endregion
         #region FUNCTIONS

@@ -614,6 +614,5 @@ namespace appWelriRa
             }
         }
 
-        static String sMsg = String.Empty;
     }
 }

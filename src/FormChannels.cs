@@ -12,7 +12,6 @@ using System.Data.OleDb;
 using System.Security.Cryptography;
 using Microsoft.Reporting.WinForms;
 using wpfUserControls;
-using appWelriRa.CustomControls;
 
 namespace appWelriRa
 {
@@ -52,7 +51,6 @@ namespace appWelriRa
         /// Static, so every FormChannels instance shares one port object; assigning MySerialPort on
         /// one form replaces the port seen by all others.
         /// </summary>
-        private static SerialPort mySerialPort;
         private int iComando = 0;
         private int iNrPorts = 0;
         private string sValue = string.Empty;

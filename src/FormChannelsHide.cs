@@ -7,11 +7,7 @@ using System.Threading;
 using System.Data;           //Agregado DataTable
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using connections;
 using MySql.Data.MySqlClient;
-using AForge;
-using AForge.Video;
-using AForge.Video.DirectShow;
 
 namespace appWelriRa
 {
@@ -91,18 +87,7 @@ namespace appWelriRa
         private CheckBox chkAgroup;
         private NumericUpDown nudNumberOfTimesButtons;
         private RadioButton rdbReturnTheLeverAdvanceYes;
-        char[] sSeparators2;
-        bool bDataBlocked;
 
-        int iPollTimeOld, iAddressOld, iTimeOutOld, iStartRegisterOld, iLengthOld;
-
-        int[] iVectorPass;
-        bool bAnswer;
-        DataTable dtChecklistOfAll;
-        int iMyTurn,iSectionForTimeout;
-        bool bContinuePass;
-
-        private static SerialPort mySerialPort;
 
         private void btnCloseBtn_Click(object sender, EventArgs e)
         {

@@ -9,15 +9,6 @@ using System.Linq;
 using System.Net.Mail;
 using System.Collections.Generic;
 
-using static appWelriRa.Classes.LibraryForSecurityPermissions;
-using static appWelriRa.ClassCommonCodesOrConvertion;
-using static appWelriRa.ClassForCrudCloud;
-using static appWelriRa.Classes.LibraryForODBC;
-using static appWelriRa.Classes.LibraryPDFPrinting;
-using static appWelriRa.Classes.ClassDataTableStyling;
-using static appWelriRa.ClassDataGridViewStyling;
-using static appWelriRa.ClassAlertStyling;
-using static appWelriRa.ClassCRUD;
 
 namespace appWelriRa
 {

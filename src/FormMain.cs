@@ -132,8 +132,8 @@ namespace appWelriRa
         /// Device type codes read from word 21 of the identification block. The report handler uses
         /// database ids 13 and 14 for the same two types.
         /// </summary>
-        private const int iEQUIPMENT_EP3 = 22;
-        private const int iEQUIPMENT_EP4 = 33;
+        internal const int iEQUIPMENT_EP3 = 22;
+        internal const int iEQUIPMENT_EP4 = 33;
 
         private string sWorkedTemperature1A = "";
         private string sWorkedTemperature2A = "";
@@ -549,28 +549,28 @@ namespace appWelriRa
         /// <summary>
         /// Reverse of makeDisappear: ends at opacity 1.0 after about 0.9 s of blocking sleeps.
         /// </summary>
-        private void makeAppear()
+        internal static void makeAppear(Form frm)
         {
             //
-            this.Opacity = 0.1;
+            frm.Opacity = 0.1;
             Thread.Sleep(100);
-            this.Opacity = 0.2;
+            frm.Opacity = 0.2;
             Thread.Sleep(100);
-            this.Opacity = 0.3;
+            frm.Opacity = 0.3;
             Thread.Sleep(100);
-            this.Opacity = 0.4;
+            frm.Opacity = 0.4;
             Thread.Sleep(100);
-            this.Opacity = 0.5;
+            frm.Opacity = 0.5;
             Thread.Sleep(100);
-            this.Opacity = 0.6;
+            frm.Opacity = 0.6;
             Thread.Sleep(100);
-            this.Opacity = 0.7;
+            frm.Opacity = 0.7;
             Thread.Sleep(100);
-            this.Opacity = 0.8;
+            frm.Opacity = 0.8;
             Thread.Sleep(100);
-            this.Opacity = 0.9;
+            frm.Opacity = 0.9;
             Thread.Sleep(100);
-            this.Opacity = 1.0;
+            frm.Opacity = 1.0;
         }
 
         /// <summary>
