@@ -609,16 +609,16 @@ namespace appWelriRa
                 Int32 iWin86 = 0, iWin64 = 0;
                 //
                 sSO = Environment.Is64BitOperatingSystem.ToString() == "True" ? "64bit" : "32bit";
-                IEnumerable<string> sWin64 = Directory.GetDirectories(Environment.GetEnvironmentVariable("SystemRoot")).Where(s => s.Equals(@"C:\Windows\SysWOW64"));
-                IEnumerable<string> sWin86 = Directory.GetDirectories(Environment.GetEnvironmentVariable("SystemRoot")).Where(s => s.Equals(@"C:\Windows\System32"));
+                IEnumerable<string> sWin64 = Directory.GetDirectories(Environment.GetEnvironmentVariable("SystemRoot") ?? Environment.CurrentDirectory).Where(s => s.Equals(@"C:\Windows\SysWOW64"));
+                IEnumerable<string> sWin86 = Directory.GetDirectories(Environment.GetEnvironmentVariable("SystemRoot") ?? Environment.CurrentDirectory).Where(s => s.Equals(@"C:\Windows\System32"));
                 //
                 iWin64 = sWin86.Count();
 
                 iWin86 = sWin64.Count();
                 //
-                if (ApplicationDeployment.IsNetworkDeployed)
+                Version v = Type.GetType("Mono.Runtime") == null ? DeployedVersion() : null;
+                if (v != null)
                 {
-                    Version v = ApplicationDeployment.CurrentDeployment.CurrentVersion;
                     return string.Format("{0}.{1}.{2}.{3}", v.Major, v.Minor, v.Build, v.Revision);
                 }
                 else
@@ -626,6 +626,14 @@ namespace appWelriRa
                     return mTR("NaoPublicado") + " [ " + sSO + " ]";
                 }
             }
+        }
+
+        // ClickOnce exists only on Windows: kept apart so that Mono, whose System.Deployment is
+        // empty, never compiles it.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Version DeployedVersion()
+        {
+            return ApplicationDeployment.IsNetworkDeployed ? ApplicationDeployment.CurrentDeployment.CurrentVersion : null;
         }
 
         #endregion

@@ -14,7 +14,7 @@ namespace appWelriRa
         {
             // SetProcessDPIAware first appears in Windows Vista (version 6); older Windows lacks
             // the entry point.
-            if (Environment.OSVersion.Version.Major >= 6)
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
                 SetProcessDPIAware();
 
             Application.EnableVisualStyles();
