@@ -138,7 +138,8 @@ namespace appWelriRa
         }
 
         /// <summary>
-        /// Also called with null arguments by btnEasyExit_Click before it closes the form.
+        /// Stops the timer and every reading thread (the camera with them). Also called with null
+        /// arguments by btnEasyExit_Click before it closes the form.
         /// </summary>
         private void FormChannels_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -154,7 +155,8 @@ namespace appWelriRa
 
         private void FormChannels_FormClosed(object sender, FormClosedEventArgs e)
         {
-            puc.StopCamera();
+            // The frames' drawing surfaces made in FormChannels_Load.
+            foreach (Graphics g in new[] { gObjectLD, gObjectBR, gObjectBT, gObjectRL, gObjectCO, gObjectSC, gObjectSG }) g.Dispose();
         }
 
         private void MiPRFechar_Click(object sender, EventArgs e)
