@@ -29,11 +29,13 @@ namespace appWelriRa.Architecture
                 MySqlParameter param2 = new MySqlParameter("iIDUser", MySqlDbType.Int16);
                 MySqlParameter param3 = new MySqlParameter("sStation", MySqlDbType.VarChar);
                 MySqlParameter param4 = new MySqlParameter("sLogin", MySqlDbType.VarChar);
+                MySqlParameter param5 = new MySqlParameter("sAction", MySqlDbType.VarChar);
  
                 sqlCmd.Parameters.Add(param1).Value = DateTime.Now;
                 sqlCmd.Parameters.Add(param2).Value = iIDUser;
                 sqlCmd.Parameters.Add(param3).Value = sStation.ToString();
                 sqlCmd.Parameters.Add(param4).Value = sLogin.ToString();
+                sqlCmd.Parameters.Add(param5).Value = sAction;
 
                 if (sqlConn.State.ToString() != "Open")
                     sqlConn.Open();
