@@ -127,7 +127,7 @@ namespace appWelriRa.Architecture
         /// </summary>
         public static void ReadError()
         {
-            string strPath = @"C:\AppVendor\e-GigaReadErrorLog.txt";
+            string strPath = @"C:\AppVendor\e-GigaErrorLogging.txt";
             //read the error log
             using (StreamReader sr = new StreamReader(strPath))
             {
