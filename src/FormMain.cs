@@ -224,7 +224,8 @@ namespace appWelriRa
             int iProcessCount = 0;
 
             // Executar/Reabrir a janela definida 
-            foreach (Process process in Process.GetProcesses())
+            // (by name: under Mono, reading the name of a process that has just exited throws)
+            foreach (Process process in Process.GetProcessesByName(sAppName))
             {
                 if (process.ProcessName == sAppName)
                 {
@@ -353,6 +354,9 @@ namespace appWelriRa
                         this.btnResetEquipment.Visible = true;
                         this.pnlFilter.Visible = true;
                         //
+                        // Before the first binding: Mono's grid keeps the new-row line of a bound
+                        // table as an empty row even after AllowUserToAddRows turns false below.
+                        dgvProduction.AllowUserToAddRows = false;
                         this.iFilter = 3; // Por Equipamento e Data
                         // Checking this fires rdbFilter03_CheckedChanged, which enables cmbTest
                         // and loads the grid. Setting SelectedIndex below fires it again through
@@ -374,6 +378,9 @@ namespace appWelriRa
                             //
                             this.ds.Merge(this.cp.ViewData(this.iFilter, this.iTestType));
                             this.dgvProduction.DataSource = this.ds.Tables["Production"];
+                            // Shown before its columns are set up: Mono builds the columns of a
+                            // hidden bound grid again when it is first shown.
+                            dgvProduction.Visible = true;
                             //
                             dgvProduction.ForeColor = System.Drawing.Color.Black;
                             dgvProduction.MultiSelect = false;
