@@ -253,10 +253,11 @@ namespace appWelriRa.Presentation
         /********************************* CLOSE BURNING *******************************************/
         private void btnCloseBurning_Click(object sender, EventArgs e)
         {
-            // The port comes from the caller through MySerialPort and is disposed here, so the
-            // caller cannot reuse it after this dialog closes.
+            // The port comes from the caller through MySerialPort and is disposed here; the
+            // caller opens it again before its next use. The dialog itself is only closed: the
+            // caller's using disposes it (under Mono, a modal dialog disposed in its own handler
+            // leaves the main window refusing input).
             mySerialPort.Dispose();
-            Dispose();
             Close();
         }
 

@@ -186,6 +186,7 @@ namespace appWelriRa.Tests
                         }
                         MainWindow.Click(f, "btnCloseBurning");
                     });
+                    Assert.Equal(0, MainWindow.ModalWindows());         // FormMain takes input again
                     // Opened again, on the port the last one disposed: the device stopped.
                     MainWindow.Run(() => MainWindow.Click(frm, "miBurning"), f => { show(f); MainWindow.Click(f, "btnCloseBurning"); });
                 }

@@ -93,6 +93,16 @@ namespace appWelriRa.Tests
             return frm;
         }
 
+        /// <summary>
+        /// Windows Mono's X11 driver still treats as modal: while one is listed, no other window
+        /// takes mouse or keyboard input.
+        /// </summary>
+        public static int ModalWindows()
+        {
+            FieldInfo fi = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("ModalWindows", BindingFlags.NonPublic | BindingFlags.Static);
+            return ((System.Collections.Stack)fi.GetValue(null)).Count;
+        }
+
         public static object Scalar(string sSql)
         {
             using (MySqlConnection cnn = new MySqlConnection(new ClassModule().IsRemoteConnection(false)))
