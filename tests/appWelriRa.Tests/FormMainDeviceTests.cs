@@ -205,13 +205,16 @@ namespace appWelriRa.Tests
         }
 
         /// <summary>
-        /// Runs a shell command as root in the test run's mount namespace (serial.sh run's).
+        /// Runs a shell command in the test run's own mount namespace (serial.sh run's, as root),
+        /// and nowhere else.
         /// </summary>
         static void Sh(string sCommand)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("/bin/sh", "-c \"" + sCommand + "\"") { UseShellExecute = false, RedirectStandardError = true };
+            ProcessStartInfo psi = new ProcessStartInfo("/bin/sh", "-s") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardError = true };
             using (Process p = Process.Start(psi))
             {
+                p.StandardInput.Write("[ \"$(readlink /proc/self/ns/mnt)\" = \"$APPWELRIRA_MNTNS\" ] || { echo not in serial.sh run as root >&2; exit 1; }\n" + sCommand + "\n");
+                p.StandardInput.Close();
                 string sError = p.StandardError.ReadToEnd();
                 p.WaitForExit();
                 if (p.ExitCode != 0) throw new InvalidOperationException(sCommand + ": " + sError);
