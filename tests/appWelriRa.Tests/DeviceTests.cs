@@ -15,6 +15,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Data;
+using System.Drawing;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
 using appWelriRa.Architecture;
 using Xunit;
 
@@ -150,6 +156,107 @@ namespace appWelriRa.Tests
                 Assert.False(new ClassModule().WorksWithPage50AndIdentification(sp));
                 Assert.False(new ClassTXRXEquipments().Command06_WriteRegister(sp, 1, 159, 257, 1, 0));
             }
+        }
+    }
+
+    /// <summary>
+    /// FormChannels' panels on the device stand-in: the form as FormMain opens it for an
+    /// identified device (data page 50, MySerialPort open on the stand-in's port), driven from a
+    /// worker thread through the form's own buttons.
+    /// </summary>
+    public class FormChannelsCameraTests
+    {
+        static T Get<T>(FormChannels frm, string sName)
+        {
+            return (T)typeof(FormChannels).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(frm);
+        }
+
+        static T On<T>(Control c, Func<T> f) { return (T)c.Invoke(f); }
+
+        static void Click(FormChannels frm, string sButton)
+        {
+            frm.Invoke(new Action(() => Get<Button>(frm, sButton).PerformClick()));
+        }
+
+        static void WaitFor(FormChannels frm, Func<bool> ready, int iSeconds)
+        {
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
+            while (!On(frm, ready))
+            {
+                if (DateTime.Now > dtGiveUp) throw new TimeoutException();
+                Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>
+        /// Shows the form and runs script on a worker thread, then closes the form.
+        /// </summary>
+        static void Run(DeviceFixture dev, int iType, Action<FormChannels> script)
+        {
+            DataTable dtEquipments = new DataTable("Equipments");
+            dtEquipments.Columns.Add("IDAgent", typeof(int));
+            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
+            dtEquipments.Columns.Add("Sigla", typeof(string));
+            dtEquipments.Rows.Add(13, 22, "EP3");
+            dtEquipments.Rows.Add(14, 33, "EP4");
+            DataTable dtTests = new DataTable("Tests");
+            dtTests.Columns.Add("IDAgent", typeof(int));
+            dtTests.Columns.Add("InternalCode", typeof(int));
+            ExceptionDispatchInfo edi = null;
+            using (FormChannels frm = new FormChannels())
+            {
+                frm.IModoExecucao = 1;
+                frm.IIDTpEquipment = iType;
+                frm.DTEquipments = dtEquipments;
+                frm.DtTests = dtTests;
+                frm.IDataPage = 50;
+                frm.Opacity = 0.0;
+                frm.MySerialPort = dev.Open();
+                frm.SSerialPorts = new List<string> { dev.PortName };
+                frm.INumberPorts = 1;
+                frm.ISerialNumber = 70001;
+                frm.IIDUser = 1;
+                frm.SFullName = "Operador";
+                frm.SLogin = "operador";
+                frm.Location = new Point(0, 0);
+                frm.Shown += (s, e) => new Thread(() =>
+                {
+                    try { script(frm); }
+                    catch (Exception ex) { edi = ExceptionDispatchInfo.Capture(ex); }
+                    finally { frm.BeginInvoke(new Action(frm.Close)); }
+                }) { IsBackground = true }.Start();
+                frm.ShowDialog();
+            }
+            if (edi != null) edi.Throw();
+        }
+
+        [Theory]
+        [InlineData("ep3", 22, "", "Aprovado", "1111 1111 11")]              // slots 0 and 8 not on an EP3
+        [InlineData("ep4", 33, "--fail led:0", "Falha", "0111 1111 1111")]  // LED_S4 never lights
+        public void LedAndDisplayTestThroughTheCamera(string sType, int iType, string sFault, string sVerdict, string sLEDs)
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type " + sType + " " + sFault))
+                Run(dev, iType, frm =>
+                {
+                    Label lblStatus = Get<Label>(frm, "lblTestStatusLD");
+                    Click(frm, "btnOpenCV");      // pnlCV, replies awaited 300 ms (section 3)
+                    Assert.True(On(frm, () => Get<Panel>(frm, "pnlCV").Visible));
+                    Click(frm, "btnStartCV");
+                    Click(frm, "btnTestLD");      // arms the scan (R2 <- 7); the reader steps R147
+                    WaitFor(frm, () => frm.dicInternal_TestingRoutines[1] == 3, 30);   // LD section done
+                    Assert.Equal(sVerdict, On(frm, () => lblStatus.Text));
+                    Assert.Equal(sLEDs, On(frm, () => Get<Label>(frm, "lblViewLEDs").Text));
+                    foreach (string sDisplay in new[] { "lblViewD0", "lblViewD1", "lblViewD2" })
+                        Assert.Equal("1111 1111", On(frm, () => Get<Label>(frm, sDisplay).Text));
+                    DataRow dr = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                    Assert.Equal(sLEDs.Replace(" ", ""), dr["pr_leds_value"]);
+                    DataGridView dgv = Get<DataGridView>(frm, "dgvRegisters");
+                    Assert.Equal((ushort)36, On(frm, () => dgv.Rows[146].Cells[5].Value));   // R147, the last step
+                    Assert.Equal((ushort)0, On(frm, () => dgv.Rows[1].Cells[5].Value));     // R2: scan off
+                    Click(frm, "btnCloseCV");     // R160 <- 0, then 50
+                    Assert.False(On(frm, () => Get<Panel>(frm, "pnlCV").Visible));
+                    Assert.Equal((ushort)50, On(frm, () => dgv.Rows[159].Cells[5].Value));
+                });
         }
     }
 }
