@@ -493,7 +493,7 @@ namespace appWelriRa
         /// device's first 100 registers. For a write the slave follows the sender's name: SET,
         /// ESC, AUp and ADw go to the button actuator (0xD5) while iMyTurn is 1; the address,
         /// register and value controls keep iAddress; anything else goes to the device (1) unless
-        /// the actuator is already chosen.
+        /// the actuator is already chosen. btnAgroup's own writes go as the button in sGlobalFlag.
         /// </summary>
         private void SelectionVariableType(short shValue, object sender)
         {
@@ -514,7 +514,7 @@ namespace appWelriRa
                     string sName = "abc";
                     if (sender != null)
                     {
-                        if (sGlobalFlag != string.Empty) sName = sGlobalFlag.Substring(3, 3);
+                        if (sGlobalFlag != string.Empty && sender == btnAgroup) sName = sGlobalFlag.Substring(3, 3);
                         else sName = ((Control)sender).Name.Substring(3, ((Control)sender).Name.Length >= 6 ? 3 : 2);
                     }
                     if (iMyTurn == 2) Thread.Sleep(1);

@@ -13,7 +13,7 @@ namespace appWelriRa
 {
 	public partial class FormChannels : Form
 	{
-		public System.Media.SoundPlayer spErrorAliens;
+		public System.Media.SoundPlayer spErrorAliens = new System.Media.SoundPlayer(Properties.Resources.Waves_Error_Aliens);
 
 		private static int iAddress;
 		private static int iStartRegister;

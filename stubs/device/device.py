@@ -18,7 +18,7 @@ holds 64K registers for real (default 0); the ones below also act:
       (the program joins the three numbers as text); R157 type, 22 = EP3, 33 = EP4.
     R159 burn-in: 257 start, 258 zero the time and start, 256 stop; reads 1 while on, else 0.
     R89, R90, R91 burn-in time in minutes, hours, days, counting while on (--burn-speed).
-    R97 relay mask (1, 2, 4, 8 = relay 1-4 on); 0 also clears R98-R101 (results, held).
+    R97 relay mask (1, 2, 4, 8 = relay 1-4 on); R98-R101 relay results (held).
     R93-R96 SET, ESC, Up, Down results: set to 4 when the actuator presses that button.
     R102-R125 sensors 1-4, six words each: +0 low reference, +1 high reference (raw, held),
       +2/+3 AD min/max (held), +4 AD now, +5 temperature now; raw = degC*10 + 1000.
@@ -212,8 +212,6 @@ class Bench:
                 self.burn(v != 256)
             elif r == 159:
                 self.burn(v == 1)
-            elif r == 97 and v == 0:
-                self.regs[1][98:102] = [0, 0, 0, 0]
             if (r, v) in self.co_cmd:
                 self.co_channel = self.co_cmd.index((r, v))
             if r in (2, 147):

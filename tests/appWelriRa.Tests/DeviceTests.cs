@@ -12,9 +12,12 @@
 // Start's options are device.py's (see the top of that file).
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Reflection;
+using System.Windows.Forms;
 using appWelriRa.Architecture;
 using Xunit;
 
@@ -149,6 +152,236 @@ namespace appWelriRa.Tests
                 SerialPort sp = dev.Open();
                 Assert.False(new ClassModule().WorksWithPage50AndIdentification(sp));
                 Assert.False(new ClassTXRXEquipments().Command06_WriteRegister(sp, 1, 159, 257, 1, 0));
+            }
+        }
+    }
+    /// <summary>
+    /// FormChannels' button and relay panels on the stand-in, as an operator runs them from the
+    /// work area and as the automatic run chains them.
+    /// </summary>
+    public class ButtonAndRelayPanelTests
+    {
+        static T Get<T>(FormChannels frm, string sName)
+        {
+            return (T)typeof(FormChannels).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+        }
+
+        static void Click(FormChannels frm, string sButton)
+        {
+            Get<Button>(frm, sButton).PerformClick();
+        }
+
+        static string Text(FormChannels frm, string sPrefix, params string[] sNames)
+        {
+            List<string> l = new List<string>();
+            foreach (string s in sNames) l.Add(Get<Label>(frm, sPrefix + s).Text);
+            return string.Join(" ", l);
+        }
+
+        /// <summary>
+        /// The stand-in's registers, read on the port the form used.
+        /// </summary>
+        static ushort[] Registers(SerialPort sp, int iSlave, int iRegister, int iLength)
+        {
+            ushort[] us = new ClassTXRXEquipments { MySerialPort = sp }.DisplayValuesOnlyOnce(iSlave, iRegister, iLength);
+            Array.Resize(ref us, iLength);
+            return us;
+        }
+
+        /// <summary>
+        /// Opens FormChannels as FormMain's miNewTest does for an identified device whose serial
+        /// (the stand-in's 70000) is not in the database yet (mode 1, data page 50), on the port FormMain.UpdateSerialPort left open on the
+        /// stand-in. On the UI thread it runs act, then waits up to iWait s for done and closes
+        /// the form. Message boxes shown meanwhile are closed; their texts are returned.
+        /// </summary>
+        static List<string> OnTheForm(SerialPort sp, int iType, Action<FormChannels> act, Func<FormChannels, bool> done, int iWait)
+        {
+            List<string> lBoxes = new List<string>();
+            Exception exError = null;
+            DataTable dtEquipments = new DataTable("Equipments");
+            dtEquipments.Columns.Add("IDAgent", typeof(int));
+            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
+            dtEquipments.Columns.Add("Sigla", typeof(string));
+            dtEquipments.Rows.Add(13, 22, "EP3");
+            dtEquipments.Rows.Add(14, 33, "EP4");
+            DataTable dtTests = new DataTable("Tests");
+            dtTests.Columns.Add("IDAgent", typeof(int));
+            dtTests.Columns.Add("InternalCode", typeof(int));
+            using (FormChannels frm = new FormChannels())
+            {
+                frm.IModoExecucao = 1;
+                frm.IIDTpEquipment = iType;
+                frm.IIDTpEquipmentDB = iType == 22 ? 13 : 14;
+                frm.DTEquipments = dtEquipments;
+                frm.DtTests = dtTests;
+                frm.DT = new DataTable();
+                frm.IPrivilegeDB = 1;
+                frm.IPrivilegeFE = 1;
+                frm.IDataPage = 50;
+                frm.Opacity = 0.0;
+                frm.MySerialPort = sp;
+                frm.SSerialPorts = new List<string> { sp.PortName };
+                frm.INumberPorts = 1;
+                frm.ISerialNumber = 70000;
+                frm.IIDUser = 1;
+                frm.SFullName = "Operador";
+                frm.SLogin = "operador";
+                frm.Location = new System.Drawing.Point(0, 0);
+                bool bStarted = false;
+                DateTime dtGiveUp = DateTime.MaxValue;
+                Timer tmBoxes = new Timer { Interval = 100 }, tmRun = new Timer { Interval = 300 };
+                tmBoxes.Tick += (s, e) =>
+                {
+                    List<Form> lForms = new List<Form>();
+                    foreach (Form f in Application.OpenForms) lForms.Add(f);
+                    foreach (Form f in lForms)
+                        if (f.GetType().Name.Contains("MessageBox")) { lBoxes.Add(f.Text); f.Close(); }
+                };
+                tmRun.Tick += (s, e) =>
+                {
+                    try
+                    {
+                        if (!bStarted)
+                        {
+                            bStarted = true;
+                            tmRun.Stop();
+                            act(frm);
+                            dtGiveUp = DateTime.Now.AddSeconds(iWait);
+                            tmRun.Start();
+                        }
+                        if (!done(frm) && DateTime.Now < dtGiveUp) return;
+                    }
+                    catch (Exception ex) { exError = ex; }
+                    tmRun.Stop();
+                    frm.Close();
+                };
+                tmBoxes.Start();
+                tmRun.Start();
+                frm.ShowDialog();
+                tmBoxes.Stop();
+            }
+            if (exError != null) throw new InvalidOperationException("on the form", exError);
+            return lBoxes;
+        }
+
+        [Fact]
+        public void ButtonsOneByOnePassAndADeadButtonFails()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --page 50 --fail button:down"))
+            {
+                SerialPort sp = dev.Open();
+                bool bPanel = false, bGroupButton = true, bManual = false;
+                string sStatus = null;
+                List<string> lBoxes = OnTheForm(sp, 33, frm =>
+                {
+                    Click(frm, "btnButtons");
+                    bPanel = Get<Panel>(frm, "pnlButtons").Visible;
+                    Get<CheckBox>(frm, "chkAgroup").Checked = false;          // one press a button
+                    Click(frm, "btnEnableBtn");                                 // page 160 <- 10
+                    bGroupButton = Get<Button>(frm, "btnAgroup").Visible;
+                    Get<RadioButton>(frm, "rdbManualBtn").Checked = true;
+                    bManual = Get<Button>(frm, "btnSET").Enabled && Get<Button>(frm, "btnADw").Enabled;
+                    Get<RadioButton>(frm, "rdbAutomaticBtn").Checked = true;    // SET, ESC, Up, Down in turn
+                    sStatus = Text(frm, "lblStatus", "SET", "ESC", "AUp", "ADw");
+                }, frm => true, 0);
+                Assert.True(bPanel);
+                Assert.False(bGroupButton);
+                Assert.True(bManual);
+                Assert.Equal("Aprovado Aprovado Aprovado Falha", sStatus);
+                Assert.Empty(lBoxes);
+                Assert.Equal(new ushort[] { 1, 1, 1, 0 }, Registers(sp, 1, 93, 4));   // acknowledged; Down never pressed
+                Assert.Equal(new ushort[] { 10 }, Registers(sp, 1, 160, 1));
+                Assert.Equal(new ushort[] { 0 }, Registers(sp, 213, 69, 1));         // actuator released
+            }
+        }
+
+        [Fact]
+        public void ButtonsGroupedPassInOneGo()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --page 50"))
+            {
+                SerialPort sp = dev.Open();
+                bool bGroupButton = false, bGroupButtonAfter = true;
+                string sStatus = null;
+                List<string> lBoxes = OnTheForm(sp, 33, frm =>
+                {
+                    Click(frm, "btnButtons");
+                    Click(frm, "btnEnableBtn");                                 // grouped (chkAgroup as designed)
+                    bGroupButton = Get<Button>(frm, "btnAgroup").Visible && Get<Button>(frm, "btnAgroup").Enabled;
+                    Click(frm, "btnAgroup");
+                    bGroupButtonAfter = Get<Button>(frm, "btnAgroup").Enabled;
+                    sStatus = Text(frm, "lblStatus", "SET", "ESC", "AUp", "ADw");
+                }, frm => true, 0);
+                Assert.True(bGroupButton);
+                Assert.False(bGroupButtonAfter);
+                Assert.Equal("Aprovado Aprovado Aprovado Aprovado", sStatus);
+                Assert.Empty(lBoxes);
+                Assert.Equal(new ushort[] { 1, 1, 1, 1 }, Registers(sp, 1, 93, 4));
+            }
+        }
+
+        [Fact]
+        public void RelaysSwitchedByHandPassAndAStuckRelayFails()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --page 50 --fail relay:2"))
+            {
+                SerialPort sp = dev.Open();
+                string sEnabled = null, sFirst = null, sStatus = null;
+                DataRow drChecklist = null;
+                List<string> lBoxes = OnTheForm(sp, 33, frm =>
+                {
+                    Click(frm, "btnRelays");
+                    Click(frm, "btnEnableRly");                                 // page 160 <- 20
+                    sEnabled = Get<Label>(frm, "lblStatusEnableRly").Text;
+                    foreach (string s in new[] { "1", "2", "3", "4" }) sEnabled += " " + Get<Button>(frm, "btnRly" + s).Enabled;
+                    Click(frm, "btnRly1");
+                    sFirst = Get<Label>(frm, "lblStatusRly1").Text;
+                    Get<RadioButton>(frm, "rdbAutomaticRly").Checked = true;    // relays 1 to 4 in turn
+                    sStatus = Text(frm, "lblStatusRly", "1", "2", "3", "4");
+                    Click(frm, "btnCloseRly");
+                    drChecklist = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                }, frm => true, 0);
+                Assert.Equal("Habilitado True False False False", sEnabled);      // relay 1 first
+                Assert.Equal("Aprovado", sFirst);
+                Assert.Equal("Aprovado Falha Aprovado Aprovado", sStatus);
+                Assert.Equal(new object[] { (byte)1, (byte)2, (byte)1, (byte)1, (byte)1, (byte)2, (byte)1, (byte)1 },
+                    new[] { drChecklist["pr_relay1_na"], drChecklist["pr_relay2_na"], drChecklist["pr_relay3_na"], drChecklist["pr_relay4_na"],
+                            drChecklist["pr_relay1_nf"], drChecklist["pr_relay2_nf"], drChecklist["pr_relay3_nf"], drChecklist["pr_relay4_nf"] });
+                Assert.Empty(lBoxes);
+                Assert.Equal(new ushort[] { 0, 1, 2, 1, 1 }, Registers(sp, 1, 97, 5));   // all off; results
+                Assert.Equal(new ushort[] { 20 }, Registers(sp, 1, 160, 1));
+            }
+        }
+
+        [Fact]
+        public void AutomaticRunChainsTheButtonAndRelayTestsIntoTheChecklist()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep3 --page 50 --fail relay:3"))
+            {
+                SerialPort sp = dev.Open();
+                string sButtons = null, sRelays = null;
+                DataRow drChecklist = null;
+                List<string> lBoxes = OnTheForm(sp, 22, frm =>
+                {
+                    foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) Get<CheckBox>(frm, "chkTest" + s).Checked = s == "BT" || s == "RL";
+                    Click(frm, "btnStartTests");
+                }, frm =>
+                {
+                    if (frm.dicExternal_EnablesTesting[4] != 3) return false;  // relay section stopped
+                    sButtons = Text(frm, "lblTestBTN_", "SET", "ESC", "AUP", "ADW");
+                    sRelays = Text(frm, "lblTestRLY", "1_NA", "1_NF", "2_NA", "2_NF", "3_NA", "3_NF");
+                    drChecklist = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                    return true;
+                }, 120);
+                Assert.Equal("Aprovado Aprovado Aprovado Aprovado", sButtons);
+                Assert.Equal("Aprovado Aprovado Aprovado Aprovado Falha Falha", sRelays);
+                Assert.Equal(new object[] { (byte)1, (byte)1, (byte)1, (byte)1, (byte)1, (byte)1, (byte)2, (byte)0, (byte)1, (byte)1, (byte)2, (byte)0 },
+                    new[] { drChecklist["pr_button1"], drChecklist["pr_button2"], drChecklist["pr_button3"], drChecklist["pr_button4"],
+                            drChecklist["pr_relay1_na"], drChecklist["pr_relay2_na"], drChecklist["pr_relay3_na"], drChecklist["pr_relay4_na"],
+                            drChecklist["pr_relay1_nf"], drChecklist["pr_relay2_nf"], drChecklist["pr_relay3_nf"], drChecklist["pr_relay4_nf"] });
+                Assert.Empty(lBoxes);
+                Assert.Equal(new ushort[] { 1, 1, 1, 1 }, Registers(sp, 1, 93, 4));
+                Assert.Equal(new ushort[] { 0, 1, 1, 2 }, Registers(sp, 1, 97, 4));   // EP3 has no relay 4
             }
         }
     }
