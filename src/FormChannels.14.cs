@@ -580,11 +580,11 @@ namespace appWelriRa
                     // zero, so an empty read does not reset the calibration controls.
                     if (iAddress == 5) return;
                     if (byBufferRelay[1] == 0 && byBufferRelay[2] == 0 && byBufferRelay[3] == 0 && byBufferRelay[4] == 0 && byBufferRelay[5] == 0) return;
-                    dgvRegisters.Rows[2].Cells[5].Value = byBufferRelay[1];
-                    dgvRegisters.Rows[3].Cells[5].Value = byBufferRelay[2];
-                    dgvRegisters.Rows[4].Cells[5].Value = byBufferRelay[3];
-                    dgvRegisters.Rows[5].Cells[5].Value = byBufferRelay[4];
-                    dgvRegisters.Rows[6].Cells[5].Value = byBufferRelay[5];
+                    dgvRegisters.Rows[2].Cells[5].Value = byBufferRelay[0];
+                    dgvRegisters.Rows[3].Cells[5].Value = byBufferRelay[1];
+                    dgvRegisters.Rows[4].Cells[5].Value = byBufferRelay[2];
+                    dgvRegisters.Rows[5].Cells[5].Value = byBufferRelay[3];
+                    dgvRegisters.Rows[6].Cells[5].Value = byBufferRelay[4];
 
                     // Setting these controls raises their ValueChanged handlers, which write to
                     // the device unless isFirstTimeSC is set.

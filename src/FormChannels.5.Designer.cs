@@ -654,7 +654,7 @@ namespace appWelriRa
             0});
             this.nudGigValue20mA.Name = "nudGigValue20mA";
             this.nudGigValue20mA.Value = new decimal(new int[] {
-            20000,
+            900,
             0,
             0,
             0});
@@ -701,7 +701,7 @@ namespace appWelriRa
             0});
             this.nudGigValue10mA.Name = "nudGigValue10mA";
             this.nudGigValue10mA.Value = new decimal(new int[] {
-            10000,
+            450,
             0,
             0,
             0});
@@ -748,7 +748,7 @@ namespace appWelriRa
             0});
             this.nudGigValue04mA.Name = "nudGigValue04mA";
             this.nudGigValue04mA.Value = new decimal(new int[] {
-            4000,
+            150,
             0,
             0,
             0});

@@ -32,8 +32,9 @@ holds 64K registers for real (default 0); the ones below also act:
     gauging steps r = 0..3, where sensor k reads --slot-temps of slot (k-1-r) mod 4 (000 070 170
     200). Otherwise the sensors read --ambient.
   slave 213, button actuator: R69 press mask, SET 64, ESC 2, Up 16, Down 8.
-  slave 5 (--meter), current meter: every register reads the output in uA: the channel's
-    --co-nominal * calibration word / --co-cal-init.
+  slave 5 (--meter), current meter: every register reads the output, in the units of the
+    program's LimitGigValue* (0/150/450/900/0 by default): the channel's --co-nominal *
+    calibration word / --co-cal-init.
   slave 0 (broadcast) and 160: answered; a write to slave 0 also lands on slaves 153 and 21.
 
 LED state file (read by the camera stand-in, stubs' wpfUserControls.pageUserControl): path from
@@ -268,9 +269,10 @@ def main():
     p.add_argument("--co-cmd", default="1:0,1:4,1:10,1:20,1:1",
                    help="R:V writes that select channels 00,04,10,20,AD")
     p.add_argument("--co-cal", type=int, default=3, help="first of the 5 calibration registers")
-    p.add_argument("--co-cal-init", default="50", help="calibration words at start (1 or 5 values)")
-    p.add_argument("--co-nominal", default="10,4000,10000,20000,10", help="uA of each channel")
-    p.add_argument("--co-offset", type=int, default=100, help="uA off for --fail co:CH")
+    p.add_argument("--co-cal-init", default="10,150,450,900,10",
+                   help="calibration words at start (1 or 5 values)")
+    p.add_argument("--co-nominal", default="10,150,450,900,10", help="meter reading of each channel")
+    p.add_argument("--co-offset", type=int, default=100, help="reading off for --fail co:CH")
     p.add_argument("--meter", type=int, default=5, help="current meter's slave address")
     p.add_argument("--slaves", default="0,1,5,13,21,153,160,213", help="slaves that answer")
     p.add_argument("--fail", action="append", default=[], help="make one part fail (see top)")
