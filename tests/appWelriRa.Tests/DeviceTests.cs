@@ -12,9 +12,14 @@
 // Start's options are device.py's (see the top of that file).
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using appWelriRa.Architecture;
 using Xunit;
 
@@ -149,6 +154,321 @@ namespace appWelriRa.Tests
                 SerialPort sp = dev.Open();
                 Assert.False(new ClassModule().WorksWithPage50AndIdentification(sp));
                 Assert.False(new ClassTXRXEquipments().Command06_WriteRegister(sp, 1, 159, 257, 1, 0));
+            }
+        }
+    }
+
+    /// <summary>
+    /// FormChannels' current-output and temperature-sensor panels on the stand-in. The form is
+    /// opened as FormMain's miNewTest opens it for an identified EP4, on the stand-in's port opened
+    /// as FormMain.UpdateSerialPort leaves it, and driven through the handlers the operator's
+    /// clicks call; the tests wait for what the program shows and then read the stand-in's
+    /// registers.
+    /// </summary>
+    public class DevicePanelTests
+    {
+        const BindingFlags ALL = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static T Get<T>(FormChannels frm, string sName) { return (T)typeof(FormChannels).GetField(sName, ALL).GetValue(frm); }
+
+        static Func<bool> Do(Action act) { return () => { act(); return true; }; }
+
+        /// <summary>
+        /// The operator's click: the button must be clickable (shown and enabled).
+        /// </summary>
+        static Func<bool> Click(FormChannels frm, string sButton)
+        {
+            return Do(() =>
+            {
+                ButtonBase btn = Get<ButtonBase>(frm, sButton);
+                Assert.True(btn.CanSelect, sButton + " cannot be clicked");
+                if (btn is RadioButton) ((RadioButton)btn).PerformClick(); else ((Button)btn).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// A click whose handler talks to the device while a reader thread runs. The program's
+        /// reader threads and its handlers share the port and the register fields (iAddress,
+        /// iStartRegister, iLengthOrValue), and a handler waits 1 s for its answer, which a reader
+        /// polling meanwhile takes. A reader waits on the screen (Invoke) at the end of each
+        /// poll, at most 0.8 s apart, while the UI thread is busy: so the click goes out after
+        /// 0.9 s of a busy UI thread, as when the operator's click falls between two polls.
+        /// </summary>
+        static Func<bool> ClickBetweenPolls(FormChannels frm, string sButton)
+        {
+            Func<bool> click = Click(frm, sButton);
+            return () => { System.Threading.Thread.Sleep(900); return click(); };
+        }
+
+        static FormChannels Open(SerialPort sp) { return Open(new FormChannels(), sp); }
+
+        static FormChannels Open(FormChannels frm, SerialPort sp)
+        {
+            DataTable dtEquipments = new DataTable("Equipments");
+            dtEquipments.Columns.Add("IDAgent", typeof(int));
+            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
+            dtEquipments.Columns.Add("Sigla", typeof(string));
+            dtEquipments.Rows.Add(14, 33, "EP4");
+            frm.IModoExecucao = 1;
+            frm.IIDTpEquipment = 33;
+            frm.IIDTpEquipmentDB = 14;
+            frm.DTEquipments = dtEquipments;
+            frm.DtTests = new DataTable("Tests");
+            frm.DT = new DataTable();
+            frm.IPrivilegeDB = 1;
+            frm.IPrivilegeFE = 1;
+            frm.IDataPage = 50;
+            frm.Opacity = 0.0;
+            frm.MySerialPort = sp;
+            frm.SSerialPorts = new List<string> { sp.PortName };
+            frm.INumberPorts = 1;
+            frm.IIDUser = 1;
+            frm.SFullName = "Operador";
+            frm.SLogin = "operador";
+            frm.ISerialNumber = 70001;
+            frm.Location = new Point(0, 0);
+            return frm;
+        }
+
+        /// <summary>
+        /// Shows the form and runs the steps on its UI thread, each when the one before has returned
+        /// true; then closes it. Message boxes are closed as they appear and their texts kept.
+        /// </summary>
+        static List<string> Run(FormChannels frm, int iSeconds, params Func<bool>[] steps)
+        {
+            List<string> lBoxes = new List<string>();
+            int i = 0;
+            bool bBusy = false;
+            Exception exStep = null;
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
+            Timer tmBoxes = new Timer { Interval = 100 }, tmSteps = new Timer { Interval = 200 };
+            tmBoxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    lBoxes.Add((string)f.GetType().GetField("msgbox_text", ALL).GetValue(f));
+                    f.Close();
+                }
+            };
+            tmSteps.Tick += (s, e) =>
+            {
+                if (bBusy || frm.Opacity < 1.0) return;
+                bBusy = true;
+                try
+                {
+                    while (i < steps.Length && steps[i]()) i++;
+                }
+                catch (Exception ex) { exStep = ex; }
+                bBusy = false;
+                if (i < steps.Length && exStep == null && DateTime.Now < dtGiveUp) return;
+                tmSteps.Stop();
+                frm.Close();
+            };
+            tmBoxes.Start();
+            tmSteps.Start();
+            frm.ShowDialog();
+            tmBoxes.Stop();
+            if (exStep != null) throw new Exception("step " + i, exStep);
+            Assert.True(i == steps.Length, "gave up waiting at step " + i);
+            return lBoxes;
+        }
+
+        /// <summary>
+        /// The stand-in's registers, read back on the port the form used.
+        /// </summary>
+        static ushort[] Registers(SerialPort sp, int iSlave, int iRegister, int iLength)
+        {
+            System.Threading.Thread.Sleep(300);
+            sp.DiscardInBuffer();
+            return new ClassTXRXEquipments { MySerialPort = sp }.DisplayValuesOnlyOnce(iSlave, iRegister, iLength).Take(iLength).ToArray();
+        }
+
+        [Fact]
+        public void CurrentOutputManualCommandsEachChannelReadsItAndCalibrates()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4"))
+            {
+                SerialPort sp = dev.Open();
+                using (FormChannels frm = Open(sp))
+                {
+                    // The reading the status label of a channel shows, green inside the tolerance.
+                    Func<string, int, Func<bool>> shows = (sCh, iValue) => () =>
+                    {
+                        Label lbl = Get<Label>(frm, "lblStatus" + sCh + "mA");
+                        return lbl.Text == string.Format("{0:00,000}", iValue) && lbl.ForeColor == Color.Green;
+                    };
+                    string sEnabled = null, sDisabled = null;
+                    Assert.Empty(Run(frm, 120,
+                        Click(frm, "btnOutputCurrent"),
+                        shows("00", 10),
+                        ClickBetweenPolls(frm, "btnEnabledCO"),
+                        Do(() => sEnabled = Get<Label>(frm, "lblStatusEnabledCO").Text),
+                        Click(frm, "btnCommand04mA"), shows("04", 150),
+                        Click(frm, "btnCommand10mA"), shows("10", 450),
+                        Click(frm, "btnCommand20mA"), shows("20", 900),
+                        Click(frm, "btnCommandADmA"), shows("AD", 10),
+                        // The operator raises the 4 mA calibration word; the output follows it.
+                        Click(frm, "btnCommand04mA"),
+                        Do(() => { System.Threading.Thread.Sleep(900); Get<NumericUpDown>(frm, "nudCalibration04mA").Value = 165; }),
+                        shows("04", 165),
+                        ClickBetweenPolls(frm, "btnDisabledCO"),
+                        Do(() => sDisabled = Get<Label>(frm, "lblStatusDisabledCO").Text)));
+                    Assert.Equal("Habilitado", sEnabled);
+                    Assert.Equal("Desabilitado", sDisabled);
+                }
+                Assert.Equal(new ushort[] { 10, 165, 450, 900, 10 }, Registers(sp, 1, 3, 5));   // calibration words
+                Assert.Equal(new ushort[] { 50 }, Registers(sp, 1, 160, 1));                      // page back to 50
+            }
+        }
+
+        [Fact]
+        public void CurrentOutputAutomaticFailsTheChannelOffTheToleranceAndTriesToCalibrateIt()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail co:04"))
+            {
+                SerialPort sp = dev.Open();
+                using (FormChannels frm = Open(sp))
+                {
+                    Label lblPass = Get<Label>(frm, "lblPass");
+                    DataTable dtReport = null, dtChecklist = Get<DataTable>(frm, "dtChecklistOfAll");
+                    Assert.Empty(Run(frm, 150,
+                        Click(frm, "btnOutputCurrent"),
+                        () => Get<Label>(frm, "lblStatus00mA").ForeColor == Color.Green,
+                        ClickBetweenPolls(frm, "btnEnabledCO"),
+                        Click(frm, "rdbAutomaticCO"),
+                        () => lblPass.Text == "Aprovado" || lblPass.Text == "Falha",
+                        Do(() => dtReport = Get<DataTable>(frm, "dtReport").Copy()),
+                        Click(frm, "btnCloseCO")));
+                    Assert.Equal("Falha", lblPass.Text);
+                    Assert.Equal(Color.Red, lblPass.ForeColor);
+                    // Report rows 00, 04, 10, 20, AD: pass 1 approved, 2 failed; value = last reading.
+                    Assert.Equal(new short[] { 1, 2, 1, 1, 1 }, dtReport.Rows.Cast<DataRow>().Take(5).Select(r => (short)r["pass"]));
+                    Assert.Equal(250, (ushort)dtReport.Rows[1]["value"]);
+                    Assert.Equal(2, Convert.ToInt32(dtChecklist.Rows[0]["pr_current_04ma"]));
+                    Assert.Equal(1, Convert.ToInt32(dtChecklist.Rows[0]["pr_current_20ma"]));
+                    Assert.Equal(250, Convert.ToInt32(dtChecklist.Rows[0]["pr_output_04ma"]));
+                }
+                // The automatic mode lowered the 4 mA calibration word (150 * 150 / 250 each reading)
+                // and left the others.
+                ushort[] uiCal = Registers(sp, 1, 3, 5);
+                Assert.InRange(uiCal[1], (ushort)1, (ushort)89);
+                Assert.Equal(new ushort[] { 10, 450, 900, 10 }, new[] { uiCal[0], uiCal[2], uiCal[3], uiCal[4] });
+            }
+        }
+
+        [Fact]
+        public void SensorCalibrationAtTheLowReferenceAndWritingTheReferences()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4"))
+            {
+                SerialPort sp = dev.Open();
+                List<string> lBoxes;
+                string[] sStatus = null;
+                object[] oChecklist = null;
+                decimal decReference = 0;
+                using (FormChannels frm = Open(sp))
+                {
+                    Func<int, Label> status = k => Get<Label>(frm, "lblStatusS" + k + "Min");
+                    Func<string, NumericUpDown> nud = sName => Get<NumericUpDown>(frm, sName);
+                    lBoxes = Run(frm, 60,
+                        Click(frm, "btnSensorsCalibration"),
+                        () => Enumerable.Range(1, 4).All(k => status(k).Text != ""),
+                        Do(() =>
+                        {
+                            sStatus = Enumerable.Range(1, 4).Select(k => status(k).Text).ToArray();
+                            oChecklist = Enumerable.Range(1, 4).Select(k => Get<DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_sensor" + k + "_test000_calibration"]).ToArray();
+                        }),
+                        // CTL T000/T200 (pnlSensors): only the reference changed on the screen goes to the device.
+                        Do(() =>
+                        {
+                            System.Threading.Thread.Sleep(900);
+                            nud("nudTemperatureReferenceS2T000").Value = 1250;
+                            typeof(FormChannels).GetMethod("btnCalibrationTemperatureT000T200_Click", ALL).Invoke(frm, new object[] { null, EventArgs.Empty });
+                        }),
+                        // The reader then reloads the references from the device.
+                        () => !Get<bool>(frm, "bUpdateReference"),
+                        Do(() => decReference = nud("nudTemperatureReferenceS2T000").Value),
+                        // CTL T070/T170 (pnlGauging): every reference that differs from the device's.
+                        Do(() =>
+                        {
+                            System.Threading.Thread.Sleep(900);
+                            for (int k = 1; k <= 4; k++)
+                            {
+                                nud("nudTemperatureReferenceS" + k + "T070").Value = 1700 + k;
+                                nud("nudTemperatureReferenceS" + k + "T170").Value = 2700 + k;
+                            }
+                            typeof(FormChannels).GetMethod("btnCalibrationTemperatureT070T170_Click", ALL).Invoke(frm, new object[] { null, EventArgs.Empty });
+                        }));
+                }
+                Assert.Equal(new[] { "Aprovado", "Aprovado", "Aprovado", "Aprovado" }, sStatus);
+                Assert.Equal(new object[] { 1, 1, 1, 1 }, oChecklist.Select(o => (object)Convert.ToInt32(o)).ToArray());
+                Assert.Equal(new[] { "   A gravação foi um sucesso.\n\n", "   A gravação foi um sucesso.\n\n" }, lBoxes);
+                Assert.Equal(1250m, decReference);
+                ushort[] uiRefs = Registers(sp, 1, 102, 24);
+                Assert.Equal(new ushort[] { 1701, 2701, 1702, 2702, 1703, 2703, 1704, 2704 },
+                    Enumerable.Range(0, 4).SelectMany(k => new[] { uiRefs[6 * k], uiRefs[6 * k + 1] }));
+            }
+        }
+
+        [Fact]
+        public void SensorCalibrationAutomaticFailsTheSensorOffTheReferenceAndCalibratesTheAds()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail sensor:2"))
+            {
+                SerialPort sp = dev.Open();
+                string[] sTests = null;
+                decimal[] decCalibration = null;
+                using (FormChannels frm = Open(sp))
+                {
+                    Func<int, Label> test = k => Get<Label>(frm, "lblTestS" + k);
+                    Assert.Empty(Run(frm, 120,
+                        Click(frm, "btnSensorsCalibration"),
+                        () => Get<Label>(frm, "lblStatusS4Min").Text != "",
+                        Click(frm, "rdbAutomaticSC"),
+                        () => Enumerable.Range(1, 4).All(k => test(k).Text == "Aprovado" || test(k).Text == "Falha"),
+                        Do(() =>
+                        {
+                            sTests = Enumerable.Range(1, 4).Select(k => test(k).Text).ToArray();
+                            decCalibration = Enumerable.Range(1, 4).SelectMany(k => new[] { "Min", "Max" }.Select(sMM => Get<NumericUpDown>(frm, "nudCalibrationSsrAD" + k + sMM).Value)).ToArray();
+                        })));
+                    DataRow dr = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                    Assert.Equal(new[] { 1, 2, 1, 1, 1, 2, 1, 1 }, new[] { "000", "200" }.SelectMany(sT => Enumerable.Range(1, 4).Select(k => Convert.ToInt32(dr["pr_sensor" + k + "_test" + sT + "_calibration"]))));
+                }
+                Assert.Equal(new[] { "Aprovado", "Falha", "Aprovado", "Aprovado" }, sTests);
+                // Each sensor's AD min/max words on the device got the AD read at that reference.
+                ushort[] uiRegs = Registers(sp, 1, 102, 24);
+                Assert.Equal(decCalibration, Enumerable.Range(0, 4).SelectMany(k => new[] { (decimal)uiRegs[6 * k + 2], uiRegs[6 * k + 3] }));
+                Assert.DoesNotContain(0m, decCalibration);
+            }
+        }
+
+        [Fact]
+        public void SensorGaugingPassesTheSensorsOnTheirTemperaturesAndFailsTheOneOff()
+        {
+            using (FormChannels frm = new FormChannels())
+            {
+                // The rig simulates at each slot the temperature the form expects of each sensor.
+                string sTemps = string.Join(",", Enumerable.Range(1, 4).SelectMany(k => new[] { "000", "070", "170", "200" }.Select(sT =>
+                    Get<NumericUpDown>(frm, "nudTemperatureS" + k + "_T" + sT).Value.ToString(System.Globalization.CultureInfo.InvariantCulture))));
+                using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail sensor:3 --slot-temps " + sTemps))
+                {
+                    SerialPort sp = dev.Open();
+                    Open(frm, sp);
+                    Func<int, Label> result = k => Get<Label>(frm, "lblGaugingS" + k);
+                    string[] sResults = null;
+                    Assert.Empty(Run(frm, 120,
+                        Click(frm, "btnSensorsGauging"),
+                        () => Enumerable.Range(1, 4).All(k => result(k).Text == "Aprovado" || result(k).Text == "Falha"),
+                        Do(() => sResults = Enumerable.Range(1, 4).Select(k => result(k).Text).ToArray()),
+                        Click(frm, "btnCloseSG")));
+                    Assert.Equal(new[] { "Aprovado", "Aprovado", "Falha", "Aprovado" }, sResults);
+                    DataRow dr = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                    Assert.Equal(new[] { 1, 1, 2, 1, 1, 1, 2, 1 }, new[] { "000", "200" }.SelectMany(sT => Enumerable.Range(1, 4).Select(k => Convert.ToInt32(dr["pr_sensor" + k + "_test" + sT]))));
+                    Assert.Equal(153m, Get<NumericUpDown>(frm, "nudAddressMRE").Value);
+                    // Both simulators are switched off.
+                    Assert.Equal(new ushort[] { 0 }, Registers(sp, 153, 69, 1));
+                    Assert.Equal(new ushort[] { 0 }, Registers(sp, 21, 69, 1));
+                }
             }
         }
     }
