@@ -12,13 +12,15 @@
 // Start's options are device.py's (see the top of that file).
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Data;
+using System.Drawing;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 using appWelriRa.Architecture;
 using Xunit;
@@ -159,6 +161,107 @@ namespace appWelriRa.Tests
     }
 
     /// <summary>
+    /// FormChannels' panels on the device stand-in: the form as FormMain opens it for an
+    /// identified device (data page 50, MySerialPort open on the stand-in's port), driven from a
+    /// worker thread through the form's own buttons.
+    /// </summary>
+    public class FormChannelsCameraTests
+    {
+        static T Get<T>(FormChannels frm, string sName)
+        {
+            return (T)typeof(FormChannels).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(frm);
+        }
+
+        static T On<T>(Control c, Func<T> f) { return (T)c.Invoke(f); }
+
+        static void Click(FormChannels frm, string sButton)
+        {
+            frm.Invoke(new Action(() => Get<Button>(frm, sButton).PerformClick()));
+        }
+
+        static void WaitFor(FormChannels frm, Func<bool> ready, int iSeconds)
+        {
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
+            while (!On(frm, ready))
+            {
+                if (DateTime.Now > dtGiveUp) throw new TimeoutException();
+                Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>
+        /// Shows the form and runs script on a worker thread, then closes the form.
+        /// </summary>
+        static void Run(DeviceFixture dev, int iType, Action<FormChannels> script)
+        {
+            DataTable dtEquipments = new DataTable("Equipments");
+            dtEquipments.Columns.Add("IDAgent", typeof(int));
+            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
+            dtEquipments.Columns.Add("Sigla", typeof(string));
+            dtEquipments.Rows.Add(13, 22, "EP3");
+            dtEquipments.Rows.Add(14, 33, "EP4");
+            DataTable dtTests = new DataTable("Tests");
+            dtTests.Columns.Add("IDAgent", typeof(int));
+            dtTests.Columns.Add("InternalCode", typeof(int));
+            ExceptionDispatchInfo edi = null;
+            using (FormChannels frm = new FormChannels())
+            {
+                frm.IModoExecucao = 1;
+                frm.IIDTpEquipment = iType;
+                frm.DTEquipments = dtEquipments;
+                frm.DtTests = dtTests;
+                frm.IDataPage = 50;
+                frm.Opacity = 0.0;
+                frm.MySerialPort = dev.Open();
+                frm.SSerialPorts = new List<string> { dev.PortName };
+                frm.INumberPorts = 1;
+                frm.ISerialNumber = 70001;
+                frm.IIDUser = 1;
+                frm.SFullName = "Operador";
+                frm.SLogin = "operador";
+                frm.Location = new Point(0, 0);
+                frm.Shown += (s, e) => new Thread(() =>
+                {
+                    try { script(frm); }
+                    catch (Exception ex) { edi = ExceptionDispatchInfo.Capture(ex); }
+                    finally { frm.BeginInvoke(new Action(frm.Close)); }
+                }) { IsBackground = true }.Start();
+                frm.ShowDialog();
+            }
+            if (edi != null) edi.Throw();
+        }
+
+        [Theory]
+        [InlineData("ep3", 22, "", "Aprovado", "1111 1111 11")]              // slots 0 and 8 not on an EP3
+        [InlineData("ep4", 33, "--fail led:0", "Falha", "0111 1111 1111")]  // LED_S4 never lights
+        public void LedAndDisplayTestThroughTheCamera(string sType, int iType, string sFault, string sVerdict, string sLEDs)
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type " + sType + " " + sFault))
+                Run(dev, iType, frm =>
+                {
+                    Label lblStatus = Get<Label>(frm, "lblTestStatusLD");
+                    Click(frm, "btnOpenCV");      // pnlCV, replies awaited 300 ms (section 3)
+                    Assert.True(On(frm, () => Get<Panel>(frm, "pnlCV").Visible));
+                    Click(frm, "btnStartCV");
+                    Click(frm, "btnTestLD");      // arms the scan (R2 <- 7); the reader steps R147
+                    WaitFor(frm, () => frm.dicInternal_TestingRoutines[1] == 3, 30);   // LD section done
+                    Assert.Equal(sVerdict, On(frm, () => lblStatus.Text));
+                    Assert.Equal(sLEDs, On(frm, () => Get<Label>(frm, "lblViewLEDs").Text));
+                    foreach (string sDisplay in new[] { "lblViewD0", "lblViewD1", "lblViewD2" })
+                        Assert.Equal("1111 1111", On(frm, () => Get<Label>(frm, sDisplay).Text));
+                    DataRow dr = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                    Assert.Equal(sLEDs.Replace(" ", ""), dr["pr_leds_value"]);
+                    DataGridView dgv = Get<DataGridView>(frm, "dgvRegisters");
+                    Assert.Equal((ushort)36, On(frm, () => dgv.Rows[146].Cells[5].Value));   // R147, the last step
+                    Assert.Equal((ushort)0, On(frm, () => dgv.Rows[1].Cells[5].Value));     // R2: scan off
+                    Click(frm, "btnCloseCV");     // R160 <- 0, then 50
+                    Assert.False(On(frm, () => Get<Panel>(frm, "pnlCV").Visible));
+                    Assert.Equal((ushort)50, On(frm, () => dgv.Rows[159].Cells[5].Value));
+                });
+        }
+    }
+
+    /// <summary>
     /// FormChannels' current-output and temperature-sensor panels on the stand-in. The form is
     /// opened as FormMain's miNewTest opens it for an identified EP4, on the stand-in's port opened
     /// as FormMain.UpdateSerialPort leaves it, and driven through the handlers the operator's
@@ -197,7 +300,7 @@ namespace appWelriRa.Tests
         static Func<bool> ClickBetweenPolls(FormChannels frm, string sButton)
         {
             Func<bool> click = Click(frm, sButton);
-            return () => { System.Threading.Thread.Sleep(900); return click(); };
+            return () => { Thread.Sleep(900); return click(); };
         }
 
         static FormChannels Open(SerialPort sp) { return Open(new FormChannels(), sp); }
@@ -241,7 +344,7 @@ namespace appWelriRa.Tests
             bool bBusy = false;
             Exception exStep = null;
             DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
-            Timer tmBoxes = new Timer { Interval = 100 }, tmSteps = new Timer { Interval = 200 };
+            System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmSteps = new System.Windows.Forms.Timer { Interval = 200 };
             tmBoxes.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
@@ -278,7 +381,7 @@ namespace appWelriRa.Tests
         /// </summary>
         static ushort[] Registers(SerialPort sp, int iSlave, int iRegister, int iLength)
         {
-            System.Threading.Thread.Sleep(300);
+            Thread.Sleep(300);
             sp.DiscardInBuffer();
             return new ClassTXRXEquipments { MySerialPort = sp }.DisplayValuesOnlyOnce(iSlave, iRegister, iLength).Take(iLength).ToArray();
         }
@@ -309,7 +412,7 @@ namespace appWelriRa.Tests
                         Click(frm, "btnCommandADmA"), shows("AD", 10),
                         // The operator raises the 4 mA calibration word; the output follows it.
                         Click(frm, "btnCommand04mA"),
-                        Do(() => { System.Threading.Thread.Sleep(900); Get<NumericUpDown>(frm, "nudCalibration04mA").Value = 165; }),
+                        Do(() => { Thread.Sleep(900); Get<NumericUpDown>(frm, "nudCalibration04mA").Value = 165; }),
                         shows("04", 165),
                         ClickBetweenPolls(frm, "btnDisabledCO"),
                         Do(() => sDisabled = Get<Label>(frm, "lblStatusDisabledCO").Text)));
@@ -381,7 +484,7 @@ namespace appWelriRa.Tests
                         // CTL T000/T200 (pnlSensors): only the reference changed on the screen goes to the device.
                         Do(() =>
                         {
-                            System.Threading.Thread.Sleep(900);
+                            Thread.Sleep(900);
                             nud("nudTemperatureReferenceS2T000").Value = 1250;
                             typeof(FormChannels).GetMethod("btnCalibrationTemperatureT000T200_Click", ALL).Invoke(frm, new object[] { null, EventArgs.Empty });
                         }),
@@ -391,7 +494,7 @@ namespace appWelriRa.Tests
                         // CTL T070/T170 (pnlGauging): every reference that differs from the device's.
                         Do(() =>
                         {
-                            System.Threading.Thread.Sleep(900);
+                            Thread.Sleep(900);
                             for (int k = 1; k <= 4; k++)
                             {
                                 nud("nudTemperatureReferenceS" + k + "T070").Value = 1700 + k;
