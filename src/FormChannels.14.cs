@@ -139,7 +139,7 @@ namespace appWelriRa
             // Relatório em Português
             FormProductionTestReport_01 newMDI = new FormProductionTestReport_01();
             newMDI.DT = dt;
-            newMDI.ILanguage = Convert.ToInt16(cm.readRegistry("LanguageNumberTIIE"));
+            newMDI.ILanguage = Convert.ToInt16(cm.readRegistry("LanguageNumberGiga"));
             newMDI.DCalibragem = dCalibragem;
             newMDI.SVersaoFirmware = (sVersaoFirmware == null) ? " " : sVersaoFirmware;
             newMDI.INumeroSerie = iSerialNumber;
@@ -298,7 +298,7 @@ namespace appWelriRa
                         }
                         else
                         {
-                            if (iTentative == 3)
+                            if (iTentative == 2)
                             {
                                 bStop = true;
                                 break;

@@ -43,7 +43,7 @@ namespace appWelriRa
                         // These three fields are the inputs Command06_WriteRegister reads: the
                         // device address, register 160, and 50 as the value. 160 is the same
                         // register SelectionDevice puts into nudRegisterIDEnabled and
-                        // nudAddressDisable.
+                        // nudRegisterIDDisable.
                         iAddress = (int)nudAddress.Value;
                         iStartRegister = 160;
                         iLengthOrValue = 50;
@@ -407,7 +407,7 @@ namespace appWelriRa
                     nudRegisterIDYear.Value = 138;
                     nudRegisterIDNSLSB.Value = 139;
                     nudRegisterIDNSMSB.Value = 140;
-                    nudAddressDisable.Value = 160;
+                    nudRegisterIDDisable.Value = 160;
                     // Relay and CO test commands use these register numbers elsewhere.
                     iRegisterRelay = 13;
                     iRegisterCO = 5;

@@ -789,10 +789,9 @@ namespace appWelriRa
                 dtpCalibrationDate.Invoke(new Action(() => dtpCalibrationDate.Value = DTC));
                 dtpTestDTC.Invoke(new Action(() => dtpTestDTC.Value = DTC));
 
-                // The two registers are joined as hex and parsed back. The second register is not
-                // zero-padded, so 0x0001 and 0x0023 give 0x123 = 291, not 0x10023. The result must
-                // fit in Int32.
-                int iSN = Convert.ToInt32(RegValues[3].ToString("X") + (RegValues[4].ToString("X")), 16);
+                // The two registers are joined as hex and parsed back, the second padded to four
+                // digits, so 0x0001 and 0x0023 give 0x10023. The result must fit in Int32.
+                int iSN = Convert.ToInt32(RegValues[3].ToString("X") + (RegValues[4].ToString("X4")), 16);
                 nudSerialNumber.Invoke(new Action(() => nudSerialNumber.Value = iSN));
                 nudTestSNB.Invoke(new Action(() => nudTestSNB.Value = iSN));
 

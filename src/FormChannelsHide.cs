@@ -134,7 +134,7 @@ namespace appWelriRa
             // Row 159, column 5 of the register grid is read as the ID-enable status after the
             // write. Rows are zero-based, so this is register 160 if row i shows register i+1. The
             // cast to UInt16 throws if the cell holds another type or null.
-            if( (UInt16)dgvRegisters.Rows[159].Cells[5].Value == 1 ) //bloqueio da Enable
+            if( (UInt16)dgvRegisters.Rows[159].Cells[5].Value == 50 ) //bloqueio da Enable
             {
                 // When ID mode is on, the poll time and timeout are forced before reopening the
                 // port. The block from register 61 with length 100 is then read once to refresh
@@ -170,7 +170,7 @@ namespace appWelriRa
             // The current poll settings are saved only on the first enable. This keeps a second
             // enable from overwriting the saved values with the forced ones. btnIDDisable_Click
             // restores them and clears bDataBlocked.
-            if (!bDataBlocked && (UInt16)dgvRegisters.Rows[159].Cells[5].Value == 1 ) //bloqueio da Enable
+            if (!bDataBlocked && (UInt16)dgvRegisters.Rows[159].Cells[5].Value == 50 ) //bloqueio da Enable
             {
                 bDataBlocked = true;
                 iAddressOld = (int)nudAddress.Value;
@@ -195,7 +195,7 @@ namespace appWelriRa
             iStartRegister = (int)nudRegisterIDDisable.Value;
             iLengthOrValue = (int)nudValueIDDisable.Value;
             Command06_WriteRegister(sender);
-            if ((UInt16)dgvRegisters.Rows[159].Cells[5].Value != 1) //bloqueio da Enable
+            if ((UInt16)dgvRegisters.Rows[159].Cells[5].Value != 50) //bloqueio da Enable
             {
                 btnEnabledID.Enabled = true;
                 btnDisabledID.Enabled = false;
@@ -368,7 +368,7 @@ namespace appWelriRa
             iLengthOrValue = (int)nudValueEnableBtn.Value;
             Command06_WriteRegister(sender);
             // A status value of 10 in the same grid cell, row 159, means the key test mode was
-            // accepted. This is a different value from the ID-enable check, which uses 1.
+            // accepted. This is a different value from the ID-enable check, which uses 50.
             if ((UInt16)dgvRegisters.Rows[159].Cells[5].Value == 10) //bloqueio da Enable Btn
             {
                 PreparationForTheButtonsTests(sender, e);

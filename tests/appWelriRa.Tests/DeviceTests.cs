@@ -15,6 +15,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using appWelriRa.Architecture;
 using Xunit;
 
@@ -150,6 +154,132 @@ namespace appWelriRa.Tests
                 Assert.False(new ClassModule().WorksWithPage50AndIdentification(sp));
                 Assert.False(new ClassTXRXEquipments().Command06_WriteRegister(sp, 1, 159, 257, 1, 0));
             }
+        }
+    }
+
+    /// <summary>
+    /// FormChannels' panels on the stand-in: the form opened as FormMain's miNewTest opens it
+    /// (FormChannelsTests), its port opened on the stand-in as FormMain.UpdateSerialPort leaves it,
+    /// the operator's clicks run from a timer on the form's thread.
+    /// </summary>
+    public class FormChannelsDeviceTests
+    {
+        const BindingFlags ALL = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+        static T F<T>(object o, string sName) { return (T)typeof(FormChannels).GetField(sName, ALL).GetValue(o); }
+
+        /// <summary>Calls the handler a click on a control of a hidden panel would call.</summary>
+        static void Click(FormChannels frm, string sHandler, string sSender)
+        {
+            typeof(FormChannels).GetMethod(sHandler, ALL).Invoke(frm, new object[] { F<object>(frm, sSender), EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The form of FormChannelsTests.NewTestForm (identified EP4, data page 50) with the
+        /// stand-in listed as the one port, opened at 19200 8N1 as FormMain.UpdateSerialPort does.
+        /// </summary>
+        static FormChannels OpenOn(DeviceFixture dev)
+        {
+            FormChannels frm = (FormChannels)typeof(FormChannelsTests).GetMethod("NewTestForm", ALL).Invoke(null, null);
+            SerialPort sp = new SerialPort(dev.List());
+            sp.Open();
+            sp.BaudRate = 19200; sp.Parity = Parity.None; sp.StopBits = StopBits.One; sp.DataBits = 8;
+            sp.Handshake = Handshake.None; sp.RtsEnable = true;
+            frm.MySerialPort = sp;
+            frm.SSerialPorts = new List<string> { sp.PortName };
+            frm.INumberPorts = 1;
+            return frm;
+        }
+
+        /// <summary>
+        /// Shows the form and, once it has appeared, runs the steps on its thread one after the
+        /// other, each polled until it returns true (at most 90 s in all), then closes it. Message
+        /// boxes are closed and their texts kept in boxes.
+        /// </summary>
+        static void Drive(FormChannels frm, List<string> boxes, params Func<bool>[] steps)
+        {
+            int i = 0;
+            bool bBusy = false;
+            Exception exStep = null;
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(90);
+            Timer tmBoxes = new Timer { Interval = 100 }, tmSteps = new Timer { Interval = 200 };
+            tmBoxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Trim().Length > 0) ?? f.Text); f.Close(); }
+            };
+            tmSteps.Tick += (s, e) =>
+            {
+                if (bBusy || frm.Opacity < 1.0) return;
+                bBusy = true;
+                try { while (i < steps.Length && steps[i]()) i++; }
+                catch (Exception ex) { exStep = ex; }
+                bBusy = false;
+                if (i == steps.Length || exStep != null || DateTime.Now > dtGiveUp) { tmSteps.Stop(); frm.Close(); }
+            };
+            tmBoxes.Start();
+            tmSteps.Start();
+            frm.ShowDialog();
+            tmBoxes.Stop();
+            if (exStep != null) throw new Exception("step " + i, exStep);
+            Assert.True(i == steps.Length, "gave up at step " + i);
+        }
+
+        [Fact]
+        public void IdentificationPanelEnablesWritesDateAndSerialAndDisables()
+        {
+            List<string> boxes = new List<string>();
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 16909060 --date 14/12/24"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                decimal decSerialRead = 0;
+                DateTime dtRead = DateTime.MinValue;
+                string sEnabled = null, sDate = null, sSerial = null, sDisabled = null;
+                Color colEnabled = Color.Empty;
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnID").PerformClick();                  // reads R136-140 and opens pnlID
+                        decSerialRead = F<NumericUpDown>(frm, "nudSerialNumber").Value;
+                        dtRead = F<DateTimePicker>(frm, "dtpCalibrationDate").Value;
+                        F<Button>(frm, "btnEnabledID").PerformClick();           // R160 <- 50
+                        sEnabled = F<Label>(frm, "lblStatusEnabledID").Text;
+                        colEnabled = F<Label>(frm, "lblStatusEnabledID").ForeColor;
+                        F<DateTimePicker>(frm, "dtpCalibrationDate").Value = new DateTime(2025, 3, 7);
+                        F<Button>(frm, "btnCalibrationDate").PerformClick();     // R136-138 <- 7, 3, 25
+                        sDate = F<Label>(frm, "lblStatusDateCalibration").Text;
+                        F<NumericUpDown>(frm, "nudSerialNumber").Value = 70005;
+                        F<Button>(frm, "btnSerialNumber").PerformClick();        // R139/R140 <- 1, 0x1175
+                        sSerial = F<Label>(frm, "lblStatusSerialNumber").Text;
+                        F<Button>(frm, "btnDisabledID").PerformClick();          // R160 <- 0
+                        sDisabled = F<Label>(frm, "lblStatusEnabledID").Text;
+                        return true;
+                    });
+                Assert.Equal(16909060m, decSerialRead);                          // 0x0102 0x0304
+                Assert.Equal(new DateTime(2024, 12, 14), dtRead.Date);
+                Assert.Equal("Habilitado", sEnabled);
+                Assert.Equal(Color.Green, colEnabled);
+                Assert.Equal("07/03/2025", sDate);
+                Assert.Equal("70005", sSerial);
+                Assert.Equal("Desabilitado", sDisabled);
+
+                ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                Assert.Equal(new ushort[] { 7, 3, 25, 1, 0x1175 }, cxx.DisplayValuesOnlyOnce(1, 136, 5).Take(5));
+                Assert.Equal(0, cxx.UpdateValues_DisplayValues(1, 160, 1)[0]);  // the device left page 50
+                frm.MySerialPort.Close();
+            }
+            // A device that does not answer is not enabled: the date and serial stay locked.
+            using (DeviceFixture dev = DeviceFixture.Start("--fail silent"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                Drive(frm, boxes, () => { Click(frm, "btnIDEnable_Click", "btnEnabledID"); return true; });
+                Assert.Equal("Desabilitado", F<Label>(frm, "lblStatusEnabledID").Text);
+                Assert.Equal(Color.Red, F<Label>(frm, "lblStatusEnabledID").ForeColor);
+                Assert.False(F<Button>(frm, "btnCalibrationDate").Enabled);
+                Assert.False(F<Button>(frm, "btnSerialNumber").Enabled);
+                frm.MySerialPort.Close();
+            }
+            Assert.Empty(boxes);
         }
     }
 }
