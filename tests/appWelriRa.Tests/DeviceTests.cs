@@ -281,5 +281,89 @@ namespace appWelriRa.Tests
             }
             Assert.Empty(boxes);
         }
+
+        /// <summary>Registry values for the test, the old ones put back by Dispose.</summary>
+        sealed class Registry : IDisposable
+        {
+            readonly ClassModule cm = new ClassModule();
+            readonly Dictionary<string, string> dicOld = new Dictionary<string, string>();
+            public Registry(params string[] sPairs)
+            {
+                cm.existRegistry();
+                for (int i = 0; i < sPairs.Length; i += 2)
+                {
+                    dicOld[sPairs[i]] = cm.readRegistry(sPairs[i]);
+                    cm.saveRegistry(sPairs[i], sPairs[i + 1]);
+                }
+            }
+            public void Dispose() { foreach (var kv in dicOld) cm.saveRegistry(kv.Key, kv.Value); }
+        }
+
+        /// <summary>Ticks only the burn-in among the sections and starts the automatic run.</summary>
+        static bool StartBurningRun(FormChannels frm)
+        {
+            foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) F<CheckBox>(frm, "chkTest" + s).Checked = s == "BR";
+            F<Button>(frm, "btnStartTests").PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void BurningPanelStartsResetsStopsAndTheRunJudgesTheTime()
+        {
+            List<string> boxes = new List<string>();
+            // Minimum one day of burn-in (unit 0 = days), as pnlConfiguration saves it.
+            using (new Registry("UnityMinimumBurning", "0", "LimitMinimumBurning", "1"))
+            {
+                using (DeviceFixture dev = DeviceFixture.Start("--burn 1:2:3"))
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    Label lblVerdict = F<Label>(frm, "lblTestTBR"), lblStatus = F<Label>(frm, "lblStatusBurningValues");
+                    object oMinutes = null;
+                    string sTime = null, sStatus = null, sStarted = null, sReset = null, sStopped = null;
+                    ushort uOn = 9, uOff = 9;
+                    ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                    Drive(frm, boxes,
+                        () => StartBurningRun(frm),
+                        () => lblVerdict.Text == "Aprovado" || lblVerdict.Text == "Falha",
+                        () =>
+                        {
+                            oMinutes = F<System.Data.DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_burning_time"];
+                            F<Button>(frm, "btnBurning").PerformClick();            // reads R159 and R89-91
+                            sStatus = lblStatus.Text;
+                            sTime = F<Label>(frm, "lblStatusTime").Text;
+                            F<Button>(frm, "btnStart").PerformClick();              // R159 <- 257
+                            sStarted = lblStatus.Text;
+                            uOn = cxx.UpdateValues_DisplayValues(1, 159, 1)[0];
+                            F<Button>(frm, "btnResetStart").PerformClick();         // R159 <- 258: time zeroed
+                            sReset = F<Label>(frm, "lblStatusTime").Text;
+                            F<Button>(frm, "btnStop").PerformClick();               // R159 <- 256
+                            sStopped = lblStatus.Text;
+                            uOff = cxx.UpdateValues_DisplayValues(1, 159, 1)[0];
+                            return true;
+                        });
+                    Assert.Equal("Aprovado", lblVerdict.Text);                      // 1 day >= 1
+                    Assert.Equal((short)(1440 + 120 + 3), oMinutes);                // minutes, as the save and report take them
+                    Assert.Equal("Desabilitado", sStatus);
+                    Assert.Equal("1d / 2h / 3m", sTime);
+                    Assert.Equal("Habilitado", sStarted);
+                    Assert.Equal(1, uOn);
+                    Assert.Equal("0d / 0h / 0m", sReset);
+                    Assert.Equal("Desabilitado", sStopped);
+                    Assert.Equal(0, uOff);
+                    frm.MySerialPort.Close();
+                }
+                // Not a day yet: the run fails the burn-in.
+                using (DeviceFixture dev = DeviceFixture.Start("--burn 0:23:59"))
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    Label lblVerdict = F<Label>(frm, "lblTestTBR");
+                    Drive(frm, boxes, () => StartBurningRun(frm), () => lblVerdict.Text == "Aprovado" || lblVerdict.Text == "Falha");
+                    Assert.Equal("Falha", lblVerdict.Text);
+                    Assert.Equal((short)(23 * 60 + 59), F<System.Data.DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_burning_time"]);
+                    frm.MySerialPort.Close();
+                }
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
