@@ -444,6 +444,7 @@ namespace appWelriRa
                         {
                             // Function 06 carries one 16-bit register, so the value must fit in 0
                             // to 65535.
+                            iStartRegister = iRowIndex + 1; iLengthOrValue = (UInt16)dgvRegisters.Rows[iRowIndex].Cells[iColIndex].Value;
                             if (0 <= iLengthOrValue && iLengthOrValue <= 65535)
                             {
                                 // The reading thread is stopped before the write so the two do not
@@ -537,7 +538,7 @@ namespace appWelriRa
                 viaModBus.Join();
                 bScanning = false;
                 int x = 0;
-                while (viaModBus.ThreadState != System.Threading.ThreadState.Aborted) x++;
+                while (viaModBus.IsAlive) x++;
             }
         }
 

@@ -18,6 +18,7 @@ using System.IO.Ports;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using Thread = System.Threading.Thread;
 using System.Windows.Forms;
 using appWelriRa.Architecture;
 using Xunit;
@@ -362,6 +363,88 @@ namespace appWelriRa.Tests
                     Assert.Equal((short)(23 * 60 + 59), F<System.Data.DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_burning_time"]);
                     frm.MySerialPort.Close();
                 }
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void RegisterViewerPollsTheDeviceAndWritesAnEditedRegister()
+        {
+            List<string> boxes = new List<string>();
+            // R89/R90 (burn-in minutes and hours) hold 42 and 5.
+            using (DeviceFixture dev = DeviceFixture.Start("--burn 0:5:42"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                DataGridView dgv = F<DataGridView>(frm, "dgvRegisters");
+                RichTextBox rtbRX = F<RichTextBox>(frm, "rtbRX");
+                Func<int, object> row = r => dgv.Rows[r - 1].Cells[5].Value;   // register r
+                bool bDashboard = false;
+                string sPort = null, sScanning = null, sStopped = null;
+                object oMinutes = null, oHours = null, oWritten = null;
+                // The reading thread fills the grid, then shows the reply in rtbRX.
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnDashboard").PerformClick();
+                        bDashboard = F<Panel>(frm, "pnlDashboard").Visible;
+                        sPort = (string)F<ComboBox>(frm, "cmbSerialPort").SelectedItem;
+                        F<CheckBox>(frm, "chkPortActive").Checked = true;
+                        F<Button>(frm, "btnStartStop").PerformClick();             // reads R1-R100
+                        sScanning = F<Label>(frm, "lblScannigValue").Text;
+                        return true;
+                    },
+                    () => rtbRX.Text.Length > 0,
+                    () =>
+                    {
+                        oMinutes = row(89);
+                        oHours = row(90);
+                        dgv.CurrentCell = dgv.Rows[49].Cells[5];                    // R50
+                        dgv.BeginEdit(true);
+                        dgv.EditingControl.Text = "1234";
+                        dgv.EndEdit();                                              // FC06 R50 <- 1234, then reads again
+                        return true;
+                    },
+                    () => rtbRX.Text.Length > 0,
+                    () =>
+                    {
+                        oWritten = row(50);
+                        F<Button>(frm, "btnStartStop").PerformClick();             // stop
+                        sStopped = F<Label>(frm, "lblScannigValue").Text;
+                        F<Button>(frm, "btnConfigExit").PerformClick();
+                        return true;
+                    });
+                Assert.True(bDashboard);
+                Assert.Equal(dev.List(), sPort);
+                Assert.Equal("Ativo", sScanning);
+                Assert.Equal((ushort)42, oMinutes);
+                Assert.Equal((ushort)5, oHours);
+                Assert.Equal((ushort)1234, oWritten);
+                Assert.Equal("Inativo", sStopped);
+                Assert.False(F<Panel>(frm, "pnlDashboard").Visible);
+                ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                Assert.Equal(1234, cxx.UpdateValues_DisplayValues(1, 50, 1)[0]);
+                frm.MySerialPort.Close();
+            }
+            // A silent device: three requests, no answer, the grid keeps its zeros.
+            using (DeviceFixture dev = DeviceFixture.Start("--fail silent --burn 0:5:42"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                Thread viaModBus = null;
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnDashboard").PerformClick();
+                        F<CheckBox>(frm, "chkPortActive").Checked = true;
+                        F<Button>(frm, "btnStartStop").PerformClick();
+                        viaModBus = F<Thread>(frm, "viaModBus");
+                        return true;
+                    },
+                    () => !viaModBus.IsAlive);
+                string sTX = F<RichTextBox>(frm, "rtbTX").Text;
+                Assert.Equal(3, (sTX.Length - sTX.Replace("[01][03][00][00][00][64]", "").Length) / 24);
+                Assert.Equal("", F<RichTextBox>(frm, "rtbRX").Text);
+                Assert.Equal((ushort)0, F<DataGridView>(frm, "dgvRegisters").Rows[88].Cells[5].Value);
+                frm.MySerialPort.Close();
             }
             Assert.Empty(boxes);
         }
