@@ -378,7 +378,7 @@ namespace appWelriRa.Tests
                 DataGridView dgv = F<DataGridView>(frm, "dgvRegisters");
                 RichTextBox rtbRX = F<RichTextBox>(frm, "rtbRX");
                 Func<int, object> row = r => dgv.Rows[r - 1].Cells[5].Value;   // register r
-                bool bDashboard = false;
+                bool bDashboard = false, bReopened = false;
                 string sPort = null, sScanning = null, sStopped = null;
                 object oMinutes = null, oHours = null, oWritten = null;
                 // The reading thread fills the grid, then shows the reply in rtbRX.
@@ -411,6 +411,9 @@ namespace appWelriRa.Tests
                         F<Button>(frm, "btnStartStop").PerformClick();             // stop
                         sStopped = F<Label>(frm, "lblScannigValue").Text;
                         F<Button>(frm, "btnConfigExit").PerformClick();
+                        frm.MySerialPort.Close();
+                        F<Button>(frm, "btnSerialPort").PerformClick();            // opens the one listed port again
+                        bReopened = frm.MySerialPort.IsOpen;
                         return true;
                     });
                 Assert.True(bDashboard);
@@ -421,6 +424,7 @@ namespace appWelriRa.Tests
                 Assert.Equal((ushort)1234, oWritten);
                 Assert.Equal("Inativo", sStopped);
                 Assert.False(F<Panel>(frm, "pnlDashboard").Visible);
+                Assert.True(bReopened);
                 ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
                 Assert.Equal(1234, cxx.UpdateValues_DisplayValues(1, 50, 1)[0]);
                 frm.MySerialPort.Close();
@@ -446,6 +450,79 @@ namespace appWelriRa.Tests
                 Assert.Equal((ushort)0, F<DataGridView>(frm, "dgvRegisters").Rows[88].Cells[5].Value);
                 frm.MySerialPort.Close();
             }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void ConfigurationPanelShowsTheRegistryLimitsAndSavesThemBack()
+        {
+            List<string> boxes = new List<string>();
+            ClassModule cm = new ClassModule();
+            using (new Registry("LimitMinimumBurning", "2", "UnityMinimumBurning", "1", "TestLimitOnTheRelay", "4", "ModeAgroupNoAgroup", "1",
+                "LimitGigValue04mA", "4000", "LimitValueVariation04mA", "0,025", "ReferenceTemperatureS2_T170", "157,7", "LimitValueTemperatureVariation", "1,5"))
+            using (DeviceFixture dev = DeviceFixture.Start())
+            using (FormChannels frm = OpenOn(dev))
+            {
+                decimal[] decShown = null;
+                int iUnitShown = -1;
+                bool bPanel = false, bAgroup = false;
+                Drive(frm, boxes, () =>
+                {
+                    F<ToolStripMenuItem>(frm, "miConfiguracoes").PerformClick();
+                    bPanel = F<Panel>(frm, "pnlConfiguration").Visible;
+                    decShown = new[] { "nudTimeBR", "nudNumberOfTimesRelays", "nudGigValue04mA", "nudValueVar04mA", "nudTemperatureS2_T170", "nudSCTemperatureVariation" }
+                        .Select(n => F<NumericUpDown>(frm, n).Value).ToArray();
+                    iUnitShown = F<ComboBox>(frm, "cmbUnityBR").SelectedIndex;
+                    bAgroup = F<CheckBox>(frm, "chkAgroup").Checked;
+                    F<NumericUpDown>(frm, "nudTimeBR").Value = 3;
+                    F<ComboBox>(frm, "cmbUnityBR").SelectedIndex = 2;
+                    F<NumericUpDown>(frm, "nudGigValue04mA").Value = 4010;
+                    F<NumericUpDown>(frm, "nudTemperatureS2_T170").Value = 158.2m;
+                    F<CheckBox>(frm, "chkAgroup").Checked = false;
+                    F<Button>(frm, "btnCloseConfiguration").PerformClick();
+                    return true;
+                });
+                Assert.True(bPanel);
+                Assert.Equal(new[] { 2m, 4m, 4000m, 0.025m, 157.7m, 1.5m }, decShown);
+                Assert.Equal(1, iUnitShown);
+                Assert.True(bAgroup);
+                Assert.False(F<Panel>(frm, "pnlConfiguration").Visible);
+                Assert.Equal(new[] { "3", "2", "4010", "158,2", "0", "4" },
+                    new[] { "LimitMinimumBurning", "UnityMinimumBurning", "LimitGigValue04mA", "ReferenceTemperatureS2_T170", "ModeAgroupNoAgroup", "TestLimitOnTheRelay" }.Select(cm.readRegistry));
+                frm.MySerialPort.Close();
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void LanguageMenuSwitchesTheCultureAndReadsTheTextsAgain()
+        {
+            List<string> boxes = new List<string>();
+            System.Globalization.CultureInfo ciBefore = Thread.CurrentThread.CurrentUICulture;
+            List<string> lSeen = new List<string>();
+            try
+            {
+                using (DeviceFixture dev = DeviceFixture.Start())
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    MethodInfo miMTR = typeof(FormChannels).GetMethod("MTR", ALL);
+                    Drive(frm, boxes, () =>
+                    {
+                        foreach (string sItem in new[] { "miIngles", "miEspanhol", "miPortugues" })
+                        {
+                            F<Button>(frm, "btnBurning").Text = "?";
+                            F<ToolStripMenuItem>(frm, sItem).PerformClick();
+                            lSeen.Add(Thread.CurrentThread.CurrentUICulture.Name + " " + F<Button>(frm, "btnBurning").Text + " " + miMTR.Invoke(frm, new object[] { "Atencao" }));
+                        }
+                        return true;
+                    });
+                    frm.MySerialPort.Close();
+                }
+            }
+            finally { Thread.CurrentThread.CurrentUICulture = ciBefore; }
+            // FormChannels.resx and Mensagens.resx hold one (neutral) language only: the texts are
+            // read again from them whatever the choice.
+            Assert.Equal(new[] { "en-US Burning Attention", "es-ES Burning Attention", "pt-BR Burning Attention" }, lSeen);
             Assert.Empty(boxes);
         }
     }
