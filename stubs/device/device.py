@@ -34,7 +34,7 @@ holds 64K registers for real (default 0); the ones below also act:
   slave 213, button actuator: R69 press mask, SET 64, ESC 2, Up 16, Down 8.
   slave 5 (--meter), current meter: every register reads the output in uA: the channel's
     --co-nominal * calibration word / --co-cal-init.
-  slave 0 (broadcast) and 160: answered; a write to slave 0 also lands on slaves 153 and 21.
+  slave 0 (broadcast): answered; a write to slave 0 also lands on slaves 153 and 21.
 
 LED state file (read by the camera stand-in, stubs' wpfUserControls.pageUserControl): path from
 --leds, else the environment variable APPWELRIRA_LEDS, else /tmp/appWelriRa-leds. It holds the lit
@@ -272,7 +272,7 @@ def main():
     p.add_argument("--co-nominal", default="10,4000,10000,20000,10", help="uA of each channel")
     p.add_argument("--co-offset", type=int, default=100, help="uA off for --fail co:CH")
     p.add_argument("--meter", type=int, default=5, help="current meter's slave address")
-    p.add_argument("--slaves", default="0,1,5,13,21,153,160,213", help="slaves that answer")
+    p.add_argument("--slaves", default="0,1,5,13,21,153,213", help="slaves that answer")
     p.add_argument("--fail", action="append", default=[], help="make one part fail (see top)")
     p.add_argument("--leds", default=os.environ.get("APPWELRIRA_LEDS") or "/tmp/appWelriRa-leds")
     p.add_argument("--delay", type=float, default=0.0, help="ms before each reply")
