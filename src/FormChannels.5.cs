@@ -444,6 +444,7 @@ namespace appWelriRa
                         {
                             // Function 06 carries one 16-bit register, so the value must fit in 0
                             // to 65535.
+                            iStartRegister = iRowIndex + 1; iLengthOrValue = (UInt16)dgvRegisters.Rows[iRowIndex].Cells[iColIndex].Value;
                             if (0 <= iLengthOrValue && iLengthOrValue <= 65535)
                             {
                                 // The reading thread is stopped before the write so the two do not
@@ -537,7 +538,7 @@ namespace appWelriRa
                 viaModBus.Join();
                 bScanning = false;
                 int x = 0;
-                while (viaModBus.ThreadState != System.Threading.ThreadState.Aborted) x++;
+                while (viaModBus.IsAlive) x++;
             }
         }
 
@@ -638,6 +639,7 @@ namespace appWelriRa
             // The cap of 100000 minutes bounds the burn-in time kept in iBurningTime.
             iBurningTime = MM + (HH) + (DD);
             if (iBurningTime > 100000) iBurningTime = 100000;
+            dtChecklistOfAll.Rows[0]["pr_burning_time"] = iBurningTime;
         }
 
         /// <summary>
@@ -789,10 +791,9 @@ namespace appWelriRa
                 dtpCalibrationDate.Invoke(new Action(() => dtpCalibrationDate.Value = DTC));
                 dtpTestDTC.Invoke(new Action(() => dtpTestDTC.Value = DTC));
 
-                // The two registers are joined as hex and parsed back. The second register is not
-                // zero-padded, so 0x0001 and 0x0023 give 0x123 = 291, not 0x10023. The result must
-                // fit in Int32.
-                int iSN = Convert.ToInt32(RegValues[3].ToString("X") + (RegValues[4].ToString("X")), 16);
+                // The two registers are joined as hex and parsed back, the second padded to four
+                // digits, so 0x0001 and 0x0023 give 0x10023. The result must fit in Int32.
+                int iSN = Convert.ToInt32(RegValues[3].ToString("X") + (RegValues[4].ToString("X4")), 16);
                 nudSerialNumber.Invoke(new Action(() => nudSerialNumber.Value = iSN));
                 nudTestSNB.Invoke(new Action(() => nudTestSNB.Value = iSN));
 

@@ -18,6 +18,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -157,6 +158,376 @@ namespace appWelriRa.Tests
                 Assert.False(new ClassModule().WorksWithPage50AndIdentification(sp));
                 Assert.False(new ClassTXRXEquipments().Command06_WriteRegister(sp, 1, 159, 257, 1, 0));
             }
+        }
+    }
+
+    /// <summary>
+    /// FormChannels' panels on the stand-in: the form opened as FormMain's miNewTest opens it
+    /// (FormChannelsTests), its port opened on the stand-in as FormMain.UpdateSerialPort leaves it,
+    /// the operator's clicks run from a timer on the form's thread.
+    /// </summary>
+    public class FormChannelsDeviceTests
+    {
+        const BindingFlags ALL = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+        static T F<T>(object o, string sName) { return (T)typeof(FormChannels).GetField(sName, ALL).GetValue(o); }
+
+        /// <summary>Calls the handler a click on a control of a hidden panel would call.</summary>
+        static void Click(FormChannels frm, string sHandler, string sSender)
+        {
+            typeof(FormChannels).GetMethod(sHandler, ALL).Invoke(frm, new object[] { F<object>(frm, sSender), EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The form of FormChannelsTests.NewTestForm (identified EP4, data page 50) with the
+        /// stand-in listed as the one port, opened at 19200 8N1 as FormMain.UpdateSerialPort does.
+        /// </summary>
+        static FormChannels OpenOn(DeviceFixture dev)
+        {
+            FormChannels frm = (FormChannels)typeof(FormChannelsTests).GetMethod("NewTestForm", ALL).Invoke(null, null);
+            SerialPort sp = new SerialPort(dev.List());
+            sp.Open();
+            sp.BaudRate = 19200; sp.Parity = Parity.None; sp.StopBits = StopBits.One; sp.DataBits = 8;
+            sp.Handshake = Handshake.None; sp.RtsEnable = true;
+            frm.MySerialPort = sp;
+            frm.SSerialPorts = new List<string> { sp.PortName };
+            frm.INumberPorts = 1;
+            return frm;
+        }
+
+        /// <summary>
+        /// Shows the form and, once it has appeared, runs the steps on its thread one after the
+        /// other, each polled until it returns true (at most 90 s in all), then closes it. Message
+        /// boxes are closed and their texts kept in boxes.
+        /// </summary>
+        static void Drive(FormChannels frm, List<string> boxes, params Func<bool>[] steps)
+        {
+            int i = 0;
+            bool bBusy = false;
+            Exception exStep = null;
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(90);
+            System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmSteps = new System.Windows.Forms.Timer { Interval = 200 };
+            tmBoxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Trim().Length > 0) ?? f.Text); f.Close(); }
+            };
+            tmSteps.Tick += (s, e) =>
+            {
+                if (bBusy || frm.Opacity < 1.0) return;
+                bBusy = true;
+                try { while (i < steps.Length && steps[i]()) i++; }
+                catch (Exception ex) { exStep = ex; }
+                bBusy = false;
+                if (i == steps.Length || exStep != null || DateTime.Now > dtGiveUp) { tmSteps.Stop(); frm.Close(); }
+            };
+            tmBoxes.Start();
+            tmSteps.Start();
+            frm.ShowDialog();
+            tmBoxes.Stop();
+            if (exStep != null) throw new Exception("step " + i, exStep);
+            Assert.True(i == steps.Length, "gave up at step " + i);
+        }
+
+        [Fact]
+        public void IdentificationPanelEnablesWritesDateAndSerialAndDisables()
+        {
+            List<string> boxes = new List<string>();
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 16909060 --date 14/12/24"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                decimal decSerialRead = 0;
+                DateTime dtRead = DateTime.MinValue;
+                string sEnabled = null, sDate = null, sSerial = null, sDisabled = null;
+                Color colEnabled = Color.Empty;
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnID").PerformClick();                  // reads R136-140 and opens pnlID
+                        decSerialRead = F<NumericUpDown>(frm, "nudSerialNumber").Value;
+                        dtRead = F<DateTimePicker>(frm, "dtpCalibrationDate").Value;
+                        F<Button>(frm, "btnEnabledID").PerformClick();           // R160 <- 50
+                        sEnabled = F<Label>(frm, "lblStatusEnabledID").Text;
+                        colEnabled = F<Label>(frm, "lblStatusEnabledID").ForeColor;
+                        F<DateTimePicker>(frm, "dtpCalibrationDate").Value = new DateTime(2025, 3, 7);
+                        F<Button>(frm, "btnCalibrationDate").PerformClick();     // R136-138 <- 7, 3, 25
+                        sDate = F<Label>(frm, "lblStatusDateCalibration").Text;
+                        F<NumericUpDown>(frm, "nudSerialNumber").Value = 70005;
+                        F<Button>(frm, "btnSerialNumber").PerformClick();        // R139/R140 <- 1, 0x1175
+                        sSerial = F<Label>(frm, "lblStatusSerialNumber").Text;
+                        F<Button>(frm, "btnDisabledID").PerformClick();          // R160 <- 0
+                        sDisabled = F<Label>(frm, "lblStatusEnabledID").Text;
+                        return true;
+                    });
+                Assert.Equal(16909060m, decSerialRead);                          // 0x0102 0x0304
+                Assert.Equal(new DateTime(2024, 12, 14), dtRead.Date);
+                Assert.Equal("Habilitado", sEnabled);
+                Assert.Equal(Color.Green, colEnabled);
+                Assert.Equal("07/03/2025", sDate);
+                Assert.Equal("70005", sSerial);
+                Assert.Equal("Desabilitado", sDisabled);
+
+                ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                Assert.Equal(new ushort[] { 7, 3, 25, 1, 0x1175 }, cxx.DisplayValuesOnlyOnce(1, 136, 5).Take(5));
+                Assert.Equal(0, cxx.UpdateValues_DisplayValues(1, 160, 1)[0]);  // the device left page 50
+                frm.MySerialPort.Close();
+            }
+            // A device that does not answer is not enabled: the date and serial stay locked.
+            using (DeviceFixture dev = DeviceFixture.Start("--fail silent"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                Drive(frm, boxes, () => { Click(frm, "btnIDEnable_Click", "btnEnabledID"); return true; });
+                Assert.Equal("Desabilitado", F<Label>(frm, "lblStatusEnabledID").Text);
+                Assert.Equal(Color.Red, F<Label>(frm, "lblStatusEnabledID").ForeColor);
+                Assert.False(F<Button>(frm, "btnCalibrationDate").Enabled);
+                Assert.False(F<Button>(frm, "btnSerialNumber").Enabled);
+                frm.MySerialPort.Close();
+            }
+            Assert.Empty(boxes);
+        }
+
+        /// <summary>Registry values for the test, the old ones put back by Dispose.</summary>
+        sealed class Registry : IDisposable
+        {
+            readonly ClassModule cm = new ClassModule();
+            readonly Dictionary<string, string> dicOld = new Dictionary<string, string>();
+            public Registry(params string[] sPairs)
+            {
+                cm.existRegistry();
+                for (int i = 0; i < sPairs.Length; i += 2)
+                {
+                    dicOld[sPairs[i]] = cm.readRegistry(sPairs[i]);
+                    cm.saveRegistry(sPairs[i], sPairs[i + 1]);
+                }
+            }
+            public void Dispose() { foreach (var kv in dicOld) cm.saveRegistry(kv.Key, kv.Value); }
+        }
+
+        /// <summary>Ticks only the burn-in among the sections and starts the automatic run.</summary>
+        static bool StartBurningRun(FormChannels frm)
+        {
+            foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) F<CheckBox>(frm, "chkTest" + s).Checked = s == "BR";
+            F<Button>(frm, "btnStartTests").PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void BurningPanelStartsResetsStopsAndTheRunJudgesTheTime()
+        {
+            List<string> boxes = new List<string>();
+            // Minimum one day of burn-in (unit 0 = days), as pnlConfiguration saves it.
+            using (new Registry("UnityMinimumBurning", "0", "LimitMinimumBurning", "1"))
+            {
+                using (DeviceFixture dev = DeviceFixture.Start("--burn 1:2:3"))
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    Label lblVerdict = F<Label>(frm, "lblTestTBR"), lblStatus = F<Label>(frm, "lblStatusBurningValues");
+                    object oMinutes = null;
+                    string sTime = null, sStatus = null, sStarted = null, sReset = null, sStopped = null;
+                    ushort uOn = 9, uOff = 9;
+                    ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                    Drive(frm, boxes,
+                        () => StartBurningRun(frm),
+                        () => lblVerdict.Text == "Aprovado" || lblVerdict.Text == "Falha",
+                        () =>
+                        {
+                            oMinutes = F<System.Data.DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_burning_time"];
+                            F<Button>(frm, "btnBurning").PerformClick();            // reads R159 and R89-91
+                            sStatus = lblStatus.Text;
+                            sTime = F<Label>(frm, "lblStatusTime").Text;
+                            F<Button>(frm, "btnStart").PerformClick();              // R159 <- 257
+                            sStarted = lblStatus.Text;
+                            uOn = cxx.UpdateValues_DisplayValues(1, 159, 1)[0];
+                            F<Button>(frm, "btnResetStart").PerformClick();         // R159 <- 258: time zeroed
+                            sReset = F<Label>(frm, "lblStatusTime").Text;
+                            F<Button>(frm, "btnStop").PerformClick();               // R159 <- 256
+                            sStopped = lblStatus.Text;
+                            uOff = cxx.UpdateValues_DisplayValues(1, 159, 1)[0];
+                            return true;
+                        });
+                    Assert.Equal("Aprovado", lblVerdict.Text);                      // 1 day >= 1
+                    Assert.Equal((short)(1440 + 120 + 3), oMinutes);                // minutes, as the save and report take them
+                    Assert.Equal("Desabilitado", sStatus);
+                    Assert.Equal("1d / 2h / 3m", sTime);
+                    Assert.Equal("Habilitado", sStarted);
+                    Assert.Equal(1, uOn);
+                    Assert.Equal("0d / 0h / 0m", sReset);
+                    Assert.Equal("Desabilitado", sStopped);
+                    Assert.Equal(0, uOff);
+                    frm.MySerialPort.Close();
+                }
+                // Not a day yet: the run fails the burn-in.
+                using (DeviceFixture dev = DeviceFixture.Start("--burn 0:23:59"))
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    Label lblVerdict = F<Label>(frm, "lblTestTBR");
+                    Drive(frm, boxes, () => StartBurningRun(frm), () => lblVerdict.Text == "Aprovado" || lblVerdict.Text == "Falha");
+                    Assert.Equal("Falha", lblVerdict.Text);
+                    Assert.Equal((short)(23 * 60 + 59), F<System.Data.DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_burning_time"]);
+                    frm.MySerialPort.Close();
+                }
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void RegisterViewerPollsTheDeviceAndWritesAnEditedRegister()
+        {
+            List<string> boxes = new List<string>();
+            // R89/R90 (burn-in minutes and hours) hold 42 and 5.
+            using (DeviceFixture dev = DeviceFixture.Start("--burn 0:5:42"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                DataGridView dgv = F<DataGridView>(frm, "dgvRegisters");
+                RichTextBox rtbRX = F<RichTextBox>(frm, "rtbRX");
+                Func<int, object> row = r => dgv.Rows[r - 1].Cells[5].Value;   // register r
+                bool bDashboard = false, bReopened = false;
+                string sPort = null, sScanning = null, sStopped = null;
+                object oMinutes = null, oHours = null, oWritten = null;
+                // The reading thread fills the grid, then shows the reply in rtbRX.
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnDashboard").PerformClick();
+                        bDashboard = F<Panel>(frm, "pnlDashboard").Visible;
+                        sPort = (string)F<ComboBox>(frm, "cmbSerialPort").SelectedItem;
+                        F<CheckBox>(frm, "chkPortActive").Checked = true;
+                        F<Button>(frm, "btnStartStop").PerformClick();             // reads R1-R100
+                        sScanning = F<Label>(frm, "lblScannigValue").Text;
+                        return true;
+                    },
+                    () => rtbRX.Text.Length > 0,
+                    () =>
+                    {
+                        oMinutes = row(89);
+                        oHours = row(90);
+                        dgv.CurrentCell = dgv.Rows[49].Cells[5];                    // R50
+                        dgv.BeginEdit(true);
+                        dgv.EditingControl.Text = "1234";
+                        dgv.EndEdit();                                              // FC06 R50 <- 1234, then reads again
+                        return true;
+                    },
+                    () => rtbRX.Text.Length > 0,
+                    () =>
+                    {
+                        oWritten = row(50);
+                        F<Button>(frm, "btnStartStop").PerformClick();             // stop
+                        sStopped = F<Label>(frm, "lblScannigValue").Text;
+                        F<Button>(frm, "btnConfigExit").PerformClick();
+                        frm.MySerialPort.Close();
+                        F<Button>(frm, "btnSerialPort").PerformClick();            // opens the one listed port again
+                        bReopened = frm.MySerialPort.IsOpen;
+                        return true;
+                    });
+                Assert.True(bDashboard);
+                Assert.Equal(dev.List(), sPort);
+                Assert.Equal("Ativo", sScanning);
+                Assert.Equal((ushort)42, oMinutes);
+                Assert.Equal((ushort)5, oHours);
+                Assert.Equal((ushort)1234, oWritten);
+                Assert.Equal("Inativo", sStopped);
+                Assert.False(F<Panel>(frm, "pnlDashboard").Visible);
+                Assert.True(bReopened);
+                ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                Assert.Equal(1234, cxx.UpdateValues_DisplayValues(1, 50, 1)[0]);
+                frm.MySerialPort.Close();
+            }
+            // A silent device: three requests, no answer, the grid keeps its zeros.
+            using (DeviceFixture dev = DeviceFixture.Start("--fail silent --burn 0:5:42"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                Thread viaModBus = null;
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnDashboard").PerformClick();
+                        F<CheckBox>(frm, "chkPortActive").Checked = true;
+                        F<Button>(frm, "btnStartStop").PerformClick();
+                        viaModBus = F<Thread>(frm, "viaModBus");
+                        return true;
+                    },
+                    () => !viaModBus.IsAlive);
+                string sTX = F<RichTextBox>(frm, "rtbTX").Text;
+                Assert.Equal(3, (sTX.Length - sTX.Replace("[01][03][00][00][00][64]", "").Length) / 24);
+                Assert.Equal("", F<RichTextBox>(frm, "rtbRX").Text);
+                Assert.Equal((ushort)0, F<DataGridView>(frm, "dgvRegisters").Rows[88].Cells[5].Value);
+                frm.MySerialPort.Close();
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void ConfigurationPanelShowsTheRegistryLimitsAndSavesThemBack()
+        {
+            List<string> boxes = new List<string>();
+            ClassModule cm = new ClassModule();
+            using (new Registry("LimitMinimumBurning", "2", "UnityMinimumBurning", "1", "TestLimitOnTheRelay", "4", "ModeAgroupNoAgroup", "1",
+                "LimitGigValue04mA", "4000", "LimitValueVariation04mA", "0,025", "ReferenceTemperatureS2_T170", "157,7", "LimitValueTemperatureVariation", "1,5"))
+            using (DeviceFixture dev = DeviceFixture.Start())
+            using (FormChannels frm = OpenOn(dev))
+            {
+                decimal[] decShown = null;
+                int iUnitShown = -1;
+                bool bPanel = false, bAgroup = false;
+                Drive(frm, boxes, () =>
+                {
+                    F<ToolStripMenuItem>(frm, "miConfiguracoes").PerformClick();
+                    bPanel = F<Panel>(frm, "pnlConfiguration").Visible;
+                    decShown = new[] { "nudTimeBR", "nudNumberOfTimesRelays", "nudGigValue04mA", "nudValueVar04mA", "nudTemperatureS2_T170", "nudSCTemperatureVariation" }
+                        .Select(n => F<NumericUpDown>(frm, n).Value).ToArray();
+                    iUnitShown = F<ComboBox>(frm, "cmbUnityBR").SelectedIndex;
+                    bAgroup = F<CheckBox>(frm, "chkAgroup").Checked;
+                    F<NumericUpDown>(frm, "nudTimeBR").Value = 3;
+                    F<ComboBox>(frm, "cmbUnityBR").SelectedIndex = 2;
+                    F<NumericUpDown>(frm, "nudGigValue04mA").Value = 4010;
+                    F<NumericUpDown>(frm, "nudTemperatureS2_T170").Value = 158.2m;
+                    F<CheckBox>(frm, "chkAgroup").Checked = false;
+                    F<Button>(frm, "btnCloseConfiguration").PerformClick();
+                    return true;
+                });
+                Assert.True(bPanel);
+                Assert.Equal(new[] { 2m, 4m, 4000m, 0.025m, 157.7m, 1.5m }, decShown);
+                Assert.Equal(1, iUnitShown);
+                Assert.True(bAgroup);
+                Assert.False(F<Panel>(frm, "pnlConfiguration").Visible);
+                Assert.Equal(new[] { "3", "2", "4010", "158,2", "0", "4" },
+                    new[] { "LimitMinimumBurning", "UnityMinimumBurning", "LimitGigValue04mA", "ReferenceTemperatureS2_T170", "ModeAgroupNoAgroup", "TestLimitOnTheRelay" }.Select(cm.readRegistry));
+                frm.MySerialPort.Close();
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void LanguageMenuSwitchesTheCultureAndReadsTheTextsAgain()
+        {
+            List<string> boxes = new List<string>();
+            System.Globalization.CultureInfo ciBefore = Thread.CurrentThread.CurrentUICulture;
+            List<string> lSeen = new List<string>();
+            try
+            {
+                using (DeviceFixture dev = DeviceFixture.Start())
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    MethodInfo miMTR = typeof(FormChannels).GetMethod("MTR", ALL);
+                    Drive(frm, boxes, () =>
+                    {
+                        string sText = F<Button>(frm, "btnBurning").Text;
+                        foreach (string sItem in new[] { "miIngles", "miEspanhol", "miPortugues" })
+                        {
+                            F<Button>(frm, "btnBurning").Text = "?";
+                            F<ToolStripMenuItem>(frm, sItem).PerformClick();
+                            lSeen.Add(Thread.CurrentThread.CurrentUICulture.Name + " " + (F<Button>(frm, "btnBurning").Text == sText) + " " + miMTR.Invoke(frm, new object[] { "Atencao" }));
+                        }
+                        return true;
+                    });
+                    frm.MySerialPort.Close();
+                }
+            }
+            finally { Thread.CurrentThread.CurrentUICulture = ciBefore; }
+            // FormChannels.resx and Mensagens.resx hold one (neutral) language only: the texts are
+            // read again from them whatever the choice.
+            Assert.Equal(new[] { "en-US True Attention", "es-ES True Attention", "pt-BR True Attention" }, lSeen);
+            Assert.Empty(boxes);
         }
     }
 
