@@ -505,6 +505,13 @@ namespace appWelriRa
 
                 cp.DTChecklist = dtChecklistOfAll;
                 cp.IIDTest = iTest;
+                // The unit and the run: serial number, date, versions, equipment and user.
+                cp.ISerialNumber = iSerialNumber = (int)nudTestSNB.Value;
+                cp.DCalibrationDate = dtpTestDTC.Value;
+                cp.DVersionHardware = Convert.ToDecimal(txtHardwareVersionP1.Text + "," + txtHardwareVersionP2.Text);
+                cp.DVersionFirmware = Convert.ToDecimal(txtFirmwareVersionP1.Text + "," + txtFirmwareVersionP2.Text);
+                cp.IIDTpEquipmentDB = Convert.ToInt16(dtEquipments.Select("NumeroEquipamento = " + iIDTpEquipment)[0]["IDAgent"]);
+                cp.IIDUser = iIDUser;
 
                 if (iIDTpEquipment == iEQUIPMENT_EP3) cp.SaveNewWithEP3();
                 if (iIDTpEquipment == iEQUIPMENT_EP4) cp.SaveNewWithEP4();

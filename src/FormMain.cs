@@ -292,6 +292,7 @@ namespace appWelriRa
             {
                 iSystemStatus = 1;
                 cm.saveRegistry("Host", iConn.ToString());
+                cm.saveRegistry("isConnected", (cc.VerifyIfTheConnection() ? 1 : 0).ToString()); //Report printing after an approved test
                 //
                 while (true)
                 {

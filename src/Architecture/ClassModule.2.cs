@@ -210,9 +210,9 @@ namespace appWelriRa.Architecture {
                     if (iSelectExpression == 1)
                         sReadRegistry = "server=db1.remote.example; database=elect01_app; uid=YOUR_USER; password=YOUR_PASSWORD;";
                 }
-                // addRegistry never creates "isConnected". When it is absent, GetValue yields
-                // null, Convert.ToInt32(null) gives 0, and the result is "0". Values other than 0
-                // and 1 give "".
+                // addRegistry never creates "isConnected" (FormMain saves it at login). When it is
+                // absent, GetValue yields null, Convert.ToInt32(null) gives 0, and the result is
+                // "0". Values other than 0 and 1 give "".
                 if (sRegistry == "isConnected")
                 {
                     iSelectExpression = Convert.ToInt32(rKey.GetValue(sRegistry));
@@ -371,6 +371,8 @@ namespace appWelriRa.Architecture {
                 // connection string in readRegistry.
                 if (sRegistry == "Host")
                     rKey.SetValue("Host", Convert.ToInt16(sValue));
+                if (sRegistry == "isConnected")
+                    rKey.SetValue("isConnected", Convert.ToInt16(sValue));
                 // The sync and update flags below all pass through Convert.ToInt16. Text such as
                 // "true", "1.0" or "" throws and leaves the stored value unchanged.
                 if (sRegistry == "Synchronize")

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using appWelriRa.Architecture;
+using Xunit;
+
+namespace appWelriRa.Tests
+{
+    public class AutomaticRunTests
+    {
+        static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        static T Control<T>(FormChannels frm, string name) { return (T)Field(frm, name); }
+
+        static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// FormChannels as FormMain's miNewTest opens it for the identified device (mode 1, a new
+        /// serial number), with the port FormMain opened and its reference tables from the database.
+        /// </summary>
+        static FormChannels NewTestForm(SerialPort sp, int iType, int iSerial, int iPrivilege = 1)
+        {
+            DataTable dtEquipments = new ClassEquipments().ViewData().Tables["Equipments"];
+            FormChannels frm = new FormChannels();
+            frm.IModoExecucao = 1;
+            frm.IIDTpEquipment = iType;
+            frm.IIDTpEquipmentDB = Convert.ToInt16(dtEquipments.Select("NumeroEquipamento = " + iType)[0]["IDAgent"]);
+            frm.DTEquipments = dtEquipments;
+            frm.DtTests = new ClassTests().ViewData().Tables["Tests"];
+            frm.IPrivilegeDB = iPrivilege;
+            frm.IPrivilegeFE = iPrivilege;
+            frm.IDataPage = 50;
+            frm.Opacity = 0.0;
+            frm.MySerialPort = sp;
+            frm.SSerialPorts = new List<string> { sp.PortName };
+            frm.INumberPorts = 1;
+            frm.IIDUser = 12;
+            frm.SFullName = "Administrador";
+            frm.SLogin = "admin";
+            frm.ISerialNumber = iSerial;
+            frm.Location = new Point(0, 0);
+            return frm;
+        }
+
+        /// <summary>
+        /// Shows the form modally; every 200 ms runs step on its UI thread until step returns true
+        /// or the time is up, then closes it. Message boxes are closed and their texts kept.
+        /// </summary>
+        static void Drive(Form frm, int iSeconds, Func<bool> step, List<string> boxes)
+        {
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
+            Timer tm = new Timer { Interval = 200 };
+            tm.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(f.Text); f.Close(); }
+                bool bDone = true;
+                try { bDone = step() || DateTime.Now > dtGiveUp; }
+                finally { if (bDone) { tm.Stop(); frm.Close(); } }
+            };
+            tm.Start();
+            frm.ShowDialog();
+        }
+
+        [Fact]
+        public void BurnInOnlyRunShowsItsVerdictAndTheEmergencyStopEndsIt()
+        {
+            ClassModule cm = new ClassModule();
+            cm.existRegistry();
+            cm.saveRegistry("UnityMinimumBurning", "1");                         // hours
+            cm.saveRegistry("LimitMinimumBurning", "1");
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 70001 --burn 1:2:3"))
+            using (FormChannels frm = NewTestForm(dev.Open(), 33, 70001))
+            {
+                List<string> boxes = new List<string>();
+                List<string> lSeen = new List<string>();
+                Button btnStart = Control<Button>(frm, "btnStartTests");
+                Label lblBR = Control<Label>(frm, "lblTestTBR");
+                Drive(frm, 30, () =>
+                {
+                    if (lSeen.Count == 0 && frm.Opacity == 1.0)
+                    {
+                        Control<CheckBox>(frm, "chkTestBR").Checked = true;
+                        btnStart.PerformClick();
+                        lSeen.Add(btnStart.Text + "/" + Control<CheckBox>(frm, "chkTestBR").Enabled);
+                    }
+                    else if (lSeen.Count == 1 && lblBR.Text != "")
+                    {
+                        lSeen.Add(lblBR.Text);
+                        lSeen.Add(((DataTable)Field(frm, "dtChecklistOfAll")).Rows[0]["pr_burning_time"].ToString());
+                    }
+                    else if (lSeen.Count == 3)
+                    {
+                        // BR alone saves nothing (the save needs all seven): the run goes on until stopped
+                        lSeen.Add(btnStart.Text + "/" + (bool)Field(frm, "bStartTests"));
+                        Control<Button>(frm, "btnEmergencyStop").PerformClick();
+                        lSeen.Add(btnStart.Text + "/" + btnStart.Enabled + "/" + (bool)Field(frm, "bStartTests"));
+                        return true;
+                    }
+                    return false;
+                }, boxes);
+                Assert.Empty(boxes);
+                Assert.Equal(new List<string> { "Testando.../False", "Aprovado", "1563", "Testando.../True", "Iniciar Testes/True/False" }, lSeen);
+            }
+        }
+
+        [Fact]
+        public void SaveInDatabaseStoresTheRunWithItsUnitVersionsAndUserAndAFailureAsAFailedRecord()
+        {
+            ClassModule cm = new ClassModule();
+            cm.existRegistry();
+            ClassProduction cp = new ClassProduction();
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 0"))
+            {
+                SerialPort sp = dev.Open();
+                using (FormChannels frm = NewTestForm(sp, 33, 0))
+                {
+                    List<bool> lSaved = new List<bool>();
+                    List<string> boxes = new List<string>();
+                    Drive(frm, 30, () =>
+                    {
+                        if (frm.Opacity < 1.0) return false;
+                        foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) Control<CheckBox>(frm, "chkTest" + s).Checked = true;
+                        Control<NumericUpDown>(frm, "nudTestSNB").Value = 70002;      // typed by the operator
+                        Control<DateTimePicker>(frm, "dtpTestDTC").Value = new DateTime(2024, 3, 5);
+                        Control<TextBox>(frm, "txtHardwareVersionP1").Text = "1";
+                        Control<TextBox>(frm, "txtHardwareVersionP2").Text = "10";
+                        Control<TextBox>(frm, "txtFirmwareVersionP1").Text = "2";
+                        Control<TextBox>(frm, "txtFirmwareVersionP2").Text = "05";
+                        // The checklist as a full run leaves it: every part passed but relay 2
+                        DataRow dr = ((DataTable)Field(frm, "dtChecklistOfAll")).Rows[0];
+                        foreach (DataColumn dc in dr.Table.Columns)
+                            if (dc.ColumnName.StartsWith("pr_") && dc.DataType != typeof(string)) dr[dc] = 1;
+                        dr["pr_burning_time"] = 1500;
+                        dr["pr_relay2_na"] = 2;
+                        lSaved.Add((bool)Call(frm, "SaveInDatabase"));
+                        return true;
+                    }, boxes);
+                    Assert.Equal(new List<bool> { true }, lSaved);
+                    Assert.True(frm.BRefreshDGV);                               // FormMain reloads its grid
+                }
+                DataTable dt = cp.ViewData_ProductionEP4Last(70002).Tables["ProductionEP4Last"];
+                DataRow drSaved = dt.Rows.Cast<DataRow>().Single();
+                Assert.Equal(21, Convert.ToInt32(drSaved["TipoTeste"]));       // VERIFICAÇÃO (failed)
+                Assert.Equal(new DateTime(2024, 3, 5), Convert.ToDateTime(drSaved["DataCalibracao"]).Date);
+                Assert.Equal(1.10m, Convert.ToDecimal(drSaved["VersaoHardware"]));
+                Assert.Equal(2.05m, Convert.ToDecimal(drSaved["VersaoFirmware"]));
+                Assert.Equal(14, Convert.ToInt32(drSaved["TipoEquipamento"]));
+                Assert.Equal("Administrador", drSaved["NomeUsuario"]);
+                // Mode 1: the serial number was written to the device too
+                Assert.True(cm.WorksWithPage50AndIdentification(sp));
+                Assert.Equal(70002, cm.ISerialNumber);
+            }
+        }
+    }
+}
