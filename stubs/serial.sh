@@ -4,7 +4,8 @@
 #
 #   stubs/serial.sh run CMD...          build the shim, then run CMD with LD_PRELOAD=ptyshim.so and,
 #                                       when allowed (root), in a private mount namespace (unshare)
-#                                       so that "list" below can show the port as /dev/ttyS0 alone.
+#                                       so that "list" below can show the port as /dev/ttyS0 alone;
+#                                       there reports.example is 127.0.0.1 (stubs/ftp.sh).
 #   stubs/serial.sh start DIR [OPT...]  socat pty pair DIR/device <-> DIR/port, the stand-in on
 #                                       DIR/device with device.py's options OPT; prints DIR/port,
 #                                       the end the program opens. Returns once the stand-in listens.
@@ -40,7 +41,11 @@ run)
     LD_PRELOAD="$SHIM${LD_PRELOAD:+ $LD_PRELOAD}"
     export LD_PRELOAD
     if [ "$(id -u)" = 0 ] && unshare -m true 2>/dev/null; then
-        exec unshare -m --propagation private sh -c 'APPWELRIRA_MNTNS=$(readlink /proc/self/ns/mnt) exec "$@"' sh "$@"
+        # There the report server's name (FormProductionTestReport_01) is this machine, where
+        # stubs/ftp.sh serves it: an /etc/hosts with that entry is bound over the machine's one.
+        exec unshare -m --propagation private sh -c 'h=$(mktemp) && { cat /etc/hosts; echo "127.0.0.1 reports.example"; } >"$h" &&
+            mount --bind "$h" /etc/hosts && rm -f "$h"
+            APPWELRIRA_MNTNS=$(readlink /proc/self/ns/mnt) exec "$@"' sh "$@"
     fi
     exec "$@"
     ;;
