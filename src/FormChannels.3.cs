@@ -720,8 +720,7 @@ namespace appWelriRa
                                     // tick, so it has no internal step counter.
                                     this.dicExternal_EnablesTesting[2] = 2; //Teste em status
                                     this.pnlProcessBR_Paint(sender, null);
-                                    TheBurmingTime(sender); //sDD, sHH, sMM and iBurningTime from the device
-                                    this.dtChecklistOfAll.Rows[0]["pr_burning_time"] = iBurningTime;
+                                    TheBurmingTime(sender);
 
                                     // The burn-in unit comes from the registry: 0 means days, 1
                                     // hours, 2 minutes. Convert.ToInt16 throws on a non-numeric

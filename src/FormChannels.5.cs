@@ -638,6 +638,7 @@ namespace appWelriRa
             // The cap of 100000 minutes bounds the burn-in time kept in iBurningTime.
             iBurningTime = MM + (HH) + (DD);
             if (iBurningTime > 100000) iBurningTime = 100000;
+            dtChecklistOfAll.Rows[0]["pr_burning_time"] = iBurningTime;
         }
 
         /// <summary>
