@@ -16,8 +16,9 @@ namespace appWelriRa.Presentation
         private Button btnSave = new Button();
         private Button btnClose = new Button();
 
-        // The registry names that compareDates moves between the registry and the Config row.
-        private static readonly string[] sSettings = {
+        // The registry names that compareDates moves between the registry and the Config row, and
+        // Path, the folder under which the reports are saved (Path\e-Giga\upload).
+        private static readonly string[] sSettings = { "Path",
             "LimitMinimumBurning", "UnityMinimumBurning", "TestLimitOnTheButton", "ReturnTheLeverAdvance",
             "ModeAgroupNoAgroup", "TestLimitOnTheRelay", "TestLimitOnTheCO", "LimitGigValue00mA",
             "LimitGigValue04mA", "LimitGigValue10mA", "LimitGigValue20mA", "LimitGigValueADmA",

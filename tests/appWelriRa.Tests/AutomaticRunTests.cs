@@ -13,7 +13,7 @@ namespace appWelriRa.Tests
 {
     public class AutomaticRunTests
     {
-        static object Field(object target, string name)
+        internal static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
@@ -29,7 +29,7 @@ namespace appWelriRa.Tests
         /// FormChannels as FormMain's miNewTest opens it for the identified device (mode 1, a new
         /// serial number), with the port FormMain opened and its reference tables from the database.
         /// </summary>
-        static FormChannels NewTestForm(SerialPort sp, int iType, int iSerial, int iPrivilege = 1)
+        internal static FormChannels NewTestForm(SerialPort sp, int iType, int iSerial, int iPrivilege = 1)
         {
             DataTable dtEquipments = new ClassEquipments().ViewData().Tables["Equipments"];
             FormChannels frm = new FormChannels();
@@ -57,7 +57,7 @@ namespace appWelriRa.Tests
         /// Shows the form modally; every 200 ms runs step on its UI thread until step returns true
         /// or the time is up, then closes it. Message boxes are closed and their texts kept.
         /// </summary>
-        static void Drive(Form frm, int iSeconds, Func<bool> step, List<string> boxes)
+        internal static void Drive(Form frm, int iSeconds, Func<bool> step, List<string> boxes)
         {
             DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
             Timer tm = new Timer { Interval = 200 };
@@ -80,8 +80,8 @@ namespace appWelriRa.Tests
             cm.existRegistry();
             cm.saveRegistry("UnityMinimumBurning", "1");                         // hours
             cm.saveRegistry("LimitMinimumBurning", "1");
-            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 70001 --burn 1:2:3"))
-            using (FormChannels frm = NewTestForm(dev.Open(), 33, 70001))
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 79001 --burn 1:2:3"))
+            using (FormChannels frm = NewTestForm(dev.Open(), 33, 79001))
             {
                 List<string> boxes = new List<string>();
                 List<string> lSeen = new List<string>();
@@ -132,7 +132,7 @@ namespace appWelriRa.Tests
                     {
                         if (frm.Opacity < 1.0) return false;
                         foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) Control<CheckBox>(frm, "chkTest" + s).Checked = true;
-                        Control<NumericUpDown>(frm, "nudTestSNB").Value = 70002;      // typed by the operator
+                        Control<NumericUpDown>(frm, "nudTestSNB").Value = 79002;      // typed by the operator
                         Control<DateTimePicker>(frm, "dtpTestDTC").Value = new DateTime(2024, 3, 5);
                         Control<TextBox>(frm, "txtHardwareVersionP1").Text = "1";
                         Control<TextBox>(frm, "txtHardwareVersionP2").Text = "10";
@@ -150,7 +150,7 @@ namespace appWelriRa.Tests
                     Assert.Equal(new List<bool> { true }, lSaved);
                     Assert.True(frm.BRefreshDGV);                               // FormMain reloads its grid
                 }
-                DataTable dt = cp.ViewData_ProductionEP4Last(70002).Tables["ProductionEP4Last"];
+                DataTable dt = cp.ViewData_ProductionEP4Last(79002).Tables["ProductionEP4Last"];
                 DataRow drSaved = dt.Rows.Cast<DataRow>().Single();
                 Assert.Equal(21, Convert.ToInt32(drSaved["TipoTeste"]));       // VERIFICAÇÃO (failed)
                 Assert.Equal(new DateTime(2024, 3, 5), Convert.ToDateTime(drSaved["DataCalibracao"]).Date);
@@ -160,7 +160,48 @@ namespace appWelriRa.Tests
                 Assert.Equal("Administrador", drSaved["NomeUsuario"]);
                 // Mode 1: the serial number was written to the device too
                 Assert.True(cm.WorksWithPage50AndIdentification(sp));
-                Assert.Equal(70002, cm.ISerialNumber);
+                Assert.Equal(79002, cm.ISerialNumber);
+            }
+        }
+
+        [Fact]
+        public void EasyScreenFindsTheUnitTakesItsSerialNumberStartsTheRunAndItsEmergencyStopEndsIt()
+        {
+            new ClassModule().existRegistry();
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 0"))
+            using (FormChannels frm = NewTestForm(dev.Open(), 33, 0, 4))
+            {
+                // FormMain's miNewTest for privilege 4: no detection, no equipment, page 0
+                frm.IIDTpEquipment = 0;
+                frm.IIDTpEquipmentDB = 0;
+                frm.IDataPage = 0;
+                List<string> boxes = new List<string>();
+                List<string> lSeen = new List<string>();
+                Button btnEasyStart = Control<Button>(frm, "btnEasyStartTests");
+                NumericUpDown nudEasy = Control<NumericUpDown>(frm, "nudEasyTestSNB");
+                Dictionary<int, int> dicSections = frm.dicExternal_EnablesTesting;
+                Drive(frm, 60, () =>
+                {
+                    if (lSeen.Count == 0 && Control<Label>(frm, "lblEasyResult").Text == "Equipamento não testado,...")
+                    {
+                        // CheckForEquipmentIfEasyFace identified the EP4 and chose every test
+                        lSeen.Add(frm.IIDTpEquipment + "/" + nudEasy.Enabled + "/" + btnEasyStart.Enabled + "/" + Control<CheckBox>(frm, "chkTestSG").Checked);
+                        nudEasy.Value = 79003;                                   // the operator types it
+                        Call(frm, "nudEasyTestSNB_Leave", nudEasy, EventArgs.Empty);
+                        lSeen.Add(Control<NumericUpDown>(frm, "nudTestSNB").Value + "/" + btnEasyStart.Enabled);
+                        btnEasyStart.PerformClick();
+                        lSeen.Add(btnEasyStart.Text + "/" + Control<Button>(frm, "btnEasyEmergencyStop").Visible + "/" + (bool)Field(frm, "bStartTests"));
+                    }
+                    else if (lSeen.Count == 3 && dicSections[1] == 2)                 // LEDs and displays running
+                    {
+                        Control<Button>(frm, "btnEasyEmergencyStop").PerformClick();
+                        lSeen.Add(Control<Button>(frm, "btnEasyEmergencyStop").Visible + "/" + (bool)Field(frm, "bStartTests") + "/" + Control<Button>(frm, "btnStartTests").Text);
+                        return true;
+                    }
+                    return false;
+                }, boxes);
+                Assert.Empty(boxes);
+                Assert.Equal(new List<string> { "33/True/False/True", "79003/True", "Iniciar Testes/True/True", "False/False/Iniciar Testes" }, lSeen);
             }
         }
     }

@@ -122,11 +122,11 @@ namespace appWelriRa.Tests
         static ReportUploadTests()
         {
             // ReportTests sends ftp://reports.example/ to a closed port for the whole test process;
-            // the serial numbers of these tests (703..) keep the program's own FTP client.
+            // the serial numbers of these tests (79...) keep the program's own FTP client.
             object ftpCreator = ((System.Collections.IEnumerable)typeof(WebRequest).GetProperty("PrefixList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
                 .Cast<object>().Select(o => o.GetType().GetProperty("Creator").GetValue(o))
                 .First(c => c.GetType().Name.StartsWith("Ftp"));
-            WebRequest.RegisterPrefix("ftp://reports.example/703", (IWebRequestCreate)ftpCreator);
+            WebRequest.RegisterPrefix("ftp://reports.example/79", (IWebRequestCreate)ftpCreator);
         }
 
         public ReportUploadTests(FtpServer ftp) { this.ftp = ftp; }
@@ -177,14 +177,15 @@ namespace appWelriRa.Tests
         [Fact]
         public void ReportFromFormMainsMenuAndGridUploadsTheApprovedRunsPdfAndMarksIt()
         {
-            // The operator's setting of the report folder (registry Path; C:\Electron is no folder here)
+            // The report folder as General Configuration saves it (registry Path; its default
+            // C:\Electron is no folder here)
             string sPath = Path.Combine(Path.GetTempPath(), "appWelriRa-reports");
             if (Directory.Exists(sPath)) Directory.Delete(sPath, true);
             ClassModule cm = new ClassModule();
             cm.existRegistry();
             cm.saveRegistry("Path", sPath);
-            Runs(70301, 21, 20);
-            Runs(70302, 21, 20);
+            Runs(79301, 21, 20);
+            Runs(79302, 21, 20);
             foreach (string f in Directory.GetFiles(ftp.UploadDir)) File.Delete(f);
 
             List<string> boxes = new List<string>();
@@ -201,12 +202,12 @@ namespace appWelriRa.Tests
                     {
                         case 0:
                             ((RadioButton)MainForm.Get(fm, "rdbFilter01")).Checked = true;    // all runs
-                            dgv.CurrentCell = dgv.Rows[RowOf(dgv, 70301, 2)].Cells[2];
+                            dgv.CurrentCell = dgv.Rows[RowOf(dgv, 79301, 2)].Cells[2];
                             ((ToolStripMenuItem)MainForm.Get(fm, "miReportGererate")).PerformClick();
                             return false;
                         case 2:
                             // right-click on the failed run, then the context menu's item
-                            int iRow = RowOf(dgv, 70301, 1);
+                            int iRow = RowOf(dgv, 79301, 1);
                             fm.GetType().GetMethod("dgvProduction_CellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                                 .Invoke(fm, new object[] { dgv, new DataGridViewCellMouseEventArgs(4, iRow, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
                             fm.GetType().GetMethod("miReportGenerate_Click", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -215,7 +216,7 @@ namespace appWelriRa.Tests
                         case 4:
                             // the server down: the program's message, and the run stays unmarked
                             new FtpServer().Dispose();
-                            dgv.CurrentCell = dgv.Rows[RowOf(dgv, 70302, 2)].Cells[2];
+                            dgv.CurrentCell = dgv.Rows[RowOf(dgv, 79302, 2)].Cells[2];
                             ((ToolStripMenuItem)MainForm.Get(fm, "miReportGererate")).PerformClick();
                             return false;
                     }
@@ -223,18 +224,64 @@ namespace appWelriRa.Tests
                 }, boxes);
             }
             Assert.Equal(3, lReports.Count);
-            Assert.Contains("70301", lReports[0]);
+            Assert.Contains("79301", lReports[0]);
             Assert.Contains("Aprovado", lReports[0]);
             Assert.Contains("Falha", lReports[1]);
-            Assert.Contains("70302", lReports[2]);
-            byte[] pdf = File.ReadAllBytes(Path.Combine(sPath, "e-Giga", "upload", "70301.pdf"));
-            Assert.Equal(pdf, File.ReadAllBytes(Path.Combine(ftp.UploadDir, "70301.pdf")));
-            Assert.Equal(new[] { "70301.pdf" }, Directory.GetFiles(ftp.UploadDir).Select(Path.GetFileName));
-            Assert.True(Saved(70301, 2));
-            Assert.False(Saved(70301, 1));
-            Assert.False(Saved(70302, 2));
+            Assert.Contains("79302", lReports[2]);
+            byte[] pdf = File.ReadAllBytes(Path.Combine(sPath, "e-Giga", "upload", "79301.pdf"));
+            Assert.Equal(pdf, File.ReadAllBytes(Path.Combine(ftp.UploadDir, "79301.pdf")));
+            Assert.Equal(new[] { "79301.pdf" }, Directory.GetFiles(ftp.UploadDir).Select(Path.GetFileName));
+            Assert.True(Saved(79301, 2));
+            Assert.False(Saved(79301, 1));
+            Assert.False(Saved(79302, 2));
             Assert.Equal(new List<string> { "Error..." }, boxes);
             new FtpServer();                                                // up again
+        }
+
+        [Fact]
+        public void AnApprovedRunEndsWithItsSaveAndItsReportUploadedAndMarked()
+        {
+            string sPath = Path.Combine(Path.GetTempPath(), "appWelriRa-reports");
+            ClassModule cm = new ClassModule();
+            cm.existRegistry();
+            cm.saveRegistry("Path", sPath);
+            cm.saveRegistry("isConnected", "1");                            // as FormMain saves it at login
+            Runs(79401, 21);                                                // an earlier, failed run
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 79401"))
+            using (FormChannels frm = AutomaticRunTests.NewTestForm(dev.Open(), 33, 79401))
+            {
+                List<string> boxes = new List<string>();
+                string sResult = null;
+                bool bStarted = false;
+                AutomaticRunTests.Drive(frm, 60, () =>
+                {
+                    if (!bStarted && frm.Opacity == 1.0)
+                    {
+                        // The run as the gauging section leaves it (the sections are the panels'):
+                        // all seven chosen, every part passed, the save requested.
+                        foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) ((CheckBox)AutomaticRunTests.Field(frm, "chkTest" + s)).Checked = true;
+                        ((Button)AutomaticRunTests.Field(frm, "btnStartTests")).PerformClick();
+                        DataRow dr = ((DataTable)AutomaticRunTests.Field(frm, "dtChecklistOfAll")).Rows[0];
+                        foreach (DataColumn dc in dr.Table.Columns)
+                            if (dc.ColumnName.StartsWith("pr_") && dc.DataType != typeof(string)) dr[dc] = 1;
+                        dr["pr_burning_time"] = 1500;
+                        Dictionary<int, int> dicSections = frm.dicExternal_EnablesTesting;
+                        for (int i = 1; i <= 7; i++) dicSections[i] = 3;
+                        dicSections[8] = 1;
+                        frm.GetType().GetField("bTheNextText", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, false);
+                        bStarted = true;
+                    }
+                    Label lbl = (Label)AutomaticRunTests.Field(frm, "lblResultFinal");
+                    if (bStarted && lbl.Visible) sResult = lbl.Text;
+                    return sResult != null;
+                }, boxes);
+                Assert.Empty(boxes);
+                Assert.StartsWith("APROVADO", sResult);
+                Assert.True(frm.BRefreshDGV);
+            }
+            Assert.True(Saved(79401, 2));
+            Assert.Equal(20, Convert.ToInt32(new ClassProduction().ViewData_ProductionEP4(79401, 2).Tables["ProductionEP4"].Rows[0]["TipoTeste"]));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(sPath, "e-Giga", "upload", "79401.pdf")), File.ReadAllBytes(Path.Combine(ftp.UploadDir, "79401.pdf")));
         }
     }
 }
