@@ -18,7 +18,7 @@ holds 64K registers for real (default 0); the ones below also act:
       (the program joins the three numbers as text); R157 type, 22 = EP3, 33 = EP4.
     R159 burn-in: 257 start, 258 zero the time and start, 256 stop; reads 1 while on, else 0.
     R89, R90, R91 burn-in time in minutes, hours, days, counting while on (--burn-speed).
-    R97 relay mask (1, 2, 4, 8 = relay 1-4 on); 0 also clears R98-R101 (results, held).
+    R97 relay mask (1, 2, 4, 8 = relay 1-4 on); R98-R101 relay results (held).
     R93-R96 SET, ESC, Up, Down results: set to 4 when the actuator presses that button.
     R102-R125 sensors 1-4, six words each: +0 low reference, +1 high reference (raw, held),
       +2/+3 AD min/max (held), +4 AD now, +5 temperature now; raw = degC*10 + 1000.
@@ -32,9 +32,10 @@ holds 64K registers for real (default 0); the ones below also act:
     gauging steps r = 0..3, where sensor k reads --slot-temps of slot (k-1-r) mod 4 (000 070 170
     200). Otherwise the sensors read --ambient.
   slave 213, button actuator: R69 press mask, SET 64, ESC 2, Up 16, Down 8.
-  slave 5 (--meter), current meter: every register reads the output in uA: the channel's
-    --co-nominal * calibration word / --co-cal-init.
-  slave 0 (broadcast) and 160: answered; a write to slave 0 also lands on slaves 153 and 21.
+  slave 5 (--meter), current meter: every register reads the output, in the units of the
+    program's LimitGigValue* (0/150/450/900/0 by default): the channel's --co-nominal *
+    calibration word / --co-cal-init.
+  slave 0 (broadcast): answered; a write to slave 0 also lands on slaves 153 and 21.
 
 LED state file (read by the camera stand-in, stubs' wpfUserControls.pageUserControl): path from
 --leds, else the environment variable APPWELRIRA_LEDS, else /tmp/appWelriRa-leds. It holds the lit
@@ -212,8 +213,6 @@ class Bench:
                 self.burn(v != 256)
             elif r == 159:
                 self.burn(v == 1)
-            elif r == 97 and v == 0:
-                self.regs[1][98:102] = [0, 0, 0, 0]
             if (r, v) in self.co_cmd:
                 self.co_channel = self.co_cmd.index((r, v))
             if r in (2, 147):
@@ -268,11 +267,12 @@ def main():
     p.add_argument("--co-cmd", default="1:0,1:4,1:10,1:20,1:1",
                    help="R:V writes that select channels 00,04,10,20,AD")
     p.add_argument("--co-cal", type=int, default=3, help="first of the 5 calibration registers")
-    p.add_argument("--co-cal-init", default="50", help="calibration words at start (1 or 5 values)")
-    p.add_argument("--co-nominal", default="10,4000,10000,20000,10", help="uA of each channel")
-    p.add_argument("--co-offset", type=int, default=100, help="uA off for --fail co:CH")
+    p.add_argument("--co-cal-init", default="10,150,450,900,10",
+                   help="calibration words at start (1 or 5 values)")
+    p.add_argument("--co-nominal", default="10,150,450,900,10", help="meter reading of each channel")
+    p.add_argument("--co-offset", type=int, default=100, help="reading off for --fail co:CH")
     p.add_argument("--meter", type=int, default=5, help="current meter's slave address")
-    p.add_argument("--slaves", default="0,1,5,13,21,153,160,213", help="slaves that answer")
+    p.add_argument("--slaves", default="0,1,5,13,21,153,213", help="slaves that answer")
     p.add_argument("--fail", action="append", default=[], help="make one part fail (see top)")
     p.add_argument("--leds", default=os.environ.get("APPWELRIRA_LEDS") or "/tmp/appWelriRa-leds")
     p.add_argument("--delay", type=float, default=0.0, help="ms before each reply")

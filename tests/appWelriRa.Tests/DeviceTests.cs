@@ -15,8 +15,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -160,6 +162,376 @@ namespace appWelriRa.Tests
     }
 
     /// <summary>
+    /// FormChannels' panels on the stand-in: the form opened as FormMain's miNewTest opens it
+    /// (FormChannelsTests), its port opened on the stand-in as FormMain.UpdateSerialPort leaves it,
+    /// the operator's clicks run from a timer on the form's thread.
+    /// </summary>
+    public class FormChannelsDeviceTests
+    {
+        const BindingFlags ALL = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+        static T F<T>(object o, string sName) { return (T)typeof(FormChannels).GetField(sName, ALL).GetValue(o); }
+
+        /// <summary>Calls the handler a click on a control of a hidden panel would call.</summary>
+        static void Click(FormChannels frm, string sHandler, string sSender)
+        {
+            typeof(FormChannels).GetMethod(sHandler, ALL).Invoke(frm, new object[] { F<object>(frm, sSender), EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The form of FormChannelsTests.NewTestForm (identified EP4, data page 50) with the
+        /// stand-in listed as the one port, opened at 19200 8N1 as FormMain.UpdateSerialPort does.
+        /// </summary>
+        static FormChannels OpenOn(DeviceFixture dev)
+        {
+            FormChannels frm = (FormChannels)typeof(FormChannelsTests).GetMethod("NewTestForm", ALL).Invoke(null, null);
+            SerialPort sp = new SerialPort(dev.List());
+            sp.Open();
+            sp.BaudRate = 19200; sp.Parity = Parity.None; sp.StopBits = StopBits.One; sp.DataBits = 8;
+            sp.Handshake = Handshake.None; sp.RtsEnable = true;
+            frm.MySerialPort = sp;
+            frm.SSerialPorts = new List<string> { sp.PortName };
+            frm.INumberPorts = 1;
+            return frm;
+        }
+
+        /// <summary>
+        /// Shows the form and, once it has appeared, runs the steps on its thread one after the
+        /// other, each polled until it returns true (at most 90 s in all), then closes it. Message
+        /// boxes are closed and their texts kept in boxes.
+        /// </summary>
+        static void Drive(FormChannels frm, List<string> boxes, params Func<bool>[] steps)
+        {
+            int i = 0;
+            bool bBusy = false;
+            Exception exStep = null;
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(90);
+            System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmSteps = new System.Windows.Forms.Timer { Interval = 200 };
+            tmBoxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Trim().Length > 0) ?? f.Text); f.Close(); }
+            };
+            tmSteps.Tick += (s, e) =>
+            {
+                if (bBusy || frm.Opacity < 1.0) return;
+                bBusy = true;
+                try { while (i < steps.Length && steps[i]()) i++; }
+                catch (Exception ex) { exStep = ex; }
+                bBusy = false;
+                if (i == steps.Length || exStep != null || DateTime.Now > dtGiveUp) { tmSteps.Stop(); frm.Close(); }
+            };
+            tmBoxes.Start();
+            tmSteps.Start();
+            frm.ShowDialog();
+            tmBoxes.Stop();
+            if (exStep != null) throw new Exception("step " + i, exStep);
+            Assert.True(i == steps.Length, "gave up at step " + i);
+        }
+
+        [Fact]
+        public void IdentificationPanelEnablesWritesDateAndSerialAndDisables()
+        {
+            List<string> boxes = new List<string>();
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 16909060 --date 14/12/24"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                decimal decSerialRead = 0;
+                DateTime dtRead = DateTime.MinValue;
+                string sEnabled = null, sDate = null, sSerial = null, sDisabled = null;
+                Color colEnabled = Color.Empty;
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnID").PerformClick();                  // reads R136-140 and opens pnlID
+                        decSerialRead = F<NumericUpDown>(frm, "nudSerialNumber").Value;
+                        dtRead = F<DateTimePicker>(frm, "dtpCalibrationDate").Value;
+                        F<Button>(frm, "btnEnabledID").PerformClick();           // R160 <- 50
+                        sEnabled = F<Label>(frm, "lblStatusEnabledID").Text;
+                        colEnabled = F<Label>(frm, "lblStatusEnabledID").ForeColor;
+                        F<DateTimePicker>(frm, "dtpCalibrationDate").Value = new DateTime(2025, 3, 7);
+                        F<Button>(frm, "btnCalibrationDate").PerformClick();     // R136-138 <- 7, 3, 25
+                        sDate = F<Label>(frm, "lblStatusDateCalibration").Text;
+                        F<NumericUpDown>(frm, "nudSerialNumber").Value = 70005;
+                        F<Button>(frm, "btnSerialNumber").PerformClick();        // R139/R140 <- 1, 0x1175
+                        sSerial = F<Label>(frm, "lblStatusSerialNumber").Text;
+                        F<Button>(frm, "btnDisabledID").PerformClick();          // R160 <- 0
+                        sDisabled = F<Label>(frm, "lblStatusEnabledID").Text;
+                        return true;
+                    });
+                Assert.Equal(16909060m, decSerialRead);                          // 0x0102 0x0304
+                Assert.Equal(new DateTime(2024, 12, 14), dtRead.Date);
+                Assert.Equal("Habilitado", sEnabled);
+                Assert.Equal(Color.Green, colEnabled);
+                Assert.Equal("07/03/2025", sDate);
+                Assert.Equal("70005", sSerial);
+                Assert.Equal("Desabilitado", sDisabled);
+
+                ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                Assert.Equal(new ushort[] { 7, 3, 25, 1, 0x1175 }, cxx.DisplayValuesOnlyOnce(1, 136, 5).Take(5));
+                Assert.Equal(0, cxx.UpdateValues_DisplayValues(1, 160, 1)[0]);  // the device left page 50
+                frm.MySerialPort.Close();
+            }
+            // A device that does not answer is not enabled: the date and serial stay locked.
+            using (DeviceFixture dev = DeviceFixture.Start("--fail silent"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                Drive(frm, boxes, () => { Click(frm, "btnIDEnable_Click", "btnEnabledID"); return true; });
+                Assert.Equal("Desabilitado", F<Label>(frm, "lblStatusEnabledID").Text);
+                Assert.Equal(Color.Red, F<Label>(frm, "lblStatusEnabledID").ForeColor);
+                Assert.False(F<Button>(frm, "btnCalibrationDate").Enabled);
+                Assert.False(F<Button>(frm, "btnSerialNumber").Enabled);
+                frm.MySerialPort.Close();
+            }
+            Assert.Empty(boxes);
+        }
+
+        /// <summary>Registry values for the test, the old ones put back by Dispose.</summary>
+        sealed class Registry : IDisposable
+        {
+            readonly ClassModule cm = new ClassModule();
+            readonly Dictionary<string, string> dicOld = new Dictionary<string, string>();
+            public Registry(params string[] sPairs)
+            {
+                cm.existRegistry();
+                for (int i = 0; i < sPairs.Length; i += 2)
+                {
+                    dicOld[sPairs[i]] = cm.readRegistry(sPairs[i]);
+                    cm.saveRegistry(sPairs[i], sPairs[i + 1]);
+                }
+            }
+            public void Dispose() { foreach (var kv in dicOld) cm.saveRegistry(kv.Key, kv.Value); }
+        }
+
+        /// <summary>Ticks only the burn-in among the sections and starts the automatic run.</summary>
+        static bool StartBurningRun(FormChannels frm)
+        {
+            foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) F<CheckBox>(frm, "chkTest" + s).Checked = s == "BR";
+            F<Button>(frm, "btnStartTests").PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void BurningPanelStartsResetsStopsAndTheRunJudgesTheTime()
+        {
+            List<string> boxes = new List<string>();
+            // Minimum one day of burn-in (unit 0 = days), as pnlConfiguration saves it.
+            using (new Registry("UnityMinimumBurning", "0", "LimitMinimumBurning", "1"))
+            {
+                using (DeviceFixture dev = DeviceFixture.Start("--burn 1:2:3"))
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    Label lblVerdict = F<Label>(frm, "lblTestTBR"), lblStatus = F<Label>(frm, "lblStatusBurningValues");
+                    object oMinutes = null;
+                    string sTime = null, sStatus = null, sStarted = null, sReset = null, sStopped = null;
+                    ushort uOn = 9, uOff = 9;
+                    ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                    Drive(frm, boxes,
+                        () => StartBurningRun(frm),
+                        () => lblVerdict.Text == "Aprovado" || lblVerdict.Text == "Falha",
+                        () =>
+                        {
+                            oMinutes = F<System.Data.DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_burning_time"];
+                            F<Button>(frm, "btnBurning").PerformClick();            // reads R159 and R89-91
+                            sStatus = lblStatus.Text;
+                            sTime = F<Label>(frm, "lblStatusTime").Text;
+                            F<Button>(frm, "btnStart").PerformClick();              // R159 <- 257
+                            sStarted = lblStatus.Text;
+                            uOn = cxx.UpdateValues_DisplayValues(1, 159, 1)[0];
+                            F<Button>(frm, "btnResetStart").PerformClick();         // R159 <- 258: time zeroed
+                            sReset = F<Label>(frm, "lblStatusTime").Text;
+                            F<Button>(frm, "btnStop").PerformClick();               // R159 <- 256
+                            sStopped = lblStatus.Text;
+                            uOff = cxx.UpdateValues_DisplayValues(1, 159, 1)[0];
+                            return true;
+                        });
+                    Assert.Equal("Aprovado", lblVerdict.Text);                      // 1 day >= 1
+                    Assert.Equal((short)(1440 + 120 + 3), oMinutes);                // minutes, as the save and report take them
+                    Assert.Equal("Desabilitado", sStatus);
+                    Assert.Equal("1d / 2h / 3m", sTime);
+                    Assert.Equal("Habilitado", sStarted);
+                    Assert.Equal(1, uOn);
+                    Assert.Equal("0d / 0h / 0m", sReset);
+                    Assert.Equal("Desabilitado", sStopped);
+                    Assert.Equal(0, uOff);
+                    frm.MySerialPort.Close();
+                }
+                // Not a day yet: the run fails the burn-in.
+                using (DeviceFixture dev = DeviceFixture.Start("--burn 0:23:59"))
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    Label lblVerdict = F<Label>(frm, "lblTestTBR");
+                    Drive(frm, boxes, () => StartBurningRun(frm), () => lblVerdict.Text == "Aprovado" || lblVerdict.Text == "Falha");
+                    Assert.Equal("Falha", lblVerdict.Text);
+                    Assert.Equal((short)(23 * 60 + 59), F<System.Data.DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_burning_time"]);
+                    frm.MySerialPort.Close();
+                }
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void RegisterViewerPollsTheDeviceAndWritesAnEditedRegister()
+        {
+            List<string> boxes = new List<string>();
+            // R89/R90 (burn-in minutes and hours) hold 42 and 5.
+            using (DeviceFixture dev = DeviceFixture.Start("--burn 0:5:42"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                DataGridView dgv = F<DataGridView>(frm, "dgvRegisters");
+                RichTextBox rtbRX = F<RichTextBox>(frm, "rtbRX");
+                Func<int, object> row = r => dgv.Rows[r - 1].Cells[5].Value;   // register r
+                bool bDashboard = false, bReopened = false;
+                string sPort = null, sScanning = null, sStopped = null;
+                object oMinutes = null, oHours = null, oWritten = null;
+                // The reading thread fills the grid, then shows the reply in rtbRX.
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnDashboard").PerformClick();
+                        bDashboard = F<Panel>(frm, "pnlDashboard").Visible;
+                        sPort = (string)F<ComboBox>(frm, "cmbSerialPort").SelectedItem;
+                        F<CheckBox>(frm, "chkPortActive").Checked = true;
+                        F<Button>(frm, "btnStartStop").PerformClick();             // reads R1-R100
+                        sScanning = F<Label>(frm, "lblScannigValue").Text;
+                        return true;
+                    },
+                    () => rtbRX.Text.Length > 0,
+                    () =>
+                    {
+                        oMinutes = row(89);
+                        oHours = row(90);
+                        dgv.CurrentCell = dgv.Rows[49].Cells[5];                    // R50
+                        dgv.BeginEdit(true);
+                        dgv.EditingControl.Text = "1234";
+                        dgv.EndEdit();                                              // FC06 R50 <- 1234, then reads again
+                        return true;
+                    },
+                    () => rtbRX.Text.Length > 0,
+                    () =>
+                    {
+                        oWritten = row(50);
+                        F<Button>(frm, "btnStartStop").PerformClick();             // stop
+                        sStopped = F<Label>(frm, "lblScannigValue").Text;
+                        F<Button>(frm, "btnConfigExit").PerformClick();
+                        frm.MySerialPort.Close();
+                        F<Button>(frm, "btnSerialPort").PerformClick();            // opens the one listed port again
+                        bReopened = frm.MySerialPort.IsOpen;
+                        return true;
+                    });
+                Assert.True(bDashboard);
+                Assert.Equal(dev.List(), sPort);
+                Assert.Equal("Ativo", sScanning);
+                Assert.Equal((ushort)42, oMinutes);
+                Assert.Equal((ushort)5, oHours);
+                Assert.Equal((ushort)1234, oWritten);
+                Assert.Equal("Inativo", sStopped);
+                Assert.False(F<Panel>(frm, "pnlDashboard").Visible);
+                Assert.True(bReopened);
+                ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                Assert.Equal(1234, cxx.UpdateValues_DisplayValues(1, 50, 1)[0]);
+                frm.MySerialPort.Close();
+            }
+            // A silent device: three requests, no answer, the grid keeps its zeros.
+            using (DeviceFixture dev = DeviceFixture.Start("--fail silent --burn 0:5:42"))
+            using (FormChannels frm = OpenOn(dev))
+            {
+                Thread viaModBus = null;
+                Drive(frm, boxes,
+                    () =>
+                    {
+                        F<Button>(frm, "btnDashboard").PerformClick();
+                        F<CheckBox>(frm, "chkPortActive").Checked = true;
+                        F<Button>(frm, "btnStartStop").PerformClick();
+                        viaModBus = F<Thread>(frm, "viaModBus");
+                        return true;
+                    },
+                    () => !viaModBus.IsAlive);
+                string sTX = F<RichTextBox>(frm, "rtbTX").Text;
+                Assert.Equal(3, (sTX.Length - sTX.Replace("[01][03][00][00][00][64]", "").Length) / 24);
+                Assert.Equal("", F<RichTextBox>(frm, "rtbRX").Text);
+                Assert.Equal((ushort)0, F<DataGridView>(frm, "dgvRegisters").Rows[88].Cells[5].Value);
+                frm.MySerialPort.Close();
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void ConfigurationPanelShowsTheRegistryLimitsAndSavesThemBack()
+        {
+            List<string> boxes = new List<string>();
+            ClassModule cm = new ClassModule();
+            using (new Registry("LimitMinimumBurning", "2", "UnityMinimumBurning", "1", "TestLimitOnTheRelay", "4", "ModeAgroupNoAgroup", "1",
+                "LimitGigValue04mA", "4000", "LimitValueVariation04mA", "0,025", "ReferenceTemperatureS2_T170", "157,7", "LimitValueTemperatureVariation", "1,5"))
+            using (DeviceFixture dev = DeviceFixture.Start())
+            using (FormChannels frm = OpenOn(dev))
+            {
+                decimal[] decShown = null;
+                int iUnitShown = -1;
+                bool bPanel = false, bAgroup = false;
+                Drive(frm, boxes, () =>
+                {
+                    F<ToolStripMenuItem>(frm, "miConfiguracoes").PerformClick();
+                    bPanel = F<Panel>(frm, "pnlConfiguration").Visible;
+                    decShown = new[] { "nudTimeBR", "nudNumberOfTimesRelays", "nudGigValue04mA", "nudValueVar04mA", "nudTemperatureS2_T170", "nudSCTemperatureVariation" }
+                        .Select(n => F<NumericUpDown>(frm, n).Value).ToArray();
+                    iUnitShown = F<ComboBox>(frm, "cmbUnityBR").SelectedIndex;
+                    bAgroup = F<CheckBox>(frm, "chkAgroup").Checked;
+                    F<NumericUpDown>(frm, "nudTimeBR").Value = 3;
+                    F<ComboBox>(frm, "cmbUnityBR").SelectedIndex = 2;
+                    F<NumericUpDown>(frm, "nudGigValue04mA").Value = 4010;
+                    F<NumericUpDown>(frm, "nudTemperatureS2_T170").Value = 158.2m;
+                    F<CheckBox>(frm, "chkAgroup").Checked = false;
+                    F<Button>(frm, "btnCloseConfiguration").PerformClick();
+                    return true;
+                });
+                Assert.True(bPanel);
+                Assert.Equal(new[] { 2m, 4m, 4000m, 0.025m, 157.7m, 1.5m }, decShown);
+                Assert.Equal(1, iUnitShown);
+                Assert.True(bAgroup);
+                Assert.False(F<Panel>(frm, "pnlConfiguration").Visible);
+                Assert.Equal(new[] { "3", "2", "4010", "158,2", "0", "4" },
+                    new[] { "LimitMinimumBurning", "UnityMinimumBurning", "LimitGigValue04mA", "ReferenceTemperatureS2_T170", "ModeAgroupNoAgroup", "TestLimitOnTheRelay" }.Select(cm.readRegistry));
+                frm.MySerialPort.Close();
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void LanguageMenuSwitchesTheCultureAndReadsTheTextsAgain()
+        {
+            List<string> boxes = new List<string>();
+            System.Globalization.CultureInfo ciBefore = Thread.CurrentThread.CurrentUICulture;
+            List<string> lSeen = new List<string>();
+            try
+            {
+                using (DeviceFixture dev = DeviceFixture.Start())
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    MethodInfo miMTR = typeof(FormChannels).GetMethod("MTR", ALL);
+                    Drive(frm, boxes, () =>
+                    {
+                        string sText = F<Button>(frm, "btnBurning").Text;
+                        foreach (string sItem in new[] { "miIngles", "miEspanhol", "miPortugues" })
+                        {
+                            F<Button>(frm, "btnBurning").Text = "?";
+                            F<ToolStripMenuItem>(frm, sItem).PerformClick();
+                            lSeen.Add(Thread.CurrentThread.CurrentUICulture.Name + " " + (F<Button>(frm, "btnBurning").Text == sText) + " " + miMTR.Invoke(frm, new object[] { "Atencao" }));
+                        }
+                        return true;
+                    });
+                    frm.MySerialPort.Close();
+                }
+            }
+            finally { Thread.CurrentThread.CurrentUICulture = ciBefore; }
+            // FormChannels.resx and Mensagens.resx hold one (neutral) language only: the texts are
+            // read again from them whatever the choice.
+            Assert.Equal(new[] { "en-US True Attention", "es-ES True Attention", "pt-BR True Attention" }, lSeen);
+            Assert.Empty(boxes);
+        }
+    }
+
+    /// <summary>
     /// FormChannels' panels on the device stand-in: the form as FormMain opens it for an
     /// identified device (data page 50, MySerialPort open on the stand-in's port), driven from a
     /// worker thread through the form's own buttons.
@@ -257,6 +629,553 @@ namespace appWelriRa.Tests
                     Assert.False(On(frm, () => Get<Panel>(frm, "pnlCV").Visible));
                     Assert.Equal((ushort)50, On(frm, () => dgv.Rows[159].Cells[5].Value));
                 });
+        }
+    }
+
+    /// <summary>
+    /// FormChannels' button and relay panels on the stand-in, as an operator runs them from the
+    /// work area and as the automatic run chains them.
+    /// </summary>
+    public class ButtonAndRelayPanelTests
+    {
+        static T Get<T>(FormChannels frm, string sName)
+        {
+            return (T)typeof(FormChannels).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+        }
+
+        static void Click(FormChannels frm, string sButton)
+        {
+            Get<Button>(frm, sButton).PerformClick();
+        }
+
+        static string Text(FormChannels frm, string sPrefix, params string[] sNames)
+        {
+            List<string> l = new List<string>();
+            foreach (string s in sNames) l.Add(Get<Label>(frm, sPrefix + s).Text);
+            return string.Join(" ", l);
+        }
+
+        /// <summary>
+        /// The stand-in's registers, read on the port the form used.
+        /// </summary>
+        static ushort[] Registers(SerialPort sp, int iSlave, int iRegister, int iLength)
+        {
+            ushort[] us = new ClassTXRXEquipments { MySerialPort = sp }.DisplayValuesOnlyOnce(iSlave, iRegister, iLength);
+            Array.Resize(ref us, iLength);
+            return us;
+        }
+
+        /// <summary>
+        /// Opens FormChannels as FormMain's miNewTest does for an identified device whose serial
+        /// (the stand-in's 70000) is not in the database yet (mode 1, data page 50), on the port
+        /// FormMain.UpdateSerialPort left open on the stand-in. On the UI thread it runs act, then
+        /// waits up to iWait s for done and closes the form. Message boxes shown meanwhile are
+        /// closed; their texts are returned.
+        /// </summary>
+        static List<string> OnTheForm(SerialPort sp, int iType, Action<FormChannels> act, Func<FormChannels, bool> done, int iWait)
+        {
+            List<string> lBoxes = new List<string>();
+            Exception exError = null;
+            DataTable dtEquipments = new DataTable("Equipments");
+            dtEquipments.Columns.Add("IDAgent", typeof(int));
+            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
+            dtEquipments.Columns.Add("Sigla", typeof(string));
+            dtEquipments.Rows.Add(13, 22, "EP3");
+            dtEquipments.Rows.Add(14, 33, "EP4");
+            DataTable dtTests = new DataTable("Tests");
+            dtTests.Columns.Add("IDAgent", typeof(int));
+            dtTests.Columns.Add("InternalCode", typeof(int));
+            using (FormChannels frm = new FormChannels())
+            {
+                frm.IModoExecucao = 1;
+                frm.IIDTpEquipment = iType;
+                frm.IIDTpEquipmentDB = iType == 22 ? 13 : 14;
+                frm.DTEquipments = dtEquipments;
+                frm.DtTests = dtTests;
+                frm.DT = new DataTable();
+                frm.IPrivilegeDB = 1;
+                frm.IPrivilegeFE = 1;
+                frm.IDataPage = 50;
+                frm.Opacity = 0.0;
+                frm.MySerialPort = sp;
+                frm.SSerialPorts = new List<string> { sp.PortName };
+                frm.INumberPorts = 1;
+                frm.ISerialNumber = 70000;
+                frm.IIDUser = 1;
+                frm.SFullName = "Operador";
+                frm.SLogin = "operador";
+                frm.Location = new Point(0, 0);
+                bool bStarted = false;
+                DateTime dtGiveUp = DateTime.MaxValue;
+                System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmRun = new System.Windows.Forms.Timer { Interval = 300 };
+                tmBoxes.Tick += (s, e) =>
+                {
+                    List<Form> lForms = new List<Form>();
+                    foreach (Form f in Application.OpenForms) lForms.Add(f);
+                    foreach (Form f in lForms)
+                        if (f.GetType().Name.Contains("MessageBox")) { lBoxes.Add(f.Text); f.Close(); }
+                };
+                tmRun.Tick += (s, e) =>
+                {
+                    try
+                    {
+                        if (!bStarted)
+                        {
+                            bStarted = true;
+                            tmRun.Stop();
+                            act(frm);
+                            dtGiveUp = DateTime.Now.AddSeconds(iWait);
+                            tmRun.Start();
+                        }
+                        if (!done(frm) && DateTime.Now < dtGiveUp) return;
+                    }
+                    catch (Exception ex) { exError = ex; }
+                    tmRun.Stop();
+                    frm.Close();
+                };
+                tmBoxes.Start();
+                tmRun.Start();
+                frm.ShowDialog();
+                tmBoxes.Stop();
+            }
+            if (exError != null) throw new InvalidOperationException("on the form", exError);
+            return lBoxes;
+        }
+
+        [Fact]
+        public void ButtonsOneByOnePassAndADeadButtonFails()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --page 50 --fail button:down"))
+            {
+                SerialPort sp = dev.Open();
+                bool bPanel = false, bGroupButton = true, bManual = false;
+                string sStatus = null;
+                List<string> lBoxes = OnTheForm(sp, 33, frm =>
+                {
+                    Click(frm, "btnButtons");
+                    bPanel = Get<Panel>(frm, "pnlButtons").Visible;
+                    Get<CheckBox>(frm, "chkAgroup").Checked = false;          // one press a button
+                    Click(frm, "btnEnableBtn");                                 // page 160 <- 10
+                    bGroupButton = Get<Button>(frm, "btnAgroup").Visible;
+                    Get<RadioButton>(frm, "rdbManualBtn").Checked = true;
+                    bManual = Get<Button>(frm, "btnSET").Enabled && Get<Button>(frm, "btnADw").Enabled;
+                    Get<RadioButton>(frm, "rdbAutomaticBtn").Checked = true;    // SET, ESC, Up, Down in turn
+                    sStatus = Text(frm, "lblStatus", "SET", "ESC", "AUp", "ADw");
+                }, frm => true, 0);
+                Assert.True(bPanel);
+                Assert.False(bGroupButton);
+                Assert.True(bManual);
+                Assert.Equal("Aprovado Aprovado Aprovado Falha", sStatus);
+                Assert.Empty(lBoxes);
+                Assert.Equal(new ushort[] { 1, 1, 1, 0 }, Registers(sp, 1, 93, 4));   // acknowledged; Down never pressed
+                Assert.Equal(new ushort[] { 10 }, Registers(sp, 1, 160, 1));
+                Assert.Equal(new ushort[] { 0 }, Registers(sp, 213, 69, 1));         // actuator released
+            }
+        }
+
+        [Fact]
+        public void ButtonsGroupedPassInOneGo()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --page 50"))
+            {
+                SerialPort sp = dev.Open();
+                bool bGroupButton = false, bGroupButtonAfter = true;
+                string sStatus = null;
+                List<string> lBoxes = OnTheForm(sp, 33, frm =>
+                {
+                    Click(frm, "btnButtons");
+                    Click(frm, "btnEnableBtn");                                 // grouped (chkAgroup as designed)
+                    bGroupButton = Get<Button>(frm, "btnAgroup").Visible && Get<Button>(frm, "btnAgroup").Enabled;
+                    Click(frm, "btnAgroup");
+                    bGroupButtonAfter = Get<Button>(frm, "btnAgroup").Enabled;
+                    sStatus = Text(frm, "lblStatus", "SET", "ESC", "AUp", "ADw");
+                }, frm => true, 0);
+                Assert.True(bGroupButton);
+                Assert.False(bGroupButtonAfter);
+                Assert.Equal("Aprovado Aprovado Aprovado Aprovado", sStatus);
+                Assert.Empty(lBoxes);
+                Assert.Equal(new ushort[] { 1, 1, 1, 1 }, Registers(sp, 1, 93, 4));
+            }
+        }
+
+        [Fact]
+        public void RelaysSwitchedByHandPassAndAStuckRelayFails()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --page 50 --fail relay:2"))
+            {
+                SerialPort sp = dev.Open();
+                string sEnabled = null, sFirst = null, sStatus = null;
+                DataRow drChecklist = null;
+                List<string> lBoxes = OnTheForm(sp, 33, frm =>
+                {
+                    Click(frm, "btnRelays");
+                    Click(frm, "btnEnableRly");                                 // page 160 <- 20
+                    sEnabled = Get<Label>(frm, "lblStatusEnableRly").Text;
+                    foreach (string s in new[] { "1", "2", "3", "4" }) sEnabled += " " + Get<Button>(frm, "btnRly" + s).Enabled;
+                    Click(frm, "btnRly1");
+                    sFirst = Get<Label>(frm, "lblStatusRly1").Text;
+                    Get<RadioButton>(frm, "rdbAutomaticRly").Checked = true;    // relays 1 to 4 in turn
+                    sStatus = Text(frm, "lblStatusRly", "1", "2", "3", "4");
+                    Click(frm, "btnCloseRly");
+                    drChecklist = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                }, frm => true, 0);
+                Assert.Equal("Habilitado True False False False", sEnabled);      // relay 1 first
+                Assert.Equal("Aprovado", sFirst);
+                Assert.Equal("Aprovado Falha Aprovado Aprovado", sStatus);
+                Assert.Equal(new object[] { (byte)1, (byte)2, (byte)1, (byte)1, (byte)1, (byte)2, (byte)1, (byte)1 },
+                    new[] { drChecklist["pr_relay1_na"], drChecklist["pr_relay2_na"], drChecklist["pr_relay3_na"], drChecklist["pr_relay4_na"],
+                            drChecklist["pr_relay1_nf"], drChecklist["pr_relay2_nf"], drChecklist["pr_relay3_nf"], drChecklist["pr_relay4_nf"] });
+                Assert.Empty(lBoxes);
+                Assert.Equal(new ushort[] { 0, 1, 2, 1, 1 }, Registers(sp, 1, 97, 5));   // all off; results
+                Assert.Equal(new ushort[] { 20 }, Registers(sp, 1, 160, 1));
+            }
+        }
+
+        [Fact]
+        public void AutomaticRunChainsTheButtonAndRelayTestsIntoTheChecklist()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep3 --page 50 --fail relay:3"))
+            {
+                SerialPort sp = dev.Open();
+                string sButtons = null, sRelays = null;
+                DataRow drChecklist = null;
+                List<string> lBoxes = OnTheForm(sp, 22, frm =>
+                {
+                    foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) Get<CheckBox>(frm, "chkTest" + s).Checked = s == "BT" || s == "RL";
+                    Click(frm, "btnStartTests");
+                }, frm =>
+                {
+                    if (frm.dicExternal_EnablesTesting[4] != 3) return false;  // relay section stopped
+                    sButtons = Text(frm, "lblTestBTN_", "SET", "ESC", "AUP", "ADW");
+                    sRelays = Text(frm, "lblTestRLY", "1_NA", "1_NF", "2_NA", "2_NF", "3_NA", "3_NF");
+                    drChecklist = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                    return true;
+                }, 120);
+                Assert.Equal("Aprovado Aprovado Aprovado Aprovado", sButtons);
+                Assert.Equal("Aprovado Aprovado Aprovado Aprovado Falha Falha", sRelays);
+                Assert.Equal(new object[] { (byte)1, (byte)1, (byte)1, (byte)1, (byte)1, (byte)1, (byte)2, (byte)0, (byte)1, (byte)1, (byte)2, (byte)0 },
+                    new[] { drChecklist["pr_button1"], drChecklist["pr_button2"], drChecklist["pr_button3"], drChecklist["pr_button4"],
+                            drChecklist["pr_relay1_na"], drChecklist["pr_relay2_na"], drChecklist["pr_relay3_na"], drChecklist["pr_relay4_na"],
+                            drChecklist["pr_relay1_nf"], drChecklist["pr_relay2_nf"], drChecklist["pr_relay3_nf"], drChecklist["pr_relay4_nf"] });
+                Assert.Empty(lBoxes);
+                Assert.Equal(new ushort[] { 1, 1, 1, 1 }, Registers(sp, 1, 93, 4));
+                Assert.Equal(new ushort[] { 0, 1, 1, 2 }, Registers(sp, 1, 97, 4));   // EP3 has no relay 4
+            }
+        }
+    }
+
+    /// <summary>
+    /// FormChannels' current-output and temperature-sensor panels on the stand-in. The form is
+    /// opened as FormMain's miNewTest opens it for an identified EP4, on the stand-in's port opened
+    /// as FormMain.UpdateSerialPort leaves it, and driven through the handlers the operator's
+    /// clicks call; the tests wait for what the program shows and then read the stand-in's
+    /// registers.
+    /// </summary>
+    public class DevicePanelTests
+    {
+        const BindingFlags ALL = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static T Get<T>(FormChannels frm, string sName) { return (T)typeof(FormChannels).GetField(sName, ALL).GetValue(frm); }
+
+        static Func<bool> Do(Action act) { return () => { act(); return true; }; }
+
+        /// <summary>
+        /// The operator's click: the button must be clickable (shown and enabled).
+        /// </summary>
+        static Func<bool> Click(FormChannels frm, string sButton)
+        {
+            return Do(() =>
+            {
+                ButtonBase btn = Get<ButtonBase>(frm, sButton);
+                Assert.True(btn.CanSelect, sButton + " cannot be clicked");
+                if (btn is RadioButton) ((RadioButton)btn).PerformClick(); else ((Button)btn).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// A click whose handler talks to the device while a reader thread runs. The program's
+        /// reader threads and its handlers share the port and the register fields (iAddress,
+        /// iStartRegister, iLengthOrValue), and a handler waits 1 s for its answer, which a reader
+        /// polling meanwhile takes. A reader waits on the screen (Invoke) at the end of each
+        /// poll, at most 0.8 s apart, while the UI thread is busy: so the click goes out after
+        /// 0.9 s of a busy UI thread, as when the operator's click falls between two polls.
+        /// </summary>
+        static Func<bool> ClickBetweenPolls(FormChannels frm, string sButton)
+        {
+            Func<bool> click = Click(frm, sButton);
+            return () => { Thread.Sleep(900); return click(); };
+        }
+
+        static FormChannels Open(SerialPort sp) { return Open(new FormChannels(), sp); }
+
+        static FormChannels Open(FormChannels frm, SerialPort sp)
+        {
+            DataTable dtEquipments = new DataTable("Equipments");
+            dtEquipments.Columns.Add("IDAgent", typeof(int));
+            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
+            dtEquipments.Columns.Add("Sigla", typeof(string));
+            dtEquipments.Rows.Add(14, 33, "EP4");
+            frm.IModoExecucao = 1;
+            frm.IIDTpEquipment = 33;
+            frm.IIDTpEquipmentDB = 14;
+            frm.DTEquipments = dtEquipments;
+            frm.DtTests = new DataTable("Tests");
+            frm.DT = new DataTable();
+            frm.IPrivilegeDB = 1;
+            frm.IPrivilegeFE = 1;
+            frm.IDataPage = 50;
+            frm.Opacity = 0.0;
+            frm.MySerialPort = sp;
+            frm.SSerialPorts = new List<string> { sp.PortName };
+            frm.INumberPorts = 1;
+            frm.IIDUser = 1;
+            frm.SFullName = "Operador";
+            frm.SLogin = "operador";
+            frm.ISerialNumber = 70001;
+            frm.Location = new Point(0, 0);
+            return frm;
+        }
+
+        /// <summary>
+        /// Shows the form and runs the steps on its UI thread, each when the one before has returned
+        /// true; then closes it. Message boxes are closed as they appear and their texts kept.
+        /// </summary>
+        static List<string> Run(FormChannels frm, int iSeconds, params Func<bool>[] steps)
+        {
+            List<string> lBoxes = new List<string>();
+            int i = 0;
+            bool bBusy = false;
+            Exception exStep = null;
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
+            System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmSteps = new System.Windows.Forms.Timer { Interval = 200 };
+            tmBoxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    lBoxes.Add((string)f.GetType().GetField("msgbox_text", ALL).GetValue(f));
+                    f.Close();
+                }
+            };
+            tmSteps.Tick += (s, e) =>
+            {
+                if (bBusy || frm.Opacity < 1.0) return;
+                bBusy = true;
+                try
+                {
+                    while (i < steps.Length && steps[i]()) i++;
+                }
+                catch (Exception ex) { exStep = ex; }
+                bBusy = false;
+                if (i < steps.Length && exStep == null && DateTime.Now < dtGiveUp) return;
+                tmSteps.Stop();
+                frm.Close();
+            };
+            tmBoxes.Start();
+            tmSteps.Start();
+            frm.ShowDialog();
+            tmBoxes.Stop();
+            if (exStep != null) throw new Exception("step " + i, exStep);
+            Assert.True(i == steps.Length, "gave up waiting at step " + i);
+            return lBoxes;
+        }
+
+        /// <summary>
+        /// The stand-in's registers, read back on the port the form used.
+        /// </summary>
+        static ushort[] Registers(SerialPort sp, int iSlave, int iRegister, int iLength)
+        {
+            Thread.Sleep(300);
+            sp.DiscardInBuffer();
+            return new ClassTXRXEquipments { MySerialPort = sp }.DisplayValuesOnlyOnce(iSlave, iRegister, iLength).Take(iLength).ToArray();
+        }
+
+        [Fact]
+        public void CurrentOutputManualCommandsEachChannelReadsItAndCalibrates()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4"))
+            {
+                SerialPort sp = dev.Open();
+                using (FormChannels frm = Open(sp))
+                {
+                    // The reading the status label of a channel shows, green inside the tolerance.
+                    Func<string, int, Func<bool>> shows = (sCh, iValue) => () =>
+                    {
+                        Label lbl = Get<Label>(frm, "lblStatus" + sCh + "mA");
+                        return lbl.Text == string.Format("{0:00,000}", iValue) && lbl.ForeColor == Color.Green;
+                    };
+                    string sEnabled = null, sDisabled = null;
+                    Assert.Empty(Run(frm, 120,
+                        Click(frm, "btnOutputCurrent"),
+                        shows("00", 10),
+                        ClickBetweenPolls(frm, "btnEnabledCO"),
+                        Do(() => sEnabled = Get<Label>(frm, "lblStatusEnabledCO").Text),
+                        Click(frm, "btnCommand04mA"), shows("04", 150),
+                        Click(frm, "btnCommand10mA"), shows("10", 450),
+                        Click(frm, "btnCommand20mA"), shows("20", 900),
+                        Click(frm, "btnCommandADmA"), shows("AD", 10),
+                        // The operator raises the 4 mA calibration word; the output follows it.
+                        Click(frm, "btnCommand04mA"),
+                        Do(() => { Thread.Sleep(900); Get<NumericUpDown>(frm, "nudCalibration04mA").Value = 165; }),
+                        shows("04", 165),
+                        ClickBetweenPolls(frm, "btnDisabledCO"),
+                        Do(() => sDisabled = Get<Label>(frm, "lblStatusDisabledCO").Text)));
+                    Assert.Equal("Habilitado", sEnabled);
+                    Assert.Equal("Desabilitado", sDisabled);
+                }
+                Assert.Equal(new ushort[] { 10, 165, 450, 900, 10 }, Registers(sp, 1, 3, 5));   // calibration words
+                Assert.Equal(new ushort[] { 50 }, Registers(sp, 1, 160, 1));                      // page back to 50
+            }
+        }
+
+        [Fact]
+        public void CurrentOutputAutomaticFailsTheChannelOffTheToleranceAndTriesToCalibrateIt()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail co:04"))
+            {
+                SerialPort sp = dev.Open();
+                using (FormChannels frm = Open(sp))
+                {
+                    Label lblPass = Get<Label>(frm, "lblPass");
+                    DataTable dtReport = null, dtChecklist = Get<DataTable>(frm, "dtChecklistOfAll");
+                    Assert.Empty(Run(frm, 150,
+                        Click(frm, "btnOutputCurrent"),
+                        () => Get<Label>(frm, "lblStatus00mA").ForeColor == Color.Green,
+                        ClickBetweenPolls(frm, "btnEnabledCO"),
+                        Click(frm, "rdbAutomaticCO"),
+                        () => lblPass.Text == "Aprovado" || lblPass.Text == "Falha",
+                        Do(() => dtReport = Get<DataTable>(frm, "dtReport").Copy()),
+                        Click(frm, "btnCloseCO")));
+                    Assert.Equal("Falha", lblPass.Text);
+                    Assert.Equal(Color.Red, lblPass.ForeColor);
+                    // Report rows 00, 04, 10, 20, AD: pass 1 approved, 2 failed; value = last reading.
+                    Assert.Equal(new short[] { 1, 2, 1, 1, 1 }, dtReport.Rows.Cast<DataRow>().Take(5).Select(r => (short)r["pass"]));
+                    Assert.Equal(250, (ushort)dtReport.Rows[1]["value"]);
+                    Assert.Equal(2, Convert.ToInt32(dtChecklist.Rows[0]["pr_current_04ma"]));
+                    Assert.Equal(1, Convert.ToInt32(dtChecklist.Rows[0]["pr_current_20ma"]));
+                    Assert.Equal(250, Convert.ToInt32(dtChecklist.Rows[0]["pr_output_04ma"]));
+                }
+                // The automatic mode lowered the 4 mA calibration word (150 * 150 / 250 each reading)
+                // and left the others.
+                ushort[] uiCal = Registers(sp, 1, 3, 5);
+                Assert.InRange(uiCal[1], (ushort)1, (ushort)89);
+                Assert.Equal(new ushort[] { 10, 450, 900, 10 }, new[] { uiCal[0], uiCal[2], uiCal[3], uiCal[4] });
+            }
+        }
+
+        [Fact]
+        public void SensorCalibrationAtTheLowReferenceAndWritingTheReferences()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4"))
+            {
+                SerialPort sp = dev.Open();
+                List<string> lBoxes;
+                string[] sStatus = null;
+                object[] oChecklist = null;
+                decimal decReference = 0;
+                using (FormChannels frm = Open(sp))
+                {
+                    Func<int, Label> status = k => Get<Label>(frm, "lblStatusS" + k + "Min");
+                    Func<string, NumericUpDown> nud = sName => Get<NumericUpDown>(frm, sName);
+                    lBoxes = Run(frm, 60,
+                        Click(frm, "btnSensorsCalibration"),
+                        () => Enumerable.Range(1, 4).All(k => status(k).Text != ""),
+                        Do(() =>
+                        {
+                            sStatus = Enumerable.Range(1, 4).Select(k => status(k).Text).ToArray();
+                            oChecklist = Enumerable.Range(1, 4).Select(k => Get<DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_sensor" + k + "_test000_calibration"]).ToArray();
+                        }),
+                        // CTL T000/T200 (pnlSensors): only the reference changed on the screen goes to the device.
+                        Do(() =>
+                        {
+                            Thread.Sleep(900);
+                            nud("nudTemperatureReferenceS2T000").Value = 1250;
+                            typeof(FormChannels).GetMethod("btnCalibrationTemperatureT000T200_Click", ALL).Invoke(frm, new object[] { null, EventArgs.Empty });
+                        }),
+                        // The reader then reloads the references from the device.
+                        () => !Get<bool>(frm, "bUpdateReference"),
+                        Do(() => decReference = nud("nudTemperatureReferenceS2T000").Value),
+                        // CTL T070/T170 (pnlGauging): every reference that differs from the device's.
+                        Do(() =>
+                        {
+                            Thread.Sleep(900);
+                            for (int k = 1; k <= 4; k++)
+                            {
+                                nud("nudTemperatureReferenceS" + k + "T070").Value = 1700 + k;
+                                nud("nudTemperatureReferenceS" + k + "T170").Value = 2700 + k;
+                            }
+                            typeof(FormChannels).GetMethod("btnCalibrationTemperatureT070T170_Click", ALL).Invoke(frm, new object[] { null, EventArgs.Empty });
+                        }));
+                }
+                Assert.Equal(new[] { "Aprovado", "Aprovado", "Aprovado", "Aprovado" }, sStatus);
+                Assert.Equal(new object[] { 1, 1, 1, 1 }, oChecklist.Select(o => (object)Convert.ToInt32(o)).ToArray());
+                Assert.Equal(new[] { "   A gravação foi um sucesso.\n\n", "   A gravação foi um sucesso.\n\n" }, lBoxes);
+                Assert.Equal(1250m, decReference);
+                ushort[] uiRefs = Registers(sp, 1, 102, 24);
+                Assert.Equal(new ushort[] { 1701, 2701, 1702, 2702, 1703, 2703, 1704, 2704 },
+                    Enumerable.Range(0, 4).SelectMany(k => new[] { uiRefs[6 * k], uiRefs[6 * k + 1] }));
+            }
+        }
+
+        [Fact]
+        public void SensorCalibrationAutomaticFailsTheSensorOffTheReferenceAndCalibratesTheAds()
+        {
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail sensor:2"))
+            {
+                SerialPort sp = dev.Open();
+                string[] sTests = null;
+                decimal[] decCalibration = null;
+                using (FormChannels frm = Open(sp))
+                {
+                    Func<int, Label> test = k => Get<Label>(frm, "lblTestS" + k);
+                    Assert.Empty(Run(frm, 120,
+                        Click(frm, "btnSensorsCalibration"),
+                        () => Get<Label>(frm, "lblStatusS4Min").Text != "",
+                        Click(frm, "rdbAutomaticSC"),
+                        () => Enumerable.Range(1, 4).All(k => test(k).Text == "Aprovado" || test(k).Text == "Falha"),
+                        Do(() =>
+                        {
+                            sTests = Enumerable.Range(1, 4).Select(k => test(k).Text).ToArray();
+                            decCalibration = Enumerable.Range(1, 4).SelectMany(k => new[] { "Min", "Max" }.Select(sMM => Get<NumericUpDown>(frm, "nudCalibrationSsrAD" + k + sMM).Value)).ToArray();
+                        })));
+                    DataRow dr = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                    Assert.Equal(new[] { 1, 2, 1, 1, 1, 2, 1, 1 }, new[] { "000", "200" }.SelectMany(sT => Enumerable.Range(1, 4).Select(k => Convert.ToInt32(dr["pr_sensor" + k + "_test" + sT + "_calibration"]))));
+                }
+                Assert.Equal(new[] { "Aprovado", "Falha", "Aprovado", "Aprovado" }, sTests);
+                // Each sensor's AD min/max words on the device got the AD read at that reference.
+                ushort[] uiRegs = Registers(sp, 1, 102, 24);
+                Assert.Equal(decCalibration, Enumerable.Range(0, 4).SelectMany(k => new[] { (decimal)uiRegs[6 * k + 2], uiRegs[6 * k + 3] }));
+                Assert.DoesNotContain(0m, decCalibration);
+            }
+        }
+
+        [Fact]
+        public void SensorGaugingPassesTheSensorsOnTheirTemperaturesAndFailsTheOneOff()
+        {
+            using (FormChannels frm = new FormChannels())
+            {
+                // The rig simulates at each slot the temperature the form expects of each sensor.
+                string sTemps = string.Join(",", Enumerable.Range(1, 4).SelectMany(k => new[] { "000", "070", "170", "200" }.Select(sT =>
+                    Get<NumericUpDown>(frm, "nudTemperatureS" + k + "_T" + sT).Value.ToString(System.Globalization.CultureInfo.InvariantCulture))));
+                using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail sensor:3 --slot-temps " + sTemps))
+                {
+                    SerialPort sp = dev.Open();
+                    Open(frm, sp);
+                    Func<int, Label> result = k => Get<Label>(frm, "lblGaugingS" + k);
+                    string[] sResults = null;
+                    Assert.Empty(Run(frm, 120,
+                        Click(frm, "btnSensorsGauging"),
+                        () => Enumerable.Range(1, 4).All(k => result(k).Text == "Aprovado" || result(k).Text == "Falha"),
+                        Do(() => sResults = Enumerable.Range(1, 4).Select(k => result(k).Text).ToArray()),
+                        Click(frm, "btnCloseSG")));
+                    Assert.Equal(new[] { "Aprovado", "Aprovado", "Falha", "Aprovado" }, sResults);
+                    DataRow dr = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
+                    Assert.Equal(new[] { 1, 1, 2, 1, 1, 1, 2, 1 }, new[] { "000", "200" }.SelectMany(sT => Enumerable.Range(1, 4).Select(k => Convert.ToInt32(dr["pr_sensor" + k + "_test" + sT]))));
+                    Assert.Equal(153m, Get<NumericUpDown>(frm, "nudAddressMRE").Value);
+                    // Both simulators are switched off.
+                    Assert.Equal(new ushort[] { 0 }, Registers(sp, 153, 69, 1));
+                    Assert.Equal(new ushort[] { 0 }, Registers(sp, 21, 69, 1));
+                }
+            }
         }
     }
 }
