@@ -174,6 +174,7 @@ namespace appWelriRa.Tests
                 FormMain frm = MainWindow.Open();
                 List<string> lShown = new List<string>();
                 Action<Form> show = f => lShown.Add(Label(f, "lblStatusBurningValues") + " " + Label(f, "lblStatusTime"));
+                int iModal = MainWindow.ModalWindows();
                 try
                 {
                     MainWindow.Run(() => MainWindow.Click(frm, "btnBurning"), f =>
@@ -186,7 +187,7 @@ namespace appWelriRa.Tests
                         }
                         MainWindow.Click(f, "btnCloseBurning");
                     });
-                    Assert.Equal(0, MainWindow.ModalWindows());         // FormMain takes input again
+                    Assert.Equal(iModal, MainWindow.ModalWindows());    // FormMain takes input again
                     // Opened again, on the port the last one disposed: the device stopped.
                     MainWindow.Run(() => MainWindow.Click(frm, "miBurning"), f => { show(f); MainWindow.Click(f, "btnCloseBurning"); });
                 }
