@@ -16,15 +16,6 @@ namespace appWelriRa.Tests
     /// </summary>
     public static class MainWindow
     {
-        // The sounds FormMain plays go to ALSA's null device (the sound card's stand-in); with no
-        // card, each would leave a thread spinning for the rest of the run.
-        static MainWindow()
-        {
-            string sRoot = AppDomain.CurrentDomain.BaseDirectory;
-            while (!System.IO.File.Exists(System.IO.Path.Combine(sRoot, "stubs", "alsa", "null.conf"))) sRoot = System.IO.Path.GetDirectoryName(sRoot.TrimEnd('/'));
-            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + System.IO.Path.Combine(sRoot, "stubs", "alsa", "null.conf"));
-        }
-
         public static T Get<T>(object o, string sName)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)

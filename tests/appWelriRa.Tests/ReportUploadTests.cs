@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using appWelriRa.Architecture;
 using Xunit;
@@ -42,30 +41,10 @@ namespace appWelriRa.Tests
     }
 
     /// <summary>
-    /// FormMain as Program.Main makes it, logged in as admin from a timer. Its constructor first kills
-    /// every other process of this one's name (the program's single-instance rule), which under the
-    /// test host would be other test runs on the machine: the form is made as the constructor
-    /// makes it (field initialisers, InitializeComponent, the hidden filter panel) without that loop.
+    /// Drives FormMain, logged in as admin from a timer.
     /// </summary>
     public static class MainForm
     {
-        public static FormMain Create()
-        {
-            FormMain fm = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            ConstructorInfo ci = typeof(FormMain).BaseType.GetConstructor(Type.EmptyTypes);
-            foreach (FieldInfo fi in typeof(FormMain).GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-            {
-                if (fi.FieldType == typeof(string)) fi.SetValue(fm, "");
-                else if (!fi.FieldType.IsValueType && !typeof(System.ComponentModel.Component).IsAssignableFrom(fi.FieldType) && fi.FieldType.GetConstructor(Type.EmptyTypes) != null)
-                    fi.SetValue(fm, Activator.CreateInstance(fi.FieldType));
-            }
-            ci.Invoke(fm, null);                                   // Form's own constructor
-            fm.GetType().GetField("mySerialPort", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(fm, new System.IO.Ports.SerialPort());
-            typeof(FormMain).GetMethod("InitializeComponent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fm, null);
-            ((Panel)Get(fm, "pnlFilter")).Visible = false;
-            return fm;
-        }
-
         public static object Get(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
@@ -190,7 +169,7 @@ namespace appWelriRa.Tests
 
             List<string> boxes = new List<string>();
             List<string> lReports = new List<string>();
-            using (FormMain fm = MainForm.Create())
+            using (FormMain fm = new FormMain())
             {
                 DataGridView dgv = (DataGridView)MainForm.Get(fm, "dgvProduction");
                 int iStep = 0;
