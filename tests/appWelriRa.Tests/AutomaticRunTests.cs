@@ -204,5 +204,77 @@ namespace appWelriRa.Tests
                 Assert.Equal(new List<string> { "33/True/False/True", "79003/True", "Iniciar Testes/True/True", "False/False/Iniciar Testes" }, lSeen);
             }
         }
+
+        /// <summary>
+        /// The whole run as the operator makes it (about 4.5 minutes, the program's own waits):
+        /// FormMain's New test on an unknown EP4, FormChannels with all seven tests through
+        /// MyTimer_Tick's sequencer, the save, FormMain's grid reloaded when FormChannels closes.
+        /// </summary>
+        [Fact]
+        public void NewTestFromFormMainRunsAllSevenSectionsOnTheDeviceAndAFailingRelayGivesAFailedRecordInTheGrid()
+        {
+            ClassModule cm = new ClassModule();
+            cm.existRegistry();
+            cm.saveRegistry("UnityMinimumBurning", "0");                         // one day
+            cm.saveRegistry("LimitMinimumBurning", "1");
+            // The rig simulates at each slot the temperature FormChannels expects of each sensor
+            string sTemps;
+            using (FormChannels frm0 = new FormChannels())
+                sTemps = string.Join(",", Enumerable.Range(1, 4).SelectMany(k => new[] { "000", "070", "170", "200" }.Select(sT =>
+                    Control<NumericUpDown>(frm0, "nudTemperatureS" + k + "_T" + sT).Value.ToString(System.Globalization.CultureInfo.InvariantCulture))));
+            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 70601 --burn 1:2:3 --fail relay:2 --slot-temps " + sTemps))
+            {
+                dev.List();
+                FormMain fm = MainWindow.Open();
+                List<string> boxes = new List<string>();
+                List<string> lSeen = new List<string>();
+                DateTime dtGiveUp = DateTime.Now.AddMinutes(10);
+                Timer tm = new Timer { Interval = 200 };
+                tm.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f.GetType().Name.Contains("MessageBox"))
+                        {
+                            boxes.Add(((string)Field(f, "msgbox_text")).Trim());
+                            f.Controls.OfType<Button>().OrderBy(b => b.Text != "Yes").First().PerformClick();
+                        }
+                        FormChannels frm = f as FormChannels;
+                        if (frm == null || frm.Opacity < 1.0) continue;
+                        if (lSeen.Count == 0)
+                        {
+                            foreach (string sTest in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) Control<CheckBox>(frm, "chkTest" + sTest).Checked = true;
+                            Control<Button>(frm, "btnStartTests").PerformClick();
+                            lSeen.Add(Control<Button>(frm, "btnStartTests").Text);
+                        }
+                        else if (Control<Label>(frm, "lblResultFinal").Visible || DateTime.Now > dtGiveUp)
+                        {
+                            lSeen.Add(Control<Label>(frm, "lblResultFinal").Text.Split('\n')[0]);
+                            lSeen.Add(string.Join(" ", frm.dicExternal_EnablesTesting.OrderBy(kv => kv.Key).Select(kv => kv.Value)));
+                            lSeen.Add(frm.BRefreshDGV.ToString());
+                            frm.Close();
+                        }
+                    }
+                };
+                try
+                {
+                    tm.Start();
+                    MainWindow.Click(fm, "btnTestAutomatic");
+                    tm.Stop();
+                    Assert.Equal(new List<string> { "Testando...", "FALHA", "3 3 3 3 3 3 3 3", "True" }, lSeen);
+                    Assert.Contains("não está no sistema", Assert.Single(boxes));        // the new serial number's question, answered Yes
+                    // FormMain reloaded its grid (filter: the failed runs)
+                    Assert.Single(MainWindow.Get<DataGridView>(fm, "dgvProduction").Rows.Cast<DataGridViewRow>(), r => Convert.ToInt32(r.Cells[2].Value) == 70601);
+                }
+                finally { tm.Dispose(); fm.MySerialPort.Close(); fm.Close(); }
+            }
+            DataRow dr = new ClassProduction().ViewData_ProductionEP4Last(70601).Tables["ProductionEP4Last"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(21, Convert.ToInt32(dr["TipoTeste"]));
+            // Every section ran on the device: each part passed but relay 2, and the burn-in time
+            Assert.Equal(new[] { "pr_relay2_na", "pr_relay2_nf" }, dr.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)
+                .Where(c => c.StartsWith("pr_") && !c.Contains("value") && !c.Contains("output") && c != "pr_burning_time" && Convert.ToInt32(dr[c]) != 1));
+            Assert.Equal(1563, Convert.ToInt32(dr["pr_burning_time"]));
+            Assert.Equal("111111111111", dr["pr_leds_value"]);
+        }
     }
 }
