@@ -18,7 +18,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Data;
 using System.Drawing;
-using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
