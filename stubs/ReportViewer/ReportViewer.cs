@@ -55,8 +55,6 @@ namespace Microsoft.Reporting.WinForms
 
         XDocument Definition()
         {
-            if (!string.IsNullOrEmpty(ReportPath))
-                return XDocument.Load(ReportPath);
             Stream s = string.IsNullOrEmpty(sResource) ? null : aResources.GetManifestResourceStream(sResource);
             if (s == null)
                 throw new InvalidOperationException("The report definition for report '" + sResource + "' has not been specified.");

@@ -5,10 +5,10 @@ program answers the bench program on a serial port: one end of the socat pty pai
 stubs/serial.sh makes (the program opens the other end, with stubs/ptyshim under Mono).
 
 Modbus RTU as the program speaks it: functions 03 and 06 only, 8-byte requests, CRC-16/MODBUS low
-byte first, 19200 8N1 (a pty has no line speed). Each request is answered in one write, at once
-(--delay to slow it down): 03 as `addr 03 2n data crc`, 06 as an exact echo. Reads of up to 125
+byte first, 19200 8N1 (a pty has no line speed). Each request is answered in one write, at once:
+03 as `addr 03 2n data crc`, 06 as an exact echo. Reads of up to 125
 words. Bytes that do not make a request with a good CRC are skipped one at a time until one does.
-No exception replies and no unsolicited bytes; a slave not in --slaves stays silent.
+No exception replies and no unsolicited bytes; only slaves 0, 1, 5, 13, 21, 153 and 213 answer.
 
 Registers are numbered as the program writes them (R, 1-based); R-1 goes on the wire. Every slave
 holds 64K registers for real (default 0); the ones below also act:
@@ -17,24 +17,24 @@ holds 64K registers for real (default 0); the ones below also act:
     R136-138 day, month, year (2 digits); R139/R140 serial high/low word; R141-143 product code
       (the program joins the three numbers as text); R157 type, 22 = EP3, 33 = EP4.
     R159 burn-in: 257 start, 258 zero the time and start, 256 stop; reads 1 while on, else 0.
-    R89, R90, R91 burn-in time in minutes, hours, days, counting while on (--burn-speed).
+    R89, R90, R91 burn-in time in minutes, hours, days, counting while on.
     R97 relay mask (1, 2, 4, 8 = relay 1-4 on); R98-R101 relay results (held).
     R93-R96 SET, ESC, Up, Down results: set to 4 when the actuator presses that button.
     R102-R125 sensors 1-4, six words each: +0 low reference, +1 high reference (raw, held),
       +2/+3 AD min/max (held), +4 AD now, +5 temperature now; raw = degC*10 + 1000.
     R2 LED test arm (7 on, 0 off), R147 LED step i: while armed, LED slot i (0-35) is lit.
-    Current output: a write of V to R in --co-cmd selects channel 00/04/10/20/AD; --co-cal is the
-      first of its five calibration words (held, start at --co-cal-init).
+    Current output: a write of 0/4/10/20/1 to R1 selects channel 00/04/10/20/AD; R3-R7 are their
+      calibration words (held, start at 10/150/450/900/10).
   slave 13, relay contacts: R5 = two bits a relay (relay 1 = bits 1:0 ... relay 4 = bits 7:6),
     "01" when the device's relay is on, "10" when off (0xAA at rest).
-  slaves 153 and 21, temperature simulators: R69 held. 153 at 15 (--mre low) puts every sensor at
+  slaves 153 and 21, temperature simulators: R69 held. 153 at 15 puts every sensor at
     its +0 reference, 240 at its +1 reference; the pairs (17,34) (130,20) (68,136) (40,65) are the
     gauging steps r = 0..3, where sensor k reads --slot-temps of slot (k-1-r) mod 4 (000 070 170
-    200). Otherwise the sensors read --ambient.
+    200). Otherwise the sensors read 25 degC.
   slave 213, button actuator: R69 press mask, SET 64, ESC 2, Up 16, Down 8.
-  slave 5 (--meter), current meter: every register reads the output, in the units of the
-    program's LimitGigValue* (0/150/450/900/0 by default): the channel's --co-nominal *
-    calibration word / --co-cal-init.
+  slave 5, current meter: every register reads the output, in the units of the program's
+    LimitGigValue* (0/150/450/900/0 by default): the channel's nominal 10/150/450/900/10 *
+    calibration word / its start value.
   slave 0 (broadcast): answered; a write to slave 0 also lands on slaves 153 and 21.
 
 LED state file (read by the camera stand-in, stubs' wpfUserControls.pageUserControl): path from
@@ -44,8 +44,8 @@ LED_E1-E4, 12-19 display D2 S0-S7, 20-27 D1, 28-35 D0), one number a line; empty
 rewritten (atomically) on every change and emptied at the start and at the end. An EP3 has no LED in
 slots 0 and 8.
 
-Faults (--fail, repeatable): silent (no answer at all), serial0, relay:K[:stuck|open|short|coupled],
-button:set|esc|up|down, sensor:K (off by --temp-offset), co:00|04|10|20|AD (off by --co-offset,
+Faults (--fail, repeatable): silent (no answer at all), serial0, relay:K (stuck open),
+button:set|esc|up|down, sensor:K (5 degC off), co:00|04|10|20|AD (100 off,
 whatever the calibration), led:SLOT (never lit).
 
 Example: device.py --port /tmp/x/device --type ep4 --serial 123456 --date 5/5/24 --fail relay:2
@@ -63,6 +63,12 @@ import tty
 BUTTONS = {"set": (64, 93), "esc": (2, 94), "up": (16, 95), "down": (8, 96)}
 CO_CHANNELS = ["00", "04", "10", "20", "AD"]
 GAUGING = {(17, 34): 0, (130, 20): 1, (68, 136): 2, (40, 65): 3}
+SLAVES = {0, 1, 5, 13, 21, 153, 213}
+METER = 5                                       # current meter's slave address
+MRE_LOW, MRE_HIGH = 15, 240                     # slave 153 R69 for the low/high reference
+CO_CMD = [(1, 0), (1, 4), (1, 10), (1, 20), (1, 1)]  # R, V writes that select 00, 04, 10, 20, AD
+CO_CAL = 3                                      # first of the five calibration registers
+CO_NOMINAL = [10, 150, 450, 900, 10]            # meter reading of each channel, and its start word
 
 
 def crc16(data):
@@ -81,14 +87,13 @@ def ints(text):
 class Bench:
     def __init__(self, a):
         self.a = a
-        self.slaves = set(ints(a.slaves)) if "silent" not in a.fail else set()
-        self.regs = {s: [0] * 65537 for s in self.slaves | {0, 1, 13, 21, 153, 213, a.meter}}
-        self.relay_faults, self.dead_buttons, self.sensor_faults, self.co_faults, self.dark = {}, set(), set(), set(), set()
+        self.slaves = SLAVES if "silent" not in a.fail else set()
+        self.regs = {s: [0] * 65537 for s in SLAVES}
+        self.stuck_relays, self.dead_buttons, self.sensor_faults, self.co_faults, self.dark = set(), set(), set(), set(), set()
         for f in a.fail:
             kind, _, rest = f.partition(":")
             if kind == "relay":
-                k, _, mode = rest.partition(":")
-                self.relay_faults[int(k)] = mode or "stuck"
+                self.stuck_relays.add(int(rest))
             elif kind == "button":
                 self.dead_buttons.add(BUTTONS[rest][1])
             elif kind == "sensor":
@@ -105,26 +110,19 @@ class Bench:
         d[136], d[137], d[138] = (int(x) for x in a.date.split("/"))
         serial = 0 if "serial0" in a.fail else a.serial
         d[139], d[140] = serial >> 16 & 0xFFFF, serial & 0xFFFF
-        product = a.product or ("0,4,1" if d[157] == 33 else "0,1,1")
-        d[141], d[142], d[143] = ints(product)
+        d[141], d[142], d[143] = (0, 4, 1) if d[157] == 33 else (0, 1, 1)
         d[160] = a.page
-        lo, hi = ints(a.sensor_refs)
         for k in range(4):
-            d[102 + 6 * k], d[103 + 6 * k], d[104 + 6 * k], d[105 + 6 * k] = lo, hi, 0, 1023
+            d[102 + 6 * k], d[103 + 6 * k], d[104 + 6 * k], d[105 + 6 * k] = 1000, 3000, 0, 1023
         self.slot_temps = [float(x) for x in a.slot_temps.split(",")]
         if len(self.slot_temps) == 4:
             self.slot_temps *= 4
-        self.co_cmd = [tuple(int(v) for v in p.split(":")) for p in a.co_cmd.split(",")]
-        self.co_cal0 = ints(a.co_cal_init) * (5 if "," not in a.co_cal_init else 1)
-        self.co_nominal = ints(a.co_nominal)
         for i in range(5):
-            d[a.co_cal + i] = self.co_cal0[i]
+            d[CO_CAL + i] = CO_NOMINAL[i]
         self.co_channel = 0
         dd, hh, mm = ints(a.burn.replace(":", ","))
         self.burn_base = ((dd * 24 + hh) * 60 + mm) * 60.0
         self.burn_since = None
-        if a.burn_on:
-            self.burn(True)
         self.leds = None
         self.show_leds()
 
@@ -140,45 +138,40 @@ class Bench:
     def burn_seconds(self):
         if self.burn_since is None:
             return self.burn_base
-        return self.burn_base + (time.monotonic() - self.burn_since) * self.a.burn_speed
+        return self.burn_base + (time.monotonic() - self.burn_since)
 
     # --- values that follow the rig --------------------------------------------------------------
     def temperature(self, k):
         d, m1, m2 = self.regs[1], self.regs[153][69], self.regs[21][69]
-        low, high = ints(self.a.mre)
         step = GAUGING.get((m1, m2))
         if step is not None:
             t = self.slot_temps[(k - 1) * 4 + (k - 1 - step) % 4]
-        elif m1 == low:
+        elif m1 == MRE_LOW:
             t = (d[96 + 6 * k] - 1000) / 10.0
-        elif m1 == high:
+        elif m1 == MRE_HIGH:
             t = (d[97 + 6 * k] - 1000) / 10.0
         else:
-            t = self.a.ambient
+            t = 25.0
         if k in self.sensor_faults:
-            t += self.a.temp_offset
+            t += 5.0
         return t
 
     def contacts(self):
         mask = self.regs[1][97]
-        on = {k: bool(mask >> (k - 1) & 1) for k in range(1, 5)}
-        for k in range(1, 5):
-            if mask >> (k - 1) & 1 and self.relay_faults.get(k) == "coupled":
-                on[k % 4 + 1] = True
         value = 0
         for k in range(1, 5):
-            pair = {"stuck": "10", "open": "00", "short": "11"}.get(self.relay_faults.get(k), "01" if on[k] else "10")
-            value |= int(pair, 2) << (2 * k - 2)
+            closed = mask >> (k - 1) & 1 and k not in self.stuck_relays
+            value |= (0b01 if closed else 0b10) << (2 * k - 2)
         return value
 
     def microamps(self):
         ch = self.co_channel
         if ch in self.co_faults:
-            return self.co_nominal[ch] + self.a.co_offset
-        return self.co_nominal[ch] * self.regs[1][self.a.co_cal + ch] // max(self.co_cal0[ch], 1)
+            return CO_NOMINAL[ch] + 100
+        return CO_NOMINAL[ch] * self.regs[1][CO_CAL + ch] // CO_NOMINAL[ch]
 
     def value(self, slave, r):
-        if slave == self.a.meter:
+        if slave == METER:
             return max(0, min(65535, self.microamps()))
         if slave == 13 and r == 5:
             return self.contacts()
@@ -213,8 +206,8 @@ class Bench:
                 self.burn(v != 256)
             elif r == 159:
                 self.burn(v == 1)
-            if (r, v) in self.co_cmd:
-                self.co_channel = self.co_cmd.index((r, v))
+            if (r, v) in CO_CMD:
+                self.co_channel = CO_CMD.index((r, v))
             if r in (2, 147):
                 self.show_leds()
 
@@ -253,29 +246,12 @@ def main():
     p.add_argument("--type", default="ep3", help="ep3 (22), ep4 (33) or a number for R157")
     p.add_argument("--serial", type=int, default=70000)
     p.add_argument("--date", default="5/5/24", help="D/M/Y for R136-138 (0/0/0: no identification)")
-    p.add_argument("--product", help="R141-143, default 0,1,1 (EP3) or 0,4,1 (EP4)")
     p.add_argument("--page", type=int, default=0, help="R160 at start")
     p.add_argument("--burn", default="0:0:0", help="burn-in time at start, D:H:M")
-    p.add_argument("--burn-on", action="store_true", help="burn-in already running at start")
-    p.add_argument("--burn-speed", type=float, default=1.0, help="burn-in seconds per real second")
-    p.add_argument("--sensor-refs", default="1000,3000", help="raw +0,+1 references of every sensor")
-    p.add_argument("--ambient", type=float, default=25.0, help="degC when no simulator drives them")
     p.add_argument("--slot-temps", default="0,70,170,200",
                    help="degC of slots 000,070,170,200 (4 values, or 16: S1 T000..T200, S2 ...)")
-    p.add_argument("--mre", default="15,240", help="slave 153 R69 values for the low/high reference")
-    p.add_argument("--temp-offset", type=float, default=5.0, help="degC off for --fail sensor:K")
-    p.add_argument("--co-cmd", default="1:0,1:4,1:10,1:20,1:1",
-                   help="R:V writes that select channels 00,04,10,20,AD")
-    p.add_argument("--co-cal", type=int, default=3, help="first of the 5 calibration registers")
-    p.add_argument("--co-cal-init", default="10,150,450,900,10",
-                   help="calibration words at start (1 or 5 values)")
-    p.add_argument("--co-nominal", default="10,150,450,900,10", help="meter reading of each channel")
-    p.add_argument("--co-offset", type=int, default=100, help="reading off for --fail co:CH")
-    p.add_argument("--meter", type=int, default=5, help="current meter's slave address")
-    p.add_argument("--slaves", default="0,1,5,13,21,153,213", help="slaves that answer")
     p.add_argument("--fail", action="append", default=[], help="make one part fail (see top)")
     p.add_argument("--leds", default=os.environ.get("APPWELRIRA_LEDS") or "/tmp/appWelriRa-leds")
-    p.add_argument("--delay", type=float, default=0.0, help="ms before each reply")
     p.add_argument("--log", help="file that gets every request and reply in hex")
     a = p.parse_args()
 
@@ -313,8 +289,6 @@ def main():
                 if log:
                     log.write("%.3f %s -> %s\n" % (time.time(), frame.hex(), reply.hex() if reply else "-"))
                 if reply:
-                    if a.delay:
-                        time.sleep(a.delay / 1000.0)
                     os.write(fd, reply)
             else:
                 del buf[0]

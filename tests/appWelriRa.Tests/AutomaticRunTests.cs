@@ -26,34 +26,6 @@ namespace appWelriRa.Tests
         }
 
         /// <summary>
-        /// FormChannels as FormMain's miNewTest opens it for the identified device (mode 1, a new
-        /// serial number), with the port FormMain opened and its reference tables from the database.
-        /// </summary>
-        internal static FormChannels NewTestForm(SerialPort sp, int iType, int iSerial, int iPrivilege = 1)
-        {
-            DataTable dtEquipments = new ClassEquipments().ViewData().Tables["Equipments"];
-            FormChannels frm = new FormChannels();
-            frm.IModoExecucao = 1;
-            frm.IIDTpEquipment = iType;
-            frm.IIDTpEquipmentDB = Convert.ToInt16(dtEquipments.Select("NumeroEquipamento = " + iType)[0]["IDAgent"]);
-            frm.DTEquipments = dtEquipments;
-            frm.DtTests = new ClassTests().ViewData().Tables["Tests"];
-            frm.IPrivilegeDB = iPrivilege;
-            frm.IPrivilegeFE = iPrivilege;
-            frm.IDataPage = 50;
-            frm.Opacity = 0.0;
-            frm.MySerialPort = sp;
-            frm.SSerialPorts = new List<string> { sp.PortName };
-            frm.INumberPorts = 1;
-            frm.IIDUser = 12;
-            frm.SFullName = "Administrador";
-            frm.SLogin = "admin";
-            frm.ISerialNumber = iSerial;
-            frm.Location = new Point(0, 0);
-            return frm;
-        }
-
-        /// <summary>
         /// Shows the form modally; every 200 ms runs step on its UI thread until step returns true
         /// or the time is up, then closes it. Message boxes are closed and their texts kept.
         /// </summary>
@@ -81,7 +53,7 @@ namespace appWelriRa.Tests
             cm.saveRegistry("UnityMinimumBurning", "1");                         // hours
             cm.saveRegistry("LimitMinimumBurning", "1");
             using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 79001 --burn 1:2:3"))
-            using (FormChannels frm = NewTestForm(dev.Open(), 33, 79001))
+            using (FormChannels frm = Bench.NewTestForm(dev.Open(), 33, 79001))
             {
                 List<string> boxes = new List<string>();
                 List<string> lSeen = new List<string>();
@@ -124,7 +96,7 @@ namespace appWelriRa.Tests
             using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 0"))
             {
                 SerialPort sp = dev.Open();
-                using (FormChannels frm = NewTestForm(sp, 33, 0))
+                using (FormChannels frm = Bench.NewTestForm(sp, 33, 0))
                 {
                     List<bool> lSaved = new List<bool>();
                     List<string> boxes = new List<string>();
@@ -169,7 +141,7 @@ namespace appWelriRa.Tests
         {
             new ClassModule().existRegistry();
             using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 0"))
-            using (FormChannels frm = NewTestForm(dev.Open(), 33, 0, 4))
+            using (FormChannels frm = Bench.NewTestForm(dev.Open(), 33, 0, 4))
             {
                 // FormMain's miNewTest for privilege 4: no detection, no equipment, page 0
                 frm.IIDTpEquipment = 0;

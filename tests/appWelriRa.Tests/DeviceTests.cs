@@ -85,6 +85,99 @@ namespace appWelriRa.Tests
         }
     }
 
+    /// <summary>
+    /// What the FormChannels tests share: the form as FormMain opens it, the driver that runs the
+    /// operator's steps on its thread, and the stand-in's registers read back.
+    /// </summary>
+    public static class Bench
+    {
+        const BindingFlags ALL = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        /// <summary>
+        /// FormChannels as FormMain's miNewTest opens it for the identified device (mode 1, a new
+        /// serial number), with the port FormMain opened (null: none) and its reference tables from
+        /// the database; frm, when given, is the form set up.
+        /// </summary>
+        public static FormChannels NewTestForm(SerialPort sp, int iType, int iSerial, int iPrivilege = 1, FormChannels frm = null)
+        {
+            DataTable dtEquipments = new ClassEquipments().ViewData().Tables["Equipments"];
+            frm = frm ?? new FormChannels();
+            frm.IModoExecucao = 1;
+            frm.IIDTpEquipment = iType;
+            frm.IIDTpEquipmentDB = Convert.ToInt16(dtEquipments.Select("NumeroEquipamento = " + iType)[0]["IDAgent"]);
+            frm.DTEquipments = dtEquipments;
+            frm.DtTests = new ClassTests().ViewData().Tables["Tests"];
+            frm.IPrivilegeDB = iPrivilege;
+            frm.IPrivilegeFE = iPrivilege;
+            frm.IDataPage = 50;
+            frm.Opacity = 0.0;
+            frm.MySerialPort = sp ?? new SerialPort();
+            frm.SSerialPorts = sp == null ? new List<string>() : new List<string> { sp.PortName };
+            frm.INumberPorts = frm.SSerialPorts.Count;
+            frm.IIDUser = 12;
+            frm.SFullName = "Administrador";
+            frm.SLogin = "admin";
+            frm.ISerialNumber = iSerial;
+            frm.Location = new Point(0, 0);
+            return frm;
+        }
+
+        public static Func<bool> Do(Action act) { return () => { act(); return true; }; }
+
+        /// <summary>
+        /// Shows the form and runs the steps on its UI thread, each when the one before has returned
+        /// true; then closes it. Message boxes are closed as they appear and their texts kept.
+        /// </summary>
+        public static List<string> Run(FormChannels frm, int iSeconds, params Func<bool>[] steps)
+        {
+            List<string> lBoxes = new List<string>();
+            int i = 0;
+            bool bBusy = false;
+            Exception exStep = null;
+            DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
+            System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmSteps = new System.Windows.Forms.Timer { Interval = 200 };
+            tmBoxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    lBoxes.Add((string)f.GetType().GetField("msgbox_text", ALL).GetValue(f));
+                    f.Close();
+                }
+            };
+            tmSteps.Tick += (s, e) =>
+            {
+                if (bBusy || frm.Opacity < 1.0) return;
+                bBusy = true;
+                try
+                {
+                    while (i < steps.Length && steps[i]()) i++;
+                }
+                catch (Exception ex) { exStep = ex; }
+                bBusy = false;
+                if (i < steps.Length && exStep == null && DateTime.Now < dtGiveUp) return;
+                tmSteps.Stop();
+                frm.Close();
+            };
+            tmBoxes.Start();
+            tmSteps.Start();
+            frm.ShowDialog();
+            tmBoxes.Stop();
+            if (exStep != null) throw new Exception("step " + i, exStep);
+            Assert.True(i == steps.Length, "gave up waiting at step " + i);
+            return lBoxes;
+        }
+
+        /// <summary>
+        /// The stand-in's registers, read back on the port the form used.
+        /// </summary>
+        public static ushort[] Registers(SerialPort sp, int iSlave, int iRegister, int iLength)
+        {
+            Thread.Sleep(300);
+            sp.DiscardInBuffer();
+            return new ClassTXRXEquipments { MySerialPort = sp }.DisplayValuesOnlyOnce(iSlave, iRegister, iLength).Take(iLength).ToArray();
+        }
+    }
+
     public class DeviceTests
     {
         [Fact]
@@ -178,20 +271,14 @@ namespace appWelriRa.Tests
         }
 
         /// <summary>
-        /// The form of FormChannelsTests.NewTestForm (identified EP4, data page 50) with the
-        /// stand-in listed as the one port, opened at 19200 8N1 as FormMain.UpdateSerialPort does.
+        /// The form of Bench.NewTestForm (identified EP4, data page 50) with the stand-in listed as
+        /// the one port, opened at 19200 8N1 as FormMain.UpdateSerialPort does.
         /// </summary>
         static FormChannels OpenOn(DeviceFixture dev)
         {
-            FormChannels frm = (FormChannels)typeof(FormChannelsTests).GetMethod("NewTestForm", ALL).Invoke(null, null);
-            SerialPort sp = new SerialPort(dev.List());
+            SerialPort sp = new SerialPort(dev.List(), 19200, Parity.None, 8, StopBits.One) { Handshake = Handshake.None, RtsEnable = true };
             sp.Open();
-            sp.BaudRate = 19200; sp.Parity = Parity.None; sp.StopBits = StopBits.One; sp.DataBits = 8;
-            sp.Handshake = Handshake.None; sp.RtsEnable = true;
-            frm.MySerialPort = sp;
-            frm.SSerialPorts = new List<string> { sp.PortName };
-            frm.INumberPorts = 1;
-            return frm;
+            return Bench.NewTestForm(sp, 33, 70001);
         }
 
         /// <summary>
@@ -199,34 +286,7 @@ namespace appWelriRa.Tests
         /// other, each polled until it returns true (at most 90 s in all), then closes it. Message
         /// boxes are closed and their texts kept in boxes.
         /// </summary>
-        static void Drive(FormChannels frm, List<string> boxes, params Func<bool>[] steps)
-        {
-            int i = 0;
-            bool bBusy = false;
-            Exception exStep = null;
-            DateTime dtGiveUp = DateTime.Now.AddSeconds(90);
-            System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmSteps = new System.Windows.Forms.Timer { Interval = 200 };
-            tmBoxes.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Trim().Length > 0) ?? f.Text); f.Close(); }
-            };
-            tmSteps.Tick += (s, e) =>
-            {
-                if (bBusy || frm.Opacity < 1.0) return;
-                bBusy = true;
-                try { while (i < steps.Length && steps[i]()) i++; }
-                catch (Exception ex) { exStep = ex; }
-                bBusy = false;
-                if (i == steps.Length || exStep != null || DateTime.Now > dtGiveUp) { tmSteps.Stop(); frm.Close(); }
-            };
-            tmBoxes.Start();
-            tmSteps.Start();
-            frm.ShowDialog();
-            tmBoxes.Stop();
-            if (exStep != null) throw new Exception("step " + i, exStep);
-            Assert.True(i == steps.Length, "gave up at step " + i);
-        }
+        static void Drive(FormChannels frm, List<string> boxes, params Func<bool>[] steps) { boxes.AddRange(Bench.Run(frm, 90, steps)); }
 
         [Fact]
         public void IdentificationPanelEnablesWritesDateAndSerialAndDisables()
@@ -564,32 +624,9 @@ namespace appWelriRa.Tests
         /// </summary>
         static void Run(DeviceFixture dev, int iType, Action<FormChannels> script)
         {
-            DataTable dtEquipments = new DataTable("Equipments");
-            dtEquipments.Columns.Add("IDAgent", typeof(int));
-            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
-            dtEquipments.Columns.Add("Sigla", typeof(string));
-            dtEquipments.Rows.Add(13, 22, "EP3");
-            dtEquipments.Rows.Add(14, 33, "EP4");
-            DataTable dtTests = new DataTable("Tests");
-            dtTests.Columns.Add("IDAgent", typeof(int));
-            dtTests.Columns.Add("InternalCode", typeof(int));
             ExceptionDispatchInfo edi = null;
-            using (FormChannels frm = new FormChannels())
+            using (FormChannels frm = Bench.NewTestForm(dev.Open(), iType, 70001))
             {
-                frm.IModoExecucao = 1;
-                frm.IIDTpEquipment = iType;
-                frm.DTEquipments = dtEquipments;
-                frm.DtTests = dtTests;
-                frm.IDataPage = 50;
-                frm.Opacity = 0.0;
-                frm.MySerialPort = dev.Open();
-                frm.SSerialPorts = new List<string> { dev.PortName };
-                frm.INumberPorts = 1;
-                frm.ISerialNumber = 70001;
-                frm.IIDUser = 1;
-                frm.SFullName = "Operador";
-                frm.SLogin = "operador";
-                frm.Location = new Point(0, 0);
                 frm.Shown += (s, e) => new Thread(() =>
                 {
                     try { script(frm); }
@@ -655,90 +692,16 @@ namespace appWelriRa.Tests
         }
 
         /// <summary>
-        /// The stand-in's registers, read on the port the form used.
-        /// </summary>
-        static ushort[] Registers(SerialPort sp, int iSlave, int iRegister, int iLength)
-        {
-            ushort[] us = new ClassTXRXEquipments { MySerialPort = sp }.DisplayValuesOnlyOnce(iSlave, iRegister, iLength);
-            Array.Resize(ref us, iLength);
-            return us;
-        }
-
-        /// <summary>
         /// Opens FormChannels as FormMain's miNewTest does for an identified device whose serial
         /// (the stand-in's 70000) is not in the database yet (mode 1, data page 50), on the port
         /// FormMain.UpdateSerialPort left open on the stand-in. On the UI thread it runs act, then
-        /// waits up to iWait s for done and closes the form. Message boxes shown meanwhile are
+        /// waits for done (iWait s more) and closes the form. Message boxes shown meanwhile are
         /// closed; their texts are returned.
         /// </summary>
         static List<string> OnTheForm(SerialPort sp, int iType, Action<FormChannels> act, Func<FormChannels, bool> done, int iWait)
         {
-            List<string> lBoxes = new List<string>();
-            Exception exError = null;
-            DataTable dtEquipments = new DataTable("Equipments");
-            dtEquipments.Columns.Add("IDAgent", typeof(int));
-            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
-            dtEquipments.Columns.Add("Sigla", typeof(string));
-            dtEquipments.Rows.Add(13, 22, "EP3");
-            dtEquipments.Rows.Add(14, 33, "EP4");
-            DataTable dtTests = new DataTable("Tests");
-            dtTests.Columns.Add("IDAgent", typeof(int));
-            dtTests.Columns.Add("InternalCode", typeof(int));
-            using (FormChannels frm = new FormChannels())
-            {
-                frm.IModoExecucao = 1;
-                frm.IIDTpEquipment = iType;
-                frm.IIDTpEquipmentDB = iType == 22 ? 13 : 14;
-                frm.DTEquipments = dtEquipments;
-                frm.DtTests = dtTests;
-                frm.DT = new DataTable();
-                frm.IPrivilegeDB = 1;
-                frm.IPrivilegeFE = 1;
-                frm.IDataPage = 50;
-                frm.Opacity = 0.0;
-                frm.MySerialPort = sp;
-                frm.SSerialPorts = new List<string> { sp.PortName };
-                frm.INumberPorts = 1;
-                frm.ISerialNumber = 70000;
-                frm.IIDUser = 1;
-                frm.SFullName = "Operador";
-                frm.SLogin = "operador";
-                frm.Location = new Point(0, 0);
-                bool bStarted = false;
-                DateTime dtGiveUp = DateTime.MaxValue;
-                System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmRun = new System.Windows.Forms.Timer { Interval = 300 };
-                tmBoxes.Tick += (s, e) =>
-                {
-                    List<Form> lForms = new List<Form>();
-                    foreach (Form f in Application.OpenForms) lForms.Add(f);
-                    foreach (Form f in lForms)
-                        if (f.GetType().Name.Contains("MessageBox")) { lBoxes.Add(f.Text); f.Close(); }
-                };
-                tmRun.Tick += (s, e) =>
-                {
-                    try
-                    {
-                        if (!bStarted)
-                        {
-                            bStarted = true;
-                            tmRun.Stop();
-                            act(frm);
-                            dtGiveUp = DateTime.Now.AddSeconds(iWait);
-                            tmRun.Start();
-                        }
-                        if (!done(frm) && DateTime.Now < dtGiveUp) return;
-                    }
-                    catch (Exception ex) { exError = ex; }
-                    tmRun.Stop();
-                    frm.Close();
-                };
-                tmBoxes.Start();
-                tmRun.Start();
-                frm.ShowDialog();
-                tmBoxes.Stop();
-            }
-            if (exError != null) throw new InvalidOperationException("on the form", exError);
-            return lBoxes;
+            using (FormChannels frm = Bench.NewTestForm(sp, iType, 70000))
+                return Bench.Run(frm, iWait + 60, Bench.Do(() => act(frm)), () => done(frm));
         }
 
         [Fact]
@@ -766,9 +729,9 @@ namespace appWelriRa.Tests
                 Assert.True(bManual);
                 Assert.Equal("Aprovado Aprovado Aprovado Falha", sStatus);
                 Assert.Empty(lBoxes);
-                Assert.Equal(new ushort[] { 1, 1, 1, 0 }, Registers(sp, 1, 93, 4));   // acknowledged; Down never pressed
-                Assert.Equal(new ushort[] { 10 }, Registers(sp, 1, 160, 1));
-                Assert.Equal(new ushort[] { 0 }, Registers(sp, 213, 69, 1));         // actuator released
+                Assert.Equal(new ushort[] { 1, 1, 1, 0 }, Bench.Registers(sp, 1, 93, 4));   // acknowledged; Down never pressed
+                Assert.Equal(new ushort[] { 10 }, Bench.Registers(sp, 1, 160, 1));
+                Assert.Equal(new ushort[] { 0 }, Bench.Registers(sp, 213, 69, 1));         // actuator released
             }
         }
 
@@ -793,7 +756,7 @@ namespace appWelriRa.Tests
                 Assert.False(bGroupButtonAfter);
                 Assert.Equal("Aprovado Aprovado Aprovado Aprovado", sStatus);
                 Assert.Empty(lBoxes);
-                Assert.Equal(new ushort[] { 1, 1, 1, 1 }, Registers(sp, 1, 93, 4));
+                Assert.Equal(new ushort[] { 1, 1, 1, 1 }, Bench.Registers(sp, 1, 93, 4));
             }
         }
 
@@ -825,8 +788,8 @@ namespace appWelriRa.Tests
                     new[] { drChecklist["pr_relay1_na"], drChecklist["pr_relay2_na"], drChecklist["pr_relay3_na"], drChecklist["pr_relay4_na"],
                             drChecklist["pr_relay1_nf"], drChecklist["pr_relay2_nf"], drChecklist["pr_relay3_nf"], drChecklist["pr_relay4_nf"] });
                 Assert.Empty(lBoxes);
-                Assert.Equal(new ushort[] { 0, 1, 2, 1, 1 }, Registers(sp, 1, 97, 5));   // all off; results
-                Assert.Equal(new ushort[] { 20 }, Registers(sp, 1, 160, 1));
+                Assert.Equal(new ushort[] { 0, 1, 2, 1, 1 }, Bench.Registers(sp, 1, 97, 5));   // all off; results
+                Assert.Equal(new ushort[] { 20 }, Bench.Registers(sp, 1, 160, 1));
             }
         }
 
@@ -857,8 +820,8 @@ namespace appWelriRa.Tests
                             drChecklist["pr_relay1_na"], drChecklist["pr_relay2_na"], drChecklist["pr_relay3_na"], drChecklist["pr_relay4_na"],
                             drChecklist["pr_relay1_nf"], drChecklist["pr_relay2_nf"], drChecklist["pr_relay3_nf"], drChecklist["pr_relay4_nf"] });
                 Assert.Empty(lBoxes);
-                Assert.Equal(new ushort[] { 1, 1, 1, 1 }, Registers(sp, 1, 93, 4));
-                Assert.Equal(new ushort[] { 0, 1, 1, 2 }, Registers(sp, 1, 97, 4));   // EP3 has no relay 4
+                Assert.Equal(new ushort[] { 1, 1, 1, 1 }, Bench.Registers(sp, 1, 93, 4));
+                Assert.Equal(new ushort[] { 0, 1, 1, 2 }, Bench.Registers(sp, 1, 97, 4));   // EP3 has no relay 4
             }
         }
     }
@@ -876,14 +839,12 @@ namespace appWelriRa.Tests
 
         static T Get<T>(FormChannels frm, string sName) { return (T)typeof(FormChannels).GetField(sName, ALL).GetValue(frm); }
 
-        static Func<bool> Do(Action act) { return () => { act(); return true; }; }
-
         /// <summary>
         /// The operator's click: the button must be clickable (shown and enabled).
         /// </summary>
         static Func<bool> Click(FormChannels frm, string sButton)
         {
-            return Do(() =>
+            return Bench.Do(() =>
             {
                 ButtonBase btn = Get<ButtonBase>(frm, sButton);
                 Assert.True(btn.CanSelect, sButton + " cannot be clicked");
@@ -905,96 +866,13 @@ namespace appWelriRa.Tests
             return () => { Thread.Sleep(900); return click(); };
         }
 
-        static FormChannels Open(SerialPort sp) { return Open(new FormChannels(), sp); }
-
-        static FormChannels Open(FormChannels frm, SerialPort sp)
-        {
-            DataTable dtEquipments = new DataTable("Equipments");
-            dtEquipments.Columns.Add("IDAgent", typeof(int));
-            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
-            dtEquipments.Columns.Add("Sigla", typeof(string));
-            dtEquipments.Rows.Add(14, 33, "EP4");
-            frm.IModoExecucao = 1;
-            frm.IIDTpEquipment = 33;
-            frm.IIDTpEquipmentDB = 14;
-            frm.DTEquipments = dtEquipments;
-            frm.DtTests = new DataTable("Tests");
-            frm.DT = new DataTable();
-            frm.IPrivilegeDB = 1;
-            frm.IPrivilegeFE = 1;
-            frm.IDataPage = 50;
-            frm.Opacity = 0.0;
-            frm.MySerialPort = sp;
-            frm.SSerialPorts = new List<string> { sp.PortName };
-            frm.INumberPorts = 1;
-            frm.IIDUser = 1;
-            frm.SFullName = "Operador";
-            frm.SLogin = "operador";
-            frm.ISerialNumber = 70001;
-            frm.Location = new Point(0, 0);
-            return frm;
-        }
-
-        /// <summary>
-        /// Shows the form and runs the steps on its UI thread, each when the one before has returned
-        /// true; then closes it. Message boxes are closed as they appear and their texts kept.
-        /// </summary>
-        static List<string> Run(FormChannels frm, int iSeconds, params Func<bool>[] steps)
-        {
-            List<string> lBoxes = new List<string>();
-            int i = 0;
-            bool bBusy = false;
-            Exception exStep = null;
-            DateTime dtGiveUp = DateTime.Now.AddSeconds(iSeconds);
-            System.Windows.Forms.Timer tmBoxes = new System.Windows.Forms.Timer { Interval = 100 }, tmSteps = new System.Windows.Forms.Timer { Interval = 200 };
-            tmBoxes.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                {
-                    lBoxes.Add((string)f.GetType().GetField("msgbox_text", ALL).GetValue(f));
-                    f.Close();
-                }
-            };
-            tmSteps.Tick += (s, e) =>
-            {
-                if (bBusy || frm.Opacity < 1.0) return;
-                bBusy = true;
-                try
-                {
-                    while (i < steps.Length && steps[i]()) i++;
-                }
-                catch (Exception ex) { exStep = ex; }
-                bBusy = false;
-                if (i < steps.Length && exStep == null && DateTime.Now < dtGiveUp) return;
-                tmSteps.Stop();
-                frm.Close();
-            };
-            tmBoxes.Start();
-            tmSteps.Start();
-            frm.ShowDialog();
-            tmBoxes.Stop();
-            if (exStep != null) throw new Exception("step " + i, exStep);
-            Assert.True(i == steps.Length, "gave up waiting at step " + i);
-            return lBoxes;
-        }
-
-        /// <summary>
-        /// The stand-in's registers, read back on the port the form used.
-        /// </summary>
-        static ushort[] Registers(SerialPort sp, int iSlave, int iRegister, int iLength)
-        {
-            Thread.Sleep(300);
-            sp.DiscardInBuffer();
-            return new ClassTXRXEquipments { MySerialPort = sp }.DisplayValuesOnlyOnce(iSlave, iRegister, iLength).Take(iLength).ToArray();
-        }
-
         [Fact]
         public void CurrentOutputManualCommandsEachChannelReadsItAndCalibrates()
         {
             using (DeviceFixture dev = DeviceFixture.Start("--type ep4"))
             {
                 SerialPort sp = dev.Open();
-                using (FormChannels frm = Open(sp))
+                using (FormChannels frm = Bench.NewTestForm(sp, 33, 70001))
                 {
                     // The reading the status label of a channel shows, green inside the tolerance.
                     Func<string, int, Func<bool>> shows = (sCh, iValue) => () =>
@@ -1003,26 +881,26 @@ namespace appWelriRa.Tests
                         return lbl.Text == string.Format("{0:00,000}", iValue) && lbl.ForeColor == Color.Green;
                     };
                     string sEnabled = null, sDisabled = null;
-                    Assert.Empty(Run(frm, 120,
+                    Assert.Empty(Bench.Run(frm, 120,
                         Click(frm, "btnOutputCurrent"),
                         shows("00", 10),
                         ClickBetweenPolls(frm, "btnEnabledCO"),
-                        Do(() => sEnabled = Get<Label>(frm, "lblStatusEnabledCO").Text),
+                        Bench.Do(() => sEnabled = Get<Label>(frm, "lblStatusEnabledCO").Text),
                         Click(frm, "btnCommand04mA"), shows("04", 150),
                         Click(frm, "btnCommand10mA"), shows("10", 450),
                         Click(frm, "btnCommand20mA"), shows("20", 900),
                         Click(frm, "btnCommandADmA"), shows("AD", 10),
                         // The operator raises the 4 mA calibration word; the output follows it.
                         Click(frm, "btnCommand04mA"),
-                        Do(() => { Thread.Sleep(900); Get<NumericUpDown>(frm, "nudCalibration04mA").Value = 165; }),
+                        Bench.Do(() => { Thread.Sleep(900); Get<NumericUpDown>(frm, "nudCalibration04mA").Value = 165; }),
                         shows("04", 165),
                         ClickBetweenPolls(frm, "btnDisabledCO"),
-                        Do(() => sDisabled = Get<Label>(frm, "lblStatusDisabledCO").Text)));
+                        Bench.Do(() => sDisabled = Get<Label>(frm, "lblStatusDisabledCO").Text)));
                     Assert.Equal("Habilitado", sEnabled);
                     Assert.Equal("Desabilitado", sDisabled);
                 }
-                Assert.Equal(new ushort[] { 10, 165, 450, 900, 10 }, Registers(sp, 1, 3, 5));   // calibration words
-                Assert.Equal(new ushort[] { 50 }, Registers(sp, 1, 160, 1));                      // page back to 50
+                Assert.Equal(new ushort[] { 10, 165, 450, 900, 10 }, Bench.Registers(sp, 1, 3, 5));   // calibration words
+                Assert.Equal(new ushort[] { 50 }, Bench.Registers(sp, 1, 160, 1));                      // page back to 50
             }
         }
 
@@ -1032,17 +910,17 @@ namespace appWelriRa.Tests
             using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail co:04"))
             {
                 SerialPort sp = dev.Open();
-                using (FormChannels frm = Open(sp))
+                using (FormChannels frm = Bench.NewTestForm(sp, 33, 70001))
                 {
                     Label lblPass = Get<Label>(frm, "lblPass");
                     DataTable dtReport = null, dtChecklist = Get<DataTable>(frm, "dtChecklistOfAll");
-                    Assert.Empty(Run(frm, 150,
+                    Assert.Empty(Bench.Run(frm, 150,
                         Click(frm, "btnOutputCurrent"),
                         () => Get<Label>(frm, "lblStatus00mA").ForeColor == Color.Green,
                         ClickBetweenPolls(frm, "btnEnabledCO"),
                         Click(frm, "rdbAutomaticCO"),
                         () => lblPass.Text == "Aprovado" || lblPass.Text == "Falha",
-                        Do(() => dtReport = Get<DataTable>(frm, "dtReport").Copy()),
+                        Bench.Do(() => dtReport = Get<DataTable>(frm, "dtReport").Copy()),
                         Click(frm, "btnCloseCO")));
                     Assert.Equal("Falha", lblPass.Text);
                     Assert.Equal(Color.Red, lblPass.ForeColor);
@@ -1055,7 +933,7 @@ namespace appWelriRa.Tests
                 }
                 // The automatic mode lowered the 4 mA calibration word (150 * 150 / 250 each reading)
                 // and left the others.
-                ushort[] uiCal = Registers(sp, 1, 3, 5);
+                ushort[] uiCal = Bench.Registers(sp, 1, 3, 5);
                 Assert.InRange(uiCal[1], (ushort)1, (ushort)89);
                 Assert.Equal(new ushort[] { 10, 450, 900, 10 }, new[] { uiCal[0], uiCal[2], uiCal[3], uiCal[4] });
             }
@@ -1071,20 +949,20 @@ namespace appWelriRa.Tests
                 string[] sStatus = null;
                 object[] oChecklist = null;
                 decimal decReference = 0;
-                using (FormChannels frm = Open(sp))
+                using (FormChannels frm = Bench.NewTestForm(sp, 33, 70001))
                 {
                     Func<int, Label> status = k => Get<Label>(frm, "lblStatusS" + k + "Min");
                     Func<string, NumericUpDown> nud = sName => Get<NumericUpDown>(frm, sName);
-                    lBoxes = Run(frm, 60,
+                    lBoxes = Bench.Run(frm, 60,
                         Click(frm, "btnSensorsCalibration"),
                         () => Enumerable.Range(1, 4).All(k => status(k).Text != ""),
-                        Do(() =>
+                        Bench.Do(() =>
                         {
                             sStatus = Enumerable.Range(1, 4).Select(k => status(k).Text).ToArray();
                             oChecklist = Enumerable.Range(1, 4).Select(k => Get<DataTable>(frm, "dtChecklistOfAll").Rows[0]["pr_sensor" + k + "_test000_calibration"]).ToArray();
                         }),
                         // CTL T000/T200 (pnlSensors): only the reference changed on the screen goes to the device.
-                        Do(() =>
+                        Bench.Do(() =>
                         {
                             Thread.Sleep(900);
                             nud("nudTemperatureReferenceS2T000").Value = 1250;
@@ -1092,9 +970,9 @@ namespace appWelriRa.Tests
                         }),
                         // The reader then reloads the references from the device.
                         () => !Get<bool>(frm, "bUpdateReference"),
-                        Do(() => decReference = nud("nudTemperatureReferenceS2T000").Value),
+                        Bench.Do(() => decReference = nud("nudTemperatureReferenceS2T000").Value),
                         // CTL T070/T170 (pnlGauging): every reference that differs from the device's.
-                        Do(() =>
+                        Bench.Do(() =>
                         {
                             Thread.Sleep(900);
                             for (int k = 1; k <= 4; k++)
@@ -1109,7 +987,7 @@ namespace appWelriRa.Tests
                 Assert.Equal(new object[] { 1, 1, 1, 1 }, oChecklist.Select(o => (object)Convert.ToInt32(o)).ToArray());
                 Assert.Equal(new[] { "   A gravação foi um sucesso.\n\n", "   A gravação foi um sucesso.\n\n" }, lBoxes);
                 Assert.Equal(1250m, decReference);
-                ushort[] uiRefs = Registers(sp, 1, 102, 24);
+                ushort[] uiRefs = Bench.Registers(sp, 1, 102, 24);
                 Assert.Equal(new ushort[] { 1701, 2701, 1702, 2702, 1703, 2703, 1704, 2704 },
                     Enumerable.Range(0, 4).SelectMany(k => new[] { uiRefs[6 * k], uiRefs[6 * k + 1] }));
             }
@@ -1123,15 +1001,15 @@ namespace appWelriRa.Tests
                 SerialPort sp = dev.Open();
                 string[] sTests = null;
                 decimal[] decCalibration = null;
-                using (FormChannels frm = Open(sp))
+                using (FormChannels frm = Bench.NewTestForm(sp, 33, 70001))
                 {
                     Func<int, Label> test = k => Get<Label>(frm, "lblTestS" + k);
-                    Assert.Empty(Run(frm, 120,
+                    Assert.Empty(Bench.Run(frm, 120,
                         Click(frm, "btnSensorsCalibration"),
                         () => Get<Label>(frm, "lblStatusS4Min").Text != "",
                         Click(frm, "rdbAutomaticSC"),
                         () => Enumerable.Range(1, 4).All(k => test(k).Text == "Aprovado" || test(k).Text == "Falha"),
-                        Do(() =>
+                        Bench.Do(() =>
                         {
                             sTests = Enumerable.Range(1, 4).Select(k => test(k).Text).ToArray();
                             decCalibration = Enumerable.Range(1, 4).SelectMany(k => new[] { "Min", "Max" }.Select(sMM => Get<NumericUpDown>(frm, "nudCalibrationSsrAD" + k + sMM).Value)).ToArray();
@@ -1141,7 +1019,7 @@ namespace appWelriRa.Tests
                 }
                 Assert.Equal(new[] { "Aprovado", "Falha", "Aprovado", "Aprovado" }, sTests);
                 // Each sensor's AD min/max words on the device got the AD read at that reference.
-                ushort[] uiRegs = Registers(sp, 1, 102, 24);
+                ushort[] uiRegs = Bench.Registers(sp, 1, 102, 24);
                 Assert.Equal(decCalibration, Enumerable.Range(0, 4).SelectMany(k => new[] { (decimal)uiRegs[6 * k + 2], uiRegs[6 * k + 3] }));
                 Assert.DoesNotContain(0m, decCalibration);
             }
@@ -1158,21 +1036,21 @@ namespace appWelriRa.Tests
                 using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail sensor:3 --slot-temps " + sTemps))
                 {
                     SerialPort sp = dev.Open();
-                    Open(frm, sp);
+                    Bench.NewTestForm(sp, 33, 70001, 1, frm);
                     Func<int, Label> result = k => Get<Label>(frm, "lblGaugingS" + k);
                     string[] sResults = null;
-                    Assert.Empty(Run(frm, 120,
+                    Assert.Empty(Bench.Run(frm, 120,
                         Click(frm, "btnSensorsGauging"),
                         () => Enumerable.Range(1, 4).All(k => result(k).Text == "Aprovado" || result(k).Text == "Falha"),
-                        Do(() => sResults = Enumerable.Range(1, 4).Select(k => result(k).Text).ToArray()),
+                        Bench.Do(() => sResults = Enumerable.Range(1, 4).Select(k => result(k).Text).ToArray()),
                         Click(frm, "btnCloseSG")));
                     Assert.Equal(new[] { "Aprovado", "Aprovado", "Falha", "Aprovado" }, sResults);
                     DataRow dr = Get<DataTable>(frm, "dtChecklistOfAll").Rows[0];
                     Assert.Equal(new[] { 1, 1, 2, 1, 1, 1, 2, 1 }, new[] { "000", "200" }.SelectMany(sT => Enumerable.Range(1, 4).Select(k => Convert.ToInt32(dr["pr_sensor" + k + "_test" + sT]))));
                     Assert.Equal(153m, Get<NumericUpDown>(frm, "nudAddressMRE").Value);
                     // Both simulators are switched off.
-                    Assert.Equal(new ushort[] { 0 }, Registers(sp, 153, 69, 1));
-                    Assert.Equal(new ushort[] { 0 }, Registers(sp, 21, 69, 1));
+                    Assert.Equal(new ushort[] { 0 }, Bench.Registers(sp, 153, 69, 1));
+                    Assert.Equal(new ushort[] { 0 }, Bench.Registers(sp, 21, 69, 1));
                 }
             }
         }

@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
-using System.IO.Ports;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -35,44 +32,6 @@ namespace appWelriRa.Tests
             frm.ShowDialog();
         }
 
-        /// <summary>
-        /// The form as FormMain's miNewTest opens it for an identified EP4 (data page 50, so the
-        /// Shown handler sends nothing), with no port attached.
-        /// </summary>
-        static FormChannels NewTestForm()
-        {
-            DataTable dtEquipments = new DataTable("Equipments");
-            dtEquipments.Columns.Add("IDAgent", typeof(int));
-            dtEquipments.Columns.Add("NumeroEquipamento", typeof(int));
-            dtEquipments.Columns.Add("Sigla", typeof(string));
-            dtEquipments.Rows.Add(13, 22, "EP3");
-            dtEquipments.Rows.Add(14, 33, "EP4");
-            DataTable dtTests = new DataTable("Tests");
-            dtTests.Columns.Add("IDAgent", typeof(int));
-            dtTests.Columns.Add("InternalCode", typeof(int));
-
-            FormChannels frm = new FormChannels();
-            frm.IModoExecucao = 1;
-            frm.IIDTpEquipment = 33;
-            frm.IIDTpEquipmentDB = 14;
-            frm.DTEquipments = dtEquipments;
-            frm.DtTests = dtTests;
-            frm.DT = new DataTable();
-            frm.IPrivilegeDB = 1;
-            frm.IPrivilegeFE = 1;
-            frm.IDataPage = 50;
-            frm.Opacity = 0.0;
-            frm.MySerialPort = new SerialPort();
-            frm.SSerialPorts = new List<string>();
-            frm.INumberPorts = 0;
-            frm.IIDUser = 1;
-            frm.SFullName = "Operador";
-            frm.SLogin = "operador";
-            frm.ISerialNumber = 70001;
-            frm.Location = new Point(0, 0);
-            return frm;
-        }
-
         [Fact]
         public void OpensShowsItselfAndCloses()
         {
@@ -80,7 +39,7 @@ namespace appWelriRa.Tests
             string sClock = null;
             object oRegister160 = null;
             decimal decSerial = 0;
-            using (FormChannels frm = NewTestForm())
+            using (FormChannels frm = Bench.NewTestForm(null, 33, 70001))
             {
                 ShowAndRead(frm, () => frm.Opacity == 1.0, () =>
                 {
@@ -107,7 +66,7 @@ namespace appWelriRa.Tests
             Color colLit = Color.Empty, colDark = Color.Empty;
             try
             {
-                using (FormChannels frm = NewTestForm())
+                using (FormChannels frm = Bench.NewTestForm(null, 33, 70001))
                     ShowAndRead(frm, () => ((Label)Field(frm, "lblLED01")).ForeColor == Color.Red, () =>
                     {
                         colLit = ((Label)Field(frm, "lblLED01")).ForeColor;

@@ -227,7 +227,7 @@ namespace appWelriRa.Tests
             cm.saveRegistry("isConnected", "1");                            // as FormMain saves it at login
             Runs(79401, 21);                                                // an earlier, failed run
             using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 79401"))
-            using (FormChannels frm = AutomaticRunTests.NewTestForm(dev.Open(), 33, 79401))
+            using (FormChannels frm = Bench.NewTestForm(dev.Open(), 33, 79401))
             {
                 List<string> boxes = new List<string>();
                 string sResult = null;
