@@ -1,13 +1,13 @@
 // Stand-in for wpfUserControls.pageUserControl, the WPF control in FormChannels' ElementHost that
 // shows the bench camera (AForge video capture) and reads the device's 36 LEDs from its frames.
-// There is no camera here: each "frame" (every 100 ms while started) is the LED state file that
-// the device stand-in writes: the path in the environment variable APPWELRIRA_LEDS, default
+// There is no camera here: while started, each reading of an LED is a fresh "frame" of the LED
+// state file that the device stand-in writes before it answers, so a reading always follows the
+// device's last write. The file: the path in the environment variable APPWELRIRA_LEDS, default
 // /tmp/appWelriRa-leds, holding the lit LED slots 0..35 separated by whitespace; an empty or
 // missing file means all dark. A lit LED reads as its code (LED_S4 103, LED_S1 100, ...), a dark
 // one as 0, slot order as in FormChannels.RefreshTheLEDsDisplays.
 using System;
 using System.IO;
-using System.Threading;
 
 namespace wpfUserControls
 {
@@ -23,25 +23,18 @@ namespace wpfUserControls
 
         public VideoSource _videoSource;
         public DeviceInfo CurrentDevice = new DeviceInfo();
-        Timer tmFrames;
         volatile bool[] bLit = new bool[36];
 
         public bool StartCamera()
         {
             if (_videoSource == null) _videoSource = new VideoSource();
-            if (!_videoSource.IsRunning)
-            {
-                _videoSource.IsRunning = true;
-                tmFrames = new Timer(s => GrabFrame(), null, 0, 100);
-            }
+            _videoSource.IsRunning = true;
             return true;
         }
 
         public void StopCamera()
         {
-            if (_videoSource == null || !_videoSource.IsRunning) return;
-            _videoSource.IsRunning = false;
-            tmFrames.Dispose();
+            if (_videoSource != null) _videoSource.IsRunning = false;
         }
 
         void GrabFrame()
@@ -62,7 +55,11 @@ namespace wpfUserControls
             bLit = bFrame;
         }
 
-        int Led(int iSlot) { return bLit[iSlot] ? iCodes[iSlot] : 0; }
+        int Led(int iSlot)
+        {
+            if (_videoSource != null && _videoSource.IsRunning) GrabFrame();
+            return bLit[iSlot] ? iCodes[iSlot] : 0;
+        }
 
         public int LED_S4 { get { return Led(0); } }
         public int LED_S1 { get { return Led(1); } }
