@@ -190,6 +190,8 @@ namespace appWelriRa
                 {
                     Name = "ThreadCFAD_CO"
                 };
+                // Set before the start: the thread loops while it is true.
+                bScanning = true;
                 viaCFAD_CO.Start();
             }
 

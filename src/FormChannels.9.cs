@@ -329,6 +329,8 @@ namespace appWelriRa
             {
                 viaMRE_SC = new Thread(RefreshTheSensorsCalibration_T000_T200);
                 viaMRE_SC.Name = "ThreadMRE_SC_T000_T200";
+                // Set before the start: the thread loops while it is true.
+                bScanning = true;
                 viaMRE_SC.Start();
             }
             // The flag is set even when no thread was started because bScanning was already true.

@@ -163,7 +163,7 @@ namespace appWelriRa.Tests
             frm.ShowDialog();
             tmBoxes.Stop();
             if (exStep != null) throw new Exception("step " + i, exStep);
-            Assert.True(i == steps.Length, "gave up waiting at step " + i);
+            Assert.True(i == steps.Length, "gave up waiting at step " + i + ": " + frm.GetType().GetField("sMsg", ALL).GetValue(frm));
             return lBoxes;
         }
 
