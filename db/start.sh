@@ -1,8 +1,11 @@
 #!/usr/bin/env bash
-# Starts the program's local MariaDB, or reuses the one already answering, then (re)creates the
-# database electron_local from tables.sql, procedures.sql and seed.sql. The server is the local
-# connection of ClassModule.2.cs IsRemoteConnection(false): TCP localhost:3306, user root,
-# password YOUR_LOCAL_PASSWORD. It keeps its files in $APPWELRIRA_DB_DIR (default
+# Starts the program's local MariaDB, or reuses the one already answering, then creates the
+# database electron_local from tables.sql, procedures.sql and seed.sql when it does not exist yet,
+# so the program keeps its runs, users and settings; with --reload (the tests) it recreates it
+# from them every time:
+#   db/start.sh [--reload]
+# The server is the local connection of ClassModule.2.cs IsRemoteConnection(false): TCP
+# localhost:3306, user root, password YOUR_LOCAL_PASSWORD. It keeps its files in $APPWELRIRA_DB_DIR (default
 # /tmp/appWelriRa-mariadb) and runs until stopped with:
 #   kill $(cat /tmp/appWelriRa-mariadb/mysqld.pid)
 set -euo pipefail
@@ -44,4 +47,6 @@ GRANT ALL ON *.* TO root@'::1' WITH GRANT OPTION;
 SQL
 fi
 
-cat tables.sql procedures.sql seed.sql | "${SQL[@]}"
+if [ "${1:-}" = --reload ] || [ -z "$("${SQL[@]}" -N -e "SHOW DATABASES LIKE 'electron_local'")" ]; then
+    cat tables.sql procedures.sql seed.sql | "${SQL[@]}"
+fi

@@ -9,9 +9,6 @@ namespace appWelriRa
 
     public partial class FormChannels : Form
     {
-        //   Declaração global da porta Serial
-
-
         private void ProcedureAutomaticSensorsCalibration(int iSenMM, ushort uiOriginalValue)
         {
             //  Rotina de calibração automática

@@ -576,10 +576,11 @@ namespace appWelriRa
                 }
                 if ((ushort)dgvRegisters.Rows[159].Cells[5].Value == 30)
                 {
-                    // Mode 30 does nothing for address 5, or when relay registers 1 to 5 are all
-                    // zero, so an empty read does not reset the calibration controls.
+                    // Mode 30 does nothing for address 5, or when the five words it copies
+                    // (byBufferRelay[0..4]) are all zero, so an empty read does not reset the
+                    // calibration controls.
                     if (iAddress == 5) return;
-                    if (byBufferRelay[1] == 0 && byBufferRelay[2] == 0 && byBufferRelay[3] == 0 && byBufferRelay[4] == 0 && byBufferRelay[5] == 0) return;
+                    if (byBufferRelay[0] == 0 && byBufferRelay[1] == 0 && byBufferRelay[2] == 0 && byBufferRelay[3] == 0 && byBufferRelay[4] == 0) return;
                     dgvRegisters.Rows[2].Cells[5].Value = byBufferRelay[0];
                     dgvRegisters.Rows[3].Cells[5].Value = byBufferRelay[1];
                     dgvRegisters.Rows[4].Cells[5].Value = byBufferRelay[2];

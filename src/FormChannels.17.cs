@@ -9,6 +9,7 @@ namespace appWelriRa
     public partial class FormChannels : Form
     {
         #region Atributos
+        // Used to store the last RX/TX byte 
         private static byte[] bNumber = new byte[1];
         #endregion
 

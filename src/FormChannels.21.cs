@@ -18,9 +18,11 @@ namespace appWelriRa
     public partial class FormChannels : Form
     {
         // The serial port that is used to communicate with the cash register
+        /// <summary>
+        /// Static, so every FormChannels instance shares one port object; assigning MySerialPort on
+        /// one form replaces the port seen by all others.
+        /// </summary>
         private static SerialPort mySerialPort = new SerialPort();
-
-        // Used to store the last RX/TX byte 
    
         #region Variable Declarations
 

@@ -47,10 +47,6 @@ namespace appWelriRa
         private List<string> listDataToRead03 = new List<string>();
         private List<string> listDataToRead04 = new List<string>();
 
-        /// <summary>
-        /// Static, so every FormChannels instance shares one port object; assigning MySerialPort on
-        /// one form replaces the port seen by all others.
-        /// </summary>
         private int iComando = 0;
         private int iNrPorts = 0;
         private string sValue = string.Empty;

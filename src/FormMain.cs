@@ -358,6 +358,10 @@ namespace appWelriRa
                         // Before the first binding: Mono's grid keeps the new-row line of a bound
                         // table as an empty row even after AllowUserToAddRows turns false below.
                         dgvProduction.AllowUserToAddRows = false;
+                        // Under Mono the 12 pt cell font set below (DejaVu Sans for "Microsoft
+                        // Sans Serif") is taller than the default 22 px row, and Mono's grid then
+                        // draws no text in the cell: the rows are made 24 px high.
+                        dgvProduction.RowTemplate.Height = 24;
                         this.iFilter = 3; // Por Equipamento e Data
                         // Checking this fires rdbFilter03_CheckedChanged, which enables cmbTest
                         // and loads the grid. Setting SelectedIndex below fires it again through
@@ -1109,12 +1113,15 @@ namespace appWelriRa
         {
             // Unlike miNewTest, this calls UpdateSerialPort only when no usable port name is set.
             // A new SerialPort starts with PortName "COM1", so the first use goes through it.
+            // Under Mono a new SerialPort is named "/dev/ttyS0": that name counts as unset too, or
+            // the port list handed to FormChannels stays empty.
             // Detection is tried up to 10 times before a message.
             Cursor.Current = Cursors.WaitCursor;
             //
             // - This block is available only with the menu, never use with 'New test'
             if ((mySerialPort.PortName == null) || (mySerialPort.PortName == string.Empty)
-                || (mySerialPort.PortName == "COM1") || (mySerialPort.PortName == "COM2")) this.UpdateSerialPort();
+                || (mySerialPort.PortName == "COM1") || (mySerialPort.PortName == "COM2")
+                || (Type.GetType("Mono.Runtime") != null && mySerialPort.PortName == "/dev/ttyS0")) this.UpdateSerialPort();
 
             // Tentar identificar o EP3 ou o EP4 em um ou mais períodos de tempo...
             int iNrTests = 0;

@@ -36,7 +36,7 @@ namespace appWelriRa.Presentation
 
         public FormGeneralConfiguration()
         {
-            Text = "General Configuration";
+            Text = "Configuração geral";
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new System.Drawing.Size(520, 560);
             dgvSettings.SetBounds(12, 12, 496, 495);
@@ -44,16 +44,16 @@ namespace appWelriRa.Presentation
             dgvSettings.AllowUserToAddRows = false;
             dgvSettings.AllowUserToDeleteRows = false;
             dgvSettings.RowHeadersVisible = false;
-            dgvSettings.Columns.Add("Setting", "Setting");
-            dgvSettings.Columns.Add("Value", "Value");
+            dgvSettings.Columns.Add("Setting", "Parâmetro");
+            dgvSettings.Columns.Add("Value", "Valor");
             dgvSettings.Columns[0].ReadOnly = true;
             dgvSettings.Columns[0].Width = 320;
             dgvSettings.Columns[1].Width = 150;
-            btnSave.Text = "Save";
+            btnSave.Text = "Salvar";
             btnSave.SetBounds(328, 520, 85, 28);
             btnSave.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnSave.Click += btnSave_Click;
-            btnClose.Text = "Close";
+            btnClose.Text = "Fechar";
             btnClose.SetBounds(423, 520, 85, 28);
             btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnClose.DialogResult = DialogResult.Cancel;

@@ -27,14 +27,14 @@ namespace appWelriRa.Presentation
 
         public FormLogin2()
         {
-            Text = "Login";
+            Text = "Acesso ao sistema";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = false;
             MinimizeBox = false;
             ClientSize = new System.Drawing.Size(300, 150);
-            Label lblLogin = new Label { Text = "Login", Left = 12, Top = 15, Width = 80 };
-            Label lblPassword = new Label { Text = "Password", Left = 12, Top = 45, Width = 80 };
+            Label lblLogin = new Label { Text = "Usuário", Left = 12, Top = 15, Width = 80 };
+            Label lblPassword = new Label { Text = "Senha", Left = 12, Top = 45, Width = 80 };
             txtLogin.SetBounds(95, 12, 190, 23);
             txtLogin.Name = "txtLogin";
             txtPassword.SetBounds(95, 42, 190, 23);
@@ -45,7 +45,7 @@ namespace appWelriRa.Presentation
             btnOK.Text = "OK";
             btnOK.SetBounds(95, 110, 90, 28);
             btnOK.Click += btnOK_Click;
-            btnCancel.Text = "Cancel";
+            btnCancel.Text = "Cancelar";
             btnCancel.SetBounds(195, 110, 90, 28);
             btnCancel.DialogResult = DialogResult.Cancel;
             Controls.AddRange(new Control[] { lblLogin, lblPassword, txtLogin, txtPassword, lblMessage, btnOK, btnCancel });

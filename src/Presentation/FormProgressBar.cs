@@ -12,7 +12,7 @@ namespace appWelriRa.Presentation
 
         public FormProgressBar()
         {
-            Text = "Progress";
+            Text = "Progresso";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new System.Drawing.Size(400, 90);

@@ -32,7 +32,7 @@ namespace appWelriRa.Presentation
 
         public FormSerialPort()
         {
-            Text = "Serial Port";
+            Text = "Porta serial";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = false;
@@ -42,7 +42,7 @@ namespace appWelriRa.Presentation
             cmbParity.Items.AddRange(Enum.GetNames(typeof(Parity)));
             cmbStopBits.Items.AddRange(Enum.GetNames(typeof(StopBits)));
             cmbDataBits.Items.AddRange(new object[] { "7", "8" });
-            string[] sLabels = { "Port", "Baud rate", "Parity", "Stop bits", "Data bits" };
+            string[] sLabels = { "Porta", "Velocidade", "Paridade", "Bits de parada", "Bits de dados" };
             ComboBox[] cmbs = { cmbPort, cmbBaudRate, cmbParity, cmbStopBits, cmbDataBits };
             for (int i = 0; i < cmbs.Length; i++)
             {
@@ -54,7 +54,7 @@ namespace appWelriRa.Presentation
             btnOK.Text = "OK";
             btnOK.SetBounds(105, 170, 85, 28);
             btnOK.Click += btnOK_Click;
-            btnCancel.Text = "Cancel";
+            btnCancel.Text = "Cancelar";
             btnCancel.SetBounds(200, 170, 85, 28);
             btnCancel.DialogResult = DialogResult.Cancel;
             Controls.Add(btnOK);

@@ -34,7 +34,7 @@ namespace appWelriRa.Presentation
 
         public FormUsers()
         {
-            Text = "Users";
+            Text = "Usuários";
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new System.Drawing.Size(760, 420);
             dgvUsers.SetBounds(12, 40, 440, 368);
@@ -44,10 +44,10 @@ namespace appWelriRa.Presentation
             dgvUsers.MultiSelect = false;
             dgvUsers.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvUsers.SelectionChanged += dgvUsers_SelectionChanged;
-            chkShowActive.Text = "Active only";
+            chkShowActive.Text = "Somente ativos";
             chkShowActive.SetBounds(12, 12, 200, 22);
             chkShowActive.CheckedChanged += (s, e) => RefreshUsers();
-            string[] sLabels = { "Full name", "Login", "Password", "Privilege", "Gender" };
+            string[] sLabels = { "Nome", "Usuário", "Senha", "Privilégio", "Sexo" };
             Control[] ctls = { txtFullName, txtLogin, txtPassword, cmbPrivilege, cmbGender };
             for (int i = 0; i < ctls.Length; i++)
             {
@@ -59,12 +59,12 @@ namespace appWelriRa.Presentation
             cmbPrivilege.DropDownStyle = ComboBoxStyle.DropDownList;
             cmbGender.DropDownStyle = ComboBoxStyle.DropDownList;
             cmbGender.Items.AddRange(new object[] { "M", "F" });
-            chkActive.Text = "Active";
+            chkActive.Text = "Ativo";
             chkActive.SetBounds(550, 200, 198, 22);
-            btnNew.Text = "New";
-            btnSave.Text = "Save";
-            btnRemove.Text = "Remove";
-            btnClose.Text = "Close";
+            btnNew.Text = "Novo";
+            btnSave.Text = "Salvar";
+            btnRemove.Text = "Remover";
+            btnClose.Text = "Fechar";
             Button[] btns = { btnNew, btnSave, btnRemove, btnClose };
             for (int i = 0; i < btns.Length; i++) btns[i].SetBounds(465 + i * 72, 380, 67, 28);
             btnNew.Click += btnNew_Click;

@@ -8,7 +8,7 @@ Modbus RTU as the program speaks it: functions 03 and 06 only, 8-byte requests, 
 byte first, 19200 8N1 (a pty has no line speed). Each request is answered in one write, at once:
 03 as `addr 03 2n data crc`, 06 as an exact echo. Reads of up to 125
 words. Bytes that do not make a request with a good CRC are skipped one at a time until one does.
-No exception replies and no unsolicited bytes; only slaves 0, 1, 5, 13, 21, 153 and 213 answer.
+No exception replies and no unsolicited bytes; only slaves 1, 5, 13, 21, 153 and 213 answer.
 
 Registers are numbered as the program writes them (R, 1-based); R-1 goes on the wire. Every slave
 holds 64K registers for real (default 0); the ones below also act:
@@ -35,7 +35,6 @@ holds 64K registers for real (default 0); the ones below also act:
   slave 5, current meter: every register reads the output, in the units of the program's
     LimitGigValue* (0/150/450/900/0 by default): the channel's nominal 10/150/450/900/10 *
     calibration word / its start value.
-  slave 0 (broadcast): answered; a write to slave 0 also lands on slaves 153 and 21.
 
 LED state file (read by the camera stand-in, stubs' wpfUserControls.pageUserControl): path from
 --leds, else the environment variable APPWELRIRA_LEDS, else /tmp/appWelriRa-leds. It holds the lit
@@ -44,7 +43,7 @@ LED_E1-E4, 12-19 display D2 S0-S7, 20-27 D1, 28-35 D0), one number a line; empty
 rewritten (atomically) on every change and emptied at the start and at the end. An EP3 has no LED in
 slots 0 and 8.
 
-Faults (--fail, repeatable): silent (no answer at all), serial0, relay:K (stuck open),
+Faults (--fail, repeatable): silent (no answer at all), relay:K (stuck open),
 button:set|esc|up|down, sensor:K (5 degC off), co:00|04|10|20|AD (100 off,
 whatever the calibration), led:SLOT (never lit).
 
@@ -63,7 +62,7 @@ import tty
 BUTTONS = {"set": (64, 93), "esc": (2, 94), "up": (16, 95), "down": (8, 96)}
 CO_CHANNELS = ["00", "04", "10", "20", "AD"]
 GAUGING = {(17, 34): 0, (130, 20): 1, (68, 136): 2, (40, 65): 3}
-SLAVES = {0, 1, 5, 13, 21, 153, 213}
+SLAVES = {1, 5, 13, 21, 153, 213}
 METER = 5                                       # current meter's slave address
 MRE_LOW, MRE_HIGH = 15, 240                     # slave 153 R69 for the low/high reference
 CO_CMD = [(1, 0), (1, 4), (1, 10), (1, 20), (1, 1)]  # R, V writes that select 00, 04, 10, 20, AD
@@ -102,14 +101,13 @@ class Bench:
                 self.co_faults.add(CO_CHANNELS.index(rest))
             elif kind == "led":
                 self.dark.add(int(rest))
-            elif kind not in ("silent", "serial0"):
+            elif kind != "silent":
                 sys.exit("device.py: unknown --fail " + f)
         d = self.regs[1]
         kinds = {"ep3": 22, "ep4": 33}
-        d[157] = kinds.get(a.type.lower()) or int(a.type)
+        d[157] = kinds[a.type.lower()]
         d[136], d[137], d[138] = (int(x) for x in a.date.split("/"))
-        serial = 0 if "serial0" in a.fail else a.serial
-        d[139], d[140] = serial >> 16 & 0xFFFF, serial & 0xFFFF
+        d[139], d[140] = a.serial >> 16 & 0xFFFF, a.serial & 0xFFFF
         d[141], d[142], d[143] = (0, 4, 1) if d[157] == 33 else (0, 1, 1)
         d[160] = a.page
         for k in range(4):
@@ -193,9 +191,7 @@ class Bench:
             if self.burn_since is not None:
                 self.burn_since = time.monotonic()
         self.regs[slave][r] = v
-        if slave == 0:
-            self.regs[153][r] = self.regs[21][r] = v
-        elif slave == 213 and r == 69:
+        if slave == 213 and r == 69:
             for bit, reg in BUTTONS.values():
                 if v & bit and reg not in self.dead_buttons:
                     self.regs[1][reg] = 4
@@ -243,7 +239,7 @@ class Bench:
 def main():
     p = argparse.ArgumentParser(description="EP3/EP4 device and rig stand-in (Modbus RTU slave).")
     p.add_argument("--port", required=True, help="serial device to serve (the stand-in's pty end)")
-    p.add_argument("--type", default="ep3", help="ep3 (22), ep4 (33) or a number for R157")
+    p.add_argument("--type", default="ep3", help="ep3 (22) or ep4 (33), R157")
     p.add_argument("--serial", type=int, default=70000)
     p.add_argument("--date", default="5/5/24", help="D/M/Y for R136-138 (0/0/0: no identification)")
     p.add_argument("--page", type=int, default=0, help="R160 at start")

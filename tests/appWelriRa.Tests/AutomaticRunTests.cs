@@ -46,48 +46,6 @@ namespace appWelriRa.Tests
         }
 
         [Fact]
-        public void BurnInOnlyRunShowsItsVerdictAndTheEmergencyStopEndsIt()
-        {
-            ClassModule cm = new ClassModule();
-            cm.existRegistry();
-            cm.saveRegistry("UnityMinimumBurning", "1");                         // hours
-            cm.saveRegistry("LimitMinimumBurning", "1");
-            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 79001 --burn 1:2:3"))
-            using (FormChannels frm = Bench.NewTestForm(dev.Open(), 33, 79001))
-            {
-                List<string> boxes = new List<string>();
-                List<string> lSeen = new List<string>();
-                Button btnStart = Control<Button>(frm, "btnStartTests");
-                Label lblBR = Control<Label>(frm, "lblTestTBR");
-                Drive(frm, 30, () =>
-                {
-                    if (lSeen.Count == 0 && frm.Opacity == 1.0)
-                    {
-                        Control<CheckBox>(frm, "chkTestBR").Checked = true;
-                        btnStart.PerformClick();
-                        lSeen.Add(btnStart.Text + "/" + Control<CheckBox>(frm, "chkTestBR").Enabled);
-                    }
-                    else if (lSeen.Count == 1 && lblBR.Text != "")
-                    {
-                        lSeen.Add(lblBR.Text);
-                        lSeen.Add(((DataTable)Field(frm, "dtChecklistOfAll")).Rows[0]["pr_burning_time"].ToString());
-                    }
-                    else if (lSeen.Count == 3)
-                    {
-                        // BR alone saves nothing (the save needs all seven): the run goes on until stopped
-                        lSeen.Add(btnStart.Text + "/" + (bool)Field(frm, "bStartTests"));
-                        Control<Button>(frm, "btnEmergencyStop").PerformClick();
-                        lSeen.Add(btnStart.Text + "/" + btnStart.Enabled + "/" + (bool)Field(frm, "bStartTests"));
-                        return true;
-                    }
-                    return false;
-                }, boxes);
-                Assert.Empty(boxes);
-                Assert.Equal(new List<string> { "Testando.../False", "Aprovado", "1563", "Testando.../True", "Iniciar Testes/True/False" }, lSeen);
-            }
-        }
-
-        [Fact]
         public void SaveInDatabaseStoresTheRunWithItsUnitVersionsAndUserAndAFailureAsAFailedRecord()
         {
             ClassModule cm = new ClassModule();

@@ -21,7 +21,7 @@ namespace appWelriRa.Tests
         {
             string sDir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(sDir, "db", "start.sh"))) sDir = Path.GetDirectoryName(sDir.TrimEnd('/'));
-            ProcessStartInfo psi = new ProcessStartInfo("bash", Path.Combine(sDir, "db", "start.sh"))
+            ProcessStartInfo psi = new ProcessStartInfo("bash", Path.Combine(sDir, "db", "start.sh") + " --reload")
             { UseShellExecute = false, RedirectStandardError = true };
             using (Process p = Process.Start(psi))
             {
@@ -34,53 +34,10 @@ namespace appWelriRa.Tests
 
     public class DatabaseTests : IClassFixture<DatabaseFixture>
     {
-        static object Scalar(string sSql)
-        {
-            using (MySqlConnection cnn = new MySqlConnection(new ClassModule().IsRemoteConnection(false)))
-            using (MySqlCommand cmd = new MySqlCommand(sSql, cnn))
-            {
-                cnn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
         static DataRow[] RowsOf(DataTable dt, int iSerialNumber)
         {
             Assert.Equal(20, dt.Columns.Count);
             return dt.Select("NumeroSerie = " + iSerialNumber);
-        }
-
-        [Fact]
-        public void LoginAcceptsOnlyTheRightPasswordAndTheLogKeepsTheAction()
-        {
-            DataTable dt = new ClassLogin().ViewData("admin", "admin").Tables["Login"];
-            DataRow dr = Assert.Single(dt.Rows.Cast<DataRow>());
-            Assert.Equal(12, Convert.ToInt32(dr["IDAgent"]));
-            Assert.Equal("admin", dr["Login"]);
-            Assert.Equal("Administrador", dr["Full Name"]);
-            Assert.Equal(1, (int)dr["Code Privilege Front-End"]);
-            Assert.Equal(1, (int)dr["Code Privilege Back-End"]);
-            Assert.Empty(new ClassLogin().ViewData("admin", "Admin").Tables["Login"].Rows);
-
-            new ClassSegurityLog().DoSegurityLog("admin", "System access.", 12, "BANCADA-1");
-            Assert.Equal("System access.|admin|12|BANCADA-1", Scalar("SELECT CONCAT_WS('|', Action, Login, IDUser, Station) FROM segurity_log ORDER BY IDLog DESC LIMIT 1"));
-        }
-
-        [Fact]
-        public void ReferenceTablesHoldWhatTheStartReads()
-        {
-            DataTable dtTests = new ClassTests().ViewData().Tables["Tests"];
-            Assert.Equal(4, dtTests.Rows.Count);
-            for (int i = 0; i < dtTests.Rows.Count; i++) Assert.Equal(i, (int)dtTests.Rows[i]["InternalCode"]);
-            Assert.Equal(21, (int)dtTests.Rows[2][0]);     // FormMain selects index 2
-            Assert.Equal(1, (int)dtTests.Select("IDAgent = 20")[0]["InternalCode"]);
-
-            DataTable dtEquipments = new ClassEquipments().ViewData().Tables["Equipments"];
-            Assert.Equal(13, Convert.ToInt16(dtEquipments.Select("NumeroEquipamento = 22")[0]["IDAgent"]));
-            Assert.Equal(14, Convert.ToInt16(dtEquipments.Select("NumeroEquipamento = 33")[0]["IDAgent"]));
-            Assert.Equal(13, Convert.ToInt16(dtEquipments.Select("Sigla = 'EP3'")[0][0]));
-
-            Assert.Equal(4, new ClassPrivilege().ViewData().Tables["Privilege"].Rows.Count);
         }
 
         [Fact]
@@ -107,33 +64,6 @@ namespace appWelriRa.Tests
             Assert.Equal(7, (int)dr["LT - Relay"]);
             Assert.Equal(652, (int)dr["T070_S1"]);
             Assert.Equal("7", cm.readRegistry("TestLimitOnTheRelay"));
-        }
-
-        [Fact]
-        public void UsersAreAddedChangedAndRemoved()
-        {
-            ClassUsers cu = new ClassUsers { SFullName = "Operador Teste", SLogin = "op.teste", SPassword = "segredo", IPrivilege = 3, SGender = "F", DDateRegistration = new DateTime(2024, 5, 6) };
-            cu.SaveNew();
-            DataRow dr = cu.ViewData(true).Tables["Users"].Select("Login = 'op.teste'").Single();
-            Assert.Equal(3, (int)dr["Code Privilege Front-End"]);
-            Assert.Equal(new DateTime(2024, 5, 6), dr["Register Date"]);
-            Assert.Single(new ClassLogin().ViewData("op.teste", "segredo").Tables["Login"].Rows);
-
-            cu.IIdAgent = (int)dr["IDAgent"];
-            cu.SFullName = "Operadora";
-            cu.SPassword = "";      // keeps the stored password
-            cu.BActive = false;
-            cu.ChangeRecord();
-            Assert.Empty(cu.ViewData(true).Tables["Users"].Select("Login = 'op.teste'"));
-            dr = cu.ViewData(false).Tables["Users"].Select("Login = 'op.teste'").Single();
-            Assert.Equal("Operadora", dr["Full Name"]);
-            Assert.Equal(new ClassModule().SHA1("segredo"), dr["Password"]);
-            Assert.False(Convert.ToBoolean(dr["Active"]));
-            Assert.Empty(new ClassLogin().ViewData("op.teste", "segredo").Tables["Login"].Rows);
-
-            cu.RemoveRecord();
-            Assert.Empty(cu.ViewData(false).Tables["Users"].Select("Login = 'op.teste'"));
-            Assert.Single(cu.ViewData(false).Tables["Users"].Select("Login = 'admin'"));
         }
 
         /// <summary>

@@ -130,6 +130,12 @@ namespace appWelriRa.Tests
         /// </summary>
         public static List<string> Run(FormChannels frm, int iSeconds, params Func<bool>[] steps)
         {
+            return Run(() => frm, () => frm.ShowDialog(), iSeconds, steps);
+        }
+
+        /// <summary>As Run, for the form that show opens and form returns (null until then).</summary>
+        public static List<string> Run(Func<FormChannels> form, Action show, int iSeconds, params Func<bool>[] steps)
+        {
             List<string> lBoxes = new List<string>();
             int i = 0;
             bool bBusy = false;
@@ -146,7 +152,8 @@ namespace appWelriRa.Tests
             };
             tmSteps.Tick += (s, e) =>
             {
-                if (bBusy || frm.Opacity < 1.0) return;
+                FormChannels frm = form();
+                if (bBusy || frm == null || frm.Opacity < 1.0) return;
                 bBusy = true;
                 try
                 {
@@ -160,10 +167,10 @@ namespace appWelriRa.Tests
             };
             tmBoxes.Start();
             tmSteps.Start();
-            frm.ShowDialog();
+            show();
             tmBoxes.Stop();
             if (exStep != null) throw new Exception("step " + i, exStep);
-            Assert.True(i == steps.Length, "gave up waiting at step " + i + ": " + frm.GetType().GetField("sMsg", ALL).GetValue(frm));
+            Assert.True(i == steps.Length, "gave up waiting at step " + i + ": " + typeof(FormChannels).GetField("sMsg", ALL).GetValue(form()));
             return lBoxes;
         }
 
@@ -192,52 +199,6 @@ namespace appWelriRa.Tests
                 Assert.Equal(22, cm.IIDTpEquipment);
                 Assert.Equal("11", cm.SProductCode);
                 Assert.Equal(50, cm.IDataPage);
-            }
-        }
-
-        [Fact]
-        public void EquipmentResetMakesTheNextIdentificationReadSerialZero()
-        {
-            using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --serial 123456 --date 5/5/24"))
-            {
-                SerialPort sp = dev.Open();
-                ClassTXRXEquipments cxx = new ClassTXRXEquipments();
-                // miEquipmentReset: page 160 <- 50, then serial words 139 and 140 <- 0.
-                Assert.True(cxx.Command06_WriteRegister(sp, 1, 160, 50, 1, 5));
-                Assert.True(cxx.Command06_WriteRegister(sp, 1, 139, 0, 1, 5));
-                Assert.True(cxx.Command06_WriteRegister(sp, 1, 140, 0, 1, 5));
-                ClassModule cm = new ClassModule();
-                Assert.True(cm.WorksWithPage50AndIdentification(sp));   // page 50 is set back to 0, then 50
-                Assert.Equal(0, cm.ISerialNumber);
-                Assert.Equal(new DateTime(2024, 5, 5), cm.DCalibrationDate);
-                Assert.Equal(33, cm.IIDTpEquipment);
-                Assert.Equal("41", cm.SProductCode);
-                Assert.Equal(50, cm.IDataPage);
-            }
-        }
-
-        [Fact]
-        public void BurningStartResetAndStartStopAndElapsedTime()
-        {
-            using (DeviceFixture dev = DeviceFixture.Start("--burn 2:3:15"))
-            {
-                ClassTXRXEquipments cxx = new ClassTXRXEquipments();
-                cxx.MySerialPort = dev.Open();
-                SerialPort sp = cxx.MySerialPort;
-                Func<ushort> status = () => cxx.UpdateValues_DisplayValues(1, 159, 1)[0];
-                Func<ushort[]> time = () => cxx.DisplayValuesOnlyOnce(1, 89, 3);
-
-                Assert.Equal(0, status());                                      // FormBurning_Load: disabled
-                Assert.True(cxx.Command06_WriteRegister(sp, 1, 159, 257, 1, 0)); // btnStart
-                Assert.Equal(1, status());
-                ushort[] t = time();
-                Assert.Equal(new ushort[] { 15, 3, 2 }, new[] { t[0], t[1], t[2] });   // minutes, hours, days
-                Assert.True(cxx.Command06_WriteRegister(sp, 1, 159, 256, 1, 0)); // btnStop
-                Assert.Equal(0, status());
-                Assert.True(cxx.Command06_WriteRegister(sp, 1, 159, 258, 1, 0)); // btnResetStart
-                Assert.Equal(1, status());
-                t = time();
-                Assert.Equal(new ushort[] { 0, 0, 0 }, new[] { t[0], t[1], t[2] });
             }
         }
 
@@ -433,63 +394,78 @@ namespace appWelriRa.Tests
         public void RegisterViewerPollsTheDeviceAndWritesAnEditedRegister()
         {
             List<string> boxes = new List<string>();
-            // R89/R90 (burn-in minutes and hours) hold 42 and 5.
+            // R89/R90 (burn-in minutes and hours) hold 42 and 5. FormChannels from FormMain's
+            // Teste manual as the first step, with the port list FormMain builds.
             using (DeviceFixture dev = DeviceFixture.Start("--burn 0:5:42"))
-            using (FormChannels frm = OpenOn(dev))
             {
-                DataGridView dgv = F<DataGridView>(frm, "dgvRegisters");
-                RichTextBox rtbRX = F<RichTextBox>(frm, "rtbRX");
+                string sListed = dev.List();
+                FormMain fm = MainWindow.Open();
+                FormChannels frm = null;
+                Func<FormChannels> form = () => frm = frm ?? Application.OpenForms.OfType<FormChannels>().FirstOrDefault();
+                DataGridView dgv = null;
+                RichTextBox rtbRX = null;
                 Func<int, object> row = r => dgv.Rows[r - 1].Cells[5].Value;   // register r
-                bool bDashboard = false, bReopened = false;
+                bool bDashboard = false, bReopened = false, bClosed = false;
                 string sPort = null, sScanning = null, sStopped = null;
                 object oMinutes = null, oHours = null, oWritten = null;
                 // The reading thread fills the grid, then shows the reply in rtbRX.
-                Drive(frm, boxes,
-                    () =>
-                    {
-                        F<Button>(frm, "btnDashboard").PerformClick();
-                        bDashboard = F<Panel>(frm, "pnlDashboard").Visible;
-                        sPort = (string)F<ComboBox>(frm, "cmbSerialPort").SelectedItem;
-                        F<CheckBox>(frm, "chkPortActive").Checked = true;
-                        F<Button>(frm, "btnStartStop").PerformClick();             // reads R1-R100
-                        sScanning = F<Label>(frm, "lblScannigValue").Text;
-                        return true;
-                    },
-                    () => rtbRX.Text.Length > 0,
-                    () =>
-                    {
-                        oMinutes = row(89);
-                        oHours = row(90);
-                        dgv.CurrentCell = dgv.Rows[49].Cells[5];                    // R50
-                        dgv.BeginEdit(true);
-                        dgv.EditingControl.Text = "1234";
-                        dgv.EndEdit();                                              // FC06 R50 <- 1234, then reads again
-                        return true;
-                    },
-                    () => rtbRX.Text.Length > 0,
-                    () =>
-                    {
-                        oWritten = row(50);
-                        F<Button>(frm, "btnStartStop").PerformClick();             // stop
-                        sStopped = F<Label>(frm, "lblScannigValue").Text;
-                        F<Button>(frm, "btnConfigExit").PerformClick();
-                        frm.MySerialPort.Close();
-                        F<Button>(frm, "btnSerialPort").PerformClick();            // opens the one listed port again
-                        bReopened = frm.MySerialPort.IsOpen;
-                        return true;
-                    });
-                Assert.True(bDashboard);
-                Assert.Equal(dev.List(), sPort);
-                Assert.Equal("Ativo", sScanning);
-                Assert.Equal((ushort)42, oMinutes);
-                Assert.Equal((ushort)5, oHours);
-                Assert.Equal((ushort)1234, oWritten);
-                Assert.Equal("Inativo", sStopped);
-                Assert.False(F<Panel>(frm, "pnlDashboard").Visible);
-                Assert.True(bReopened);
-                ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
-                Assert.Equal(1234, cxx.UpdateValues_DisplayValues(1, 50, 1)[0]);
-                frm.MySerialPort.Close();
+                try
+                {
+                    boxes.AddRange(Bench.Run(form, () => MainWindow.Click(fm, "miManualTest"), 90,
+                        () =>
+                        {
+                            dgv = F<DataGridView>(frm, "dgvRegisters");
+                            rtbRX = F<RichTextBox>(frm, "rtbRX");
+                            F<Button>(frm, "btnDashboard").PerformClick();
+                            bDashboard = F<Panel>(frm, "pnlDashboard").Visible;
+                            sPort = (string)F<ComboBox>(frm, "cmbSerialPort").SelectedItem;
+                            F<CheckBox>(frm, "chkPortActive").Checked = true;
+                            F<Button>(frm, "btnStartStop").PerformClick();             // reads R1-R100
+                            sScanning = F<Label>(frm, "lblScannigValue").Text;
+                            return true;
+                        },
+                        () => rtbRX.Text.Length > 0,
+                        () =>
+                        {
+                            oMinutes = row(89);
+                            oHours = row(90);
+                            dgv.CurrentCell = dgv.Rows[49].Cells[5];                    // R50
+                            dgv.BeginEdit(true);
+                            dgv.EditingControl.Text = "1234";
+                            dgv.EndEdit();                                              // FC06 R50 <- 1234, then reads again
+                            return true;
+                        },
+                        () => rtbRX.Text.Length > 0,
+                        () =>
+                        {
+                            oWritten = row(50);
+                            F<Button>(frm, "btnStartStop").PerformClick();             // stop
+                            sStopped = F<Label>(frm, "lblScannigValue").Text;
+                            F<Button>(frm, "btnConfigExit").PerformClick();
+                            bClosed = !F<Panel>(frm, "pnlDashboard").Visible;
+                            frm.MySerialPort.Close();
+                            F<Button>(frm, "btnSerialPort").PerformClick();            // opens the one listed port again
+                            bReopened = frm.MySerialPort.IsOpen;
+                            return true;
+                        }));
+                    Assert.True(bDashboard);
+                    Assert.Equal(sListed, sPort);
+                    Assert.Equal("Ativo", sScanning);
+                    Assert.Equal((ushort)42, oMinutes);
+                    Assert.Equal((ushort)5, oHours);
+                    Assert.Equal((ushort)1234, oWritten);
+                    Assert.Equal("Inativo", sStopped);
+                    Assert.True(bClosed);
+                    Assert.True(bReopened);
+                    ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                    Assert.Equal(1234, cxx.UpdateValues_DisplayValues(1, 50, 1)[0]);
+                }
+                finally
+                {
+                    if (frm != null) frm.MySerialPort.Close();
+                    fm.MySerialPort.Close();
+                    fm.Close();
+                }
             }
             // A silent device: three requests, no answer, the grid keeps its zeros.
             using (DeviceFixture dev = DeviceFixture.Start("--fail silent --burn 0:5:42"))

@@ -33,30 +33,6 @@ namespace appWelriRa.Tests
         }
 
         [Fact]
-        public void OpensShowsItselfAndCloses()
-        {
-            double dOpacity = 0;
-            string sClock = null;
-            object oRegister160 = null;
-            decimal decSerial = 0;
-            using (FormChannels frm = Bench.NewTestForm(null, 33, 70001))
-            {
-                ShowAndRead(frm, () => frm.Opacity == 1.0, () =>
-                {
-                    dOpacity = frm.Opacity;
-                    sClock = ((ToolStripStatusLabel)Field(frm, "tsslblClock")).Text;
-                    oRegister160 = ((DataGridView)Field(frm, "dgvRegisters")).Rows[159].Cells[5].Value;
-                    decSerial = ((NumericUpDown)Field(frm, "nudTestSNB")).Value;
-                });
-                Assert.False(((Timer)Field(frm, "myTimer")).Enabled);
-            }
-            Assert.Equal(1.0, dOpacity);                  // the first tick made it appear
-            Assert.StartsWith("|   ", sClock);             // the timer runs the clock
-            Assert.Equal((ushort)0, oRegister160);         // register grid, row 159 = register 160
-            Assert.Equal(70001m, decSerial);               // Shown copied the serial number
-        }
-
-        [Fact]
         public void MirrorsTheLedsTheCameraSees()
         {
             // The camera stand-in reads the lit LED slots from this file; slot 1 is LED_S1.

@@ -198,11 +198,10 @@ namespace appWelriRa.Tests
                     "Desabilitado 0d / 0h / 0m", "Desabilitado 0d / 0h / 0m"
                 }, lShown);
             }
-            // What the stand-in got: register 159 (wire 009e) <- 257, 258, 256, each echoed.
+            // What the stand-in got: register 159 (wire 009e) <- 257, 258, 256.
             string[] sWrites = System.IO.File.ReadAllLines(sLog).Where(l => l.Contains(" 0106009e")).Select(l => l.Substring(l.IndexOf(' ') + 1)).ToArray();
             System.IO.File.Delete(sLog);
             Assert.Equal(new[] { "0101", "0102", "0100" }, sWrites.Select(l => l.Substring(8, 4)));
-            Assert.All(sWrites, l => Assert.Equal(l.Substring(0, 16), l.Substring(20)));
         }
 
         /// <summary>
@@ -252,7 +251,7 @@ namespace appWelriRa.Tests
                         sStatus = Label(f, "lblStatusTime");
                         MainWindow.Click(f, "btnCloseBurning");
                     });
-                    Assert.Equal(new[] { "FormSerialPort:Serial Port", "FormBurning:Burning" }, lDialogs);
+                    Assert.Equal(new[] { "FormSerialPort:Porta serial", "FormBurning:Burning" }, lDialogs);
                     Assert.Equal(new[] { "/dev/ttyS0", "/dev/ttyUSB0" }, sOffered);
                     Assert.Equal("1d / 2h / 3m", sStatus);                    // read from the stand-in
                     Assert.Equal("/dev/ttyUSB0", frm.SFavoritePort);

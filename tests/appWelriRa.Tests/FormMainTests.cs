@@ -155,7 +155,7 @@ namespace appWelriRa.Tests
             });
             try
             {
-                Assert.Equal(new[] { "FormLogin2:Login" }, lDialogs);
+                Assert.Equal(new[] { "FormLogin2:Acesso ao sistema" }, lDialogs);
                 Assert.Equal(ClassLanguages.RetornaMensagem("SenhaInvalida"), sMessage);
                 Assert.True(bStayed);
                 Assert.Equal("System access.|admin|12", MainWindow.LastLog());
@@ -182,6 +182,17 @@ namespace appWelriRa.Tests
                 Assert.Equal("Número de série", dgv.Columns[2].HeaderText);
                 // Load: filter 3, test index 2 (status 21)
                 Assert.Equal(new[] { 1, 0 }, new[] { GridRows(frm, iSnA), GridRows(frm, iSnB) });
+                // The serial number is drawn: its cell holds pixels other than its background.
+                System.Drawing.Rectangle rc = dgv.GetCellDisplayRectangle(2, 0, false);
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(dgv.Width, dgv.Height))
+                {
+                    dgv.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, dgv.Width, dgv.Height));
+                    System.Drawing.Color cBack = bmp.GetPixel(rc.Left + 2, rc.Top + 2);
+                    int iInk = 0;
+                    for (int x = rc.Left + 2; x < rc.Right - 2; x++)
+                        for (int y = rc.Top + 2; y < rc.Bottom - 2; y++) if (bmp.GetPixel(x, y) != cBack) iInk++;
+                    Assert.True(iInk > 20, "serial number cell drawn with " + iInk + " text pixels");
+                }
 
                 MainWindow.Get<RadioButton>(frm, "rdbFilter01").Checked = true;     // every run
                 Assert.Equal(new[] { 2, 1 }, new[] { GridRows(frm, iSnA), GridRows(frm, iSnB) });
@@ -213,7 +224,7 @@ namespace appWelriRa.Tests
             FormMain frm = MainWindow.Open();
             ClassUsers cu = new ClassUsers();
             Func<DataRow> user = () => cu.ViewData(false).Tables["Users"].Select("Login = 'op.fm'").SingleOrDefault();
-            int iLogins = -1;
+            List<int> lLogins = new List<int>();
             string sAdded = null, sChanged = null;
             bool bRemoved = false;
             try
@@ -226,7 +237,7 @@ namespace appWelriRa.Tests
                     MainWindow.Get<TextBox>(f, "txtPassword").Text = "segredo";
                     MainWindow.Get<ComboBox>(f, "cmbPrivilege").SelectedValue = 3;
                     MainWindow.Click(f, "btnSave");
-                    iLogins = new ClassLogin().ViewData("op.fm", "segredo").Tables["Login"].Rows.Count;
+                    lLogins.Add(new ClassLogin().ViewData("op.fm", "segredo").Tables["Login"].Rows.Count);
                     sAdded = user()["Full Name"] + "|" + user()["Code Privilege Front-End"];
 
                     DataGridView dgv = MainWindow.Get<DataGridView>(f, "dgvUsers");
@@ -235,16 +246,17 @@ namespace appWelriRa.Tests
                     MainWindow.Get<TextBox>(f, "txtFullName").Text = "Operadora FM";
                     MainWindow.Click(f, "btnSave");
                     sChanged = user()["Full Name"] + "|" + user()["Code Privilege Front-End"];
+                    lLogins.Add(new ClassLogin().ViewData("op.fm", "segredo").Tables["Login"].Rows.Count);   // empty password field: kept
 
                     select();
                     MainWindow.Click(f, "btnRemove");
                     bRemoved = user() == null;
                     MainWindow.Click(f, "btnClose");
                 });
-                Assert.Equal(new[] { "FormUsers:Users" }, lDialogs);
+                Assert.Equal(new[] { "FormUsers:Usuários" }, lDialogs);
             }
             finally { frm.Close(); }
-            Assert.Equal(1, iLogins);
+            Assert.Equal(new[] { 1, 1 }, lLogins);
             Assert.Equal("Operador FM|3", sAdded);
             Assert.Equal("Operadora FM|3", sChanged);
             Assert.True(bRemoved);
@@ -264,7 +276,7 @@ namespace appWelriRa.Tests
                     dgv.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "TestLimitOnTheRelay").Cells[1].Value = "6";
                     MainWindow.Click(f, "btnSave");
                 });
-                Assert.Equal(new[] { "FormGeneralConfiguration:General Configuration" }, lDialogs);
+                Assert.Equal(new[] { "FormGeneralConfiguration:Configuração geral" }, lDialogs);
                 Assert.Equal("6", cm.readRegistry("TestLimitOnTheRelay"));
                 Assert.Equal(6, (int)new ClassConfig().ViewData().Tables["Config"].Rows[0]["LT - Relay"]);
             }
@@ -289,7 +301,7 @@ namespace appWelriRa.Tests
                     sText = f.Controls["lblAbout"].Text;
                     f.AcceptButton.PerformClick();
                 });
-                Assert.Equal(new[] { "FormAboutBox:About appWelriRa" }, lDialogs);
+                Assert.Equal(new[] { "FormAboutBox:Sobre o appWelriRa" }, lDialogs);
             }
             finally { frm.Close(); }
             Assert.StartsWith("appWelriRa\n", sText);

@@ -156,7 +156,7 @@ namespace appWelriRa.Tests
         [Fact]
         public void ReportFromFormMainsMenuAndGridUploadsTheApprovedRunsPdfAndMarksIt()
         {
-            // The report folder as General Configuration saves it (registry Path; its default
+            // The report folder as Configuração geral saves it (registry Path; its default
             // C:\Electron is no folder here)
             string sPath = Path.Combine(Path.GetTempPath(), "appWelriRa-reports");
             if (Directory.Exists(sPath)) Directory.Delete(sPath, true);
