@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using appWelriRa.Architecture;
 using Microsoft.Win32;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace appWelriRa.Tests
