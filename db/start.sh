@@ -12,7 +12,10 @@ set -euo pipefail
 cd "$(dirname "$0")"
 DATA=${APPWELRIRA_DB_DIR:-/tmp/appWelriRa-mariadb}
 PASS=YOUR_LOCAL_PASSWORD
-SQL=(mariadb --no-defaults --protocol=tcp -h 127.0.0.1 -P 3306 -u root "-p$PASS")
+# The .sql files are UTF-8; where LANG names no installed locale (pt_BR.UTF-8 in the tests), the
+# client would read them as latin1 and store their accents doubly encoded.
+SQL=(mariadb --no-defaults --default-character-set=utf8mb4 --protocol=tcp -h 127.0.0.1 -P 3306
+    -u root "-p$PASS")
 
 if ! "${SQL[@]}" -e 'SELECT 1' >/dev/null 2>&1; then
     if [ ! -d "$DATA/mysql" ]; then

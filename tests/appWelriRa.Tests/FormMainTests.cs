@@ -182,6 +182,7 @@ namespace appWelriRa.Tests
                 Assert.Equal("Número de série", dgv.Columns[2].HeaderText);
                 // Load: filter 3, test index 2 (status 21)
                 Assert.Equal(new[] { 1, 0 }, new[] { GridRows(frm, iSnA), GridRows(frm, iSnB) });
+                Assert.Equal("VERIFICAÇÃO", MainWindow.Get<ComboBox>(frm, "cmbTest").Text);
                 // The serial number is drawn: its cell holds pixels other than its background.
                 System.Drawing.Rectangle rc = dgv.GetCellDisplayRectangle(2, 0, false);
                 using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(dgv.Width, dgv.Height))
