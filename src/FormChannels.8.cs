@@ -194,8 +194,6 @@ namespace appWelriRa
                 bScanning = true;
                 viaCFAD_CO.Start();
             }
-
-            bScanning = true;
         }
 
         private void Thread_StopValuesReadings_CFAD_CO()

@@ -333,8 +333,6 @@ namespace appWelriRa
                 bScanning = true;
                 viaMRE_SC.Start();
             }
-            // The flag is set even when no thread was started because bScanning was already true.
-            bScanning = true;
         }
         #endregion
         #region Thread_StopValuesReadings_MRE_SC

@@ -1121,7 +1121,7 @@ namespace appWelriRa
             // - This block is available only with the menu, never use with 'New test'
             if ((mySerialPort.PortName == null) || (mySerialPort.PortName == string.Empty)
                 || (mySerialPort.PortName == "COM1") || (mySerialPort.PortName == "COM2")
-                || (Type.GetType("Mono.Runtime") != null && mySerialPort.PortName == "/dev/ttyS0")) this.UpdateSerialPort();
+                || (mySerialPort.PortName == "/dev/ttyS0")) this.UpdateSerialPort();
 
             // Tentar identificar o EP3 ou o EP4 em um ou mais períodos de tempo...
             int iNrTests = 0;
