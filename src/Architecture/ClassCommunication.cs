@@ -155,6 +155,7 @@ namespace appWelriRa.Architecture
                 iStartRegister = iRegister;
                 iLengthOrValue = iValue;
 
+                ClassCommunication.iAddress = iAddress;
                 SelectionVariableType(06, sender);
                 MakeCommunicationViaModBus(ref bResult);
             }
@@ -336,6 +337,7 @@ namespace appWelriRa.Architecture
                             if (!MakeUpdateValuesRX(byBuffer))
                             {
                                 SystemSounds.Beep.Play();
+                                iContVal = iContVal + 1;
                                 continue;
                             }
                         }
@@ -382,6 +384,8 @@ namespace appWelriRa.Architecture
         private bool MakeUpdateValuesRX(byte[] byBuffer)
         {
             int iLength = byBuffer.Length;
+            if (iLength < 2)
+                return false;
             string sCRC = byBuffer[byBuffer.Length - 1].ToString("X2") + byBuffer[byBuffer.Length - 2].ToString("X2");
             string sCRCResult = CalculateCRCModbus(byBuffer, (short) (iLength - 2)).ToString("X2");
             if (sCRCResult.PadLeft(4, '0') != sCRC)
@@ -389,6 +393,8 @@ namespace appWelriRa.Architecture
             int iBuffer0 = byBuffer[0];
             int iBuffer1 = byBuffer[1];
             int iBuffer2 = byBuffer[2] / 2;
+            if ((iBuffer1 & 0x80) != 0)
+                return false;
             if (iBuffer1 == 03)
             {
                 int iInc = 03;
