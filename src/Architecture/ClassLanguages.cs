@@ -98,7 +98,7 @@ namespace appWelriRa.Architecture
             {
                 if (col[i].GetType() == typeof(ToolStripSeparator)) continue;
 
-                var obj = (ToolStripMenuItem)col[i];
+                var obj = col[i];
                 if (obj.GetType() == typeof(ToolStripMenuItem))
                 {
                     var ctlm = (ToolStripMenuItem)obj;
@@ -114,7 +114,7 @@ namespace appWelriRa.Architecture
             {
                 if (col[i].GetType() == typeof(ToolStripSeparator)) continue;
 
-                var obj = (ToolStripButton)col[i];
+                var obj = col[i];
                 res.ApplyResources(obj, obj.Name, lang);
             }
         }
