@@ -13,8 +13,10 @@ namespace appWelriRa.Architecture
         /// procedure per row. iIDTable picks the table: 1–14, 16–24 and 26 each have a branch, and
         /// any other value does nothing. For most tables, the Active flag and ModifiedDate come
         /// from the first row in ds.Tables["tableSyncUpdate"] whose IDAgent matches the record's
-        /// own id. Each row runs its own command and the connection is closed again after it. If
-        /// any row throws, the rows before it stay written and the rest are not written.
+        /// own id. Each row runs its own command and the connection is closed again after it, except
+        /// for the address book, where it is closed after the whole table. If any row throws, the
+        /// rows before it stay written and the rest are not written; the address book delete and
+        /// inserts are instead undone together.
         /// </summary>
         private void SaveSyncUpdate(int iIDTable)
         {
@@ -22,7 +24,7 @@ namespace appWelriRa.Architecture
             string sSQLAux = "";
 
             // The connection is created once for the call and shared by every command below. It is
-            // closed after each row and not disposed here.
+            // closed after each row, or after the whole address book, and not disposed here.
             MySqlConnection _connect = new MySqlConnection("Server=localhost; Database=sma; UID=root; Password=YOUR_PASSWORD;");
 
             //Table=1 - Systems -----------------------------
@@ -579,54 +581,69 @@ namespace appWelriRa.Architecture
                 CommandDel.Parameters.AddWithValue("@IDsAgent", IDsAgentDel);
                 if (_connect.State.ToString() != "Open")
                     _connect.Open();
-                CommandDel.ExecuteNonQuery();
-                CommandDel.Dispose();
-                _connect.Close();
-
-                //Insert
-                for (int a = 0; a < dsSyncUpdate.Tables["AddressesBook"].Rows.Count; a++)
+                // The delete and the inserts share one transaction, so a row that fails leaves the
+                // stored addresses as they were.
+                MySqlTransaction transAddresses = _connect.BeginTransaction();
+                try
                 {
-                    // This loop walks all rows, duplicates included, so an id that appears several
-                    // times gets one insert per row after the single delete.
-                    int iIDAgent = Convert.ToInt32(dsSyncUpdate.Tables["AddressesBook"].Rows[a]["id_agent_ab"]);
-                    string sAddress = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_address"].ToString();
-                    string sNumber = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_number"].ToString();
-                    string sDistrict = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_district"].ToString();
-                    string sComplement = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_complement"].ToString();
-                    string sZip = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_zip"].ToString();
-                    // The contact id is passed without checking that the contact exists locally.
-                    int iIDContact = Convert.ToInt32(dsSyncUpdate.Tables["AddressesBook"].Rows[a]["id_agent_ct"]);
+                    CommandDel.Transaction = transAddresses;
+                    CommandDel.ExecuteNonQuery();
+                    CommandDel.Dispose();
 
-                    int iActive = 0;
-                    string sDtModified = "2000-12-30 00:00:00";
-
-                    for (int x = 0; x < ds.Tables["tableSyncUpdate"].Rows.Count; x++)
+                    //Insert
+                    for (int a = 0; a < dsSyncUpdate.Tables["AddressesBook"].Rows.Count; a++)
                     {
-                        if (iIDAgent == Convert.ToInt32(ds.Tables["tableSyncUpdate"].Rows[x]["IDAgent"]))
+                        // This loop walks all rows, duplicates included, so an id that appears several
+                        // times gets one insert per row after the single delete.
+                        int iIDAgent = Convert.ToInt32(dsSyncUpdate.Tables["AddressesBook"].Rows[a]["id_agent_ab"]);
+                        string sAddress = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_address"].ToString();
+                        string sNumber = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_number"].ToString();
+                        string sDistrict = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_district"].ToString();
+                        string sComplement = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_complement"].ToString();
+                        string sZip = dsSyncUpdate.Tables["AddressesBook"].Rows[a]["ab_zip"].ToString();
+                        // The contact id is passed without checking that the contact exists locally.
+                        int iIDContact = Convert.ToInt32(dsSyncUpdate.Tables["AddressesBook"].Rows[a]["id_agent_ct"]);
+
+                        int iActive = 0;
+                        string sDtModified = "2000-12-30 00:00:00";
+
+                        for (int x = 0; x < ds.Tables["tableSyncUpdate"].Rows.Count; x++)
                         {
-                            iActive = Convert.ToInt32(ds.Tables["tableSyncUpdate"].Rows[x]["Active"]);
-                            sDtModified = ds.Tables["tableSyncUpdate"].Rows[x]["ModifiedDate"].ToString();
-                            sDtModified = sDtModified.Substring(6, 4) + "-" + sDtModified.Substring(3, 2) + "-" + sDtModified.Substring(0, 2) + " " + sDtModified.Substring(11, 8);
-                            break;
+                            if (iIDAgent == Convert.ToInt32(ds.Tables["tableSyncUpdate"].Rows[x]["IDAgent"]))
+                            {
+                                iActive = Convert.ToInt32(ds.Tables["tableSyncUpdate"].Rows[x]["Active"]);
+                                sDtModified = ds.Tables["tableSyncUpdate"].Rows[x]["ModifiedDate"].ToString();
+                                sDtModified = sDtModified.Substring(6, 4) + "-" + sDtModified.Substring(3, 2) + "-" + sDtModified.Substring(0, 2) + " " + sDtModified.Substring(11, 8);
+                                break;
+                            }
                         }
+
+                        // This uses the insert procedure rather than an update, which relies on the
+                        // delete above having already cleared these ids.
+                        sSQLAux = "CALL pInsertSyncAddressesBook(" + iIDAgent + ", @DtModified, ";
+                        sSQLAux += "@Address, @Number, @District, @Complement, @Zip, " + iIDContact + ");";
+
+                        MySqlCommand myCommand = new MySqlCommand(sSQLAux, _connect, transAddresses);
+                        myCommand.Parameters.AddWithValue("@DtModified", sDtModified);
+                        myCommand.Parameters.AddWithValue("@Address", sAddress);
+                        myCommand.Parameters.AddWithValue("@Number", sNumber);
+                        myCommand.Parameters.AddWithValue("@District", sDistrict);
+                        myCommand.Parameters.AddWithValue("@Complement", sComplement);
+                        myCommand.Parameters.AddWithValue("@Zip", sZip);
+                        if (_connect.State.ToString() != "Open")
+                            _connect.Open();
+                        myCommand.ExecuteNonQuery();
+                        myCommand.Dispose();
                     }
-
-                    // This uses the insert procedure rather than an update, which relies on the
-                    // delete above having already cleared these ids.
-                    sSQLAux = "CALL pInsertSyncAddressesBook(" + iIDAgent + ", @DtModified, ";
-                    sSQLAux += "@Address, @Number, @District, @Complement, @Zip, " + iIDContact + ");";
-
-                    MySqlCommand myCommand = new MySqlCommand(sSQLAux, _connect);
-                    myCommand.Parameters.AddWithValue("@DtModified", sDtModified);
-                    myCommand.Parameters.AddWithValue("@Address", sAddress);
-                    myCommand.Parameters.AddWithValue("@Number", sNumber);
-                    myCommand.Parameters.AddWithValue("@District", sDistrict);
-                    myCommand.Parameters.AddWithValue("@Complement", sComplement);
-                    myCommand.Parameters.AddWithValue("@Zip", sZip);
-                    if (_connect.State.ToString() != "Open")
-                        _connect.Open();
-                    myCommand.ExecuteNonQuery();
-                    myCommand.Dispose();
+                    transAddresses.Commit();
+                }
+                catch
+                {
+                    transAddresses.Rollback();
+                    throw;
+                }
+                finally
+                {
                     _connect.Close();
                 }
             }
