@@ -146,10 +146,11 @@ namespace appWelriRa.Architecture
             }
             catch
             {
+                throw;
             }
 
-            // Errors are swallowed above, so this also returns the previous values after a failed
-            // write or read.
+            // Errors from the port are passed on to the caller, so this is reached only after a
+            // successful write and read attempt.
             return byBufferRelay;
         }
 
