@@ -286,11 +286,12 @@ namespace appWelriRa.Architecture
                 iStartRegister = 160;
                 iLengthOrValue = 1;
                 uSerialValues = UpdateValues_DisplayValues(iAddress, iStartRegister, iLengthOrValue, ref bResult);
+                bool bReadOk = bResult;
                 bResult = false;
                 // The retry counter is reset for the page-50 switch, so this step gets its own 6
                 // attempts.
                 iIndex = 0;
-                if (uSerialValues[0] != 50)
+                if (!bReadOk || uSerialValues[0] != 50)
                 {
                     iAddress = 1;
                     iStartRegister = 160;
@@ -553,17 +554,19 @@ namespace appWelriRa.Architecture
         {
             int iLen = sCar.Length;
             int iVal = 0;
+            int iStart = iLen;
+            while (iStart > 0 && char.IsDigit(sCar[iStart - 1])) iStart--;
             if (char.IsLetter(char.Parse(sCar.Substring(0, 1))))
             {
                 //Usado Convert.ToInt32 em vez de char.parse Dia 15/09/2016.
-                iVal = Convert.ToInt32(sCar.Substring(iLen - 1, 1));
+                iVal = Convert.ToInt32(sCar.Substring(iStart));
             }
             else
             {
                 iVal = Convert.ToInt32(sCar);
             }
             iVal++;
-            return sCar.Substring(0, (iLen - 1)) + iVal.ToString();
+            return sCar.Substring(0, iStart) + iVal.ToString().PadLeft(iLen - iStart, '0');
         }
         //Cria Datatable para registar a unidade, os components e os seus; Serial Number, Dt Chegada e sua Garantia.
         public DataTable dataTableUnitsComponents()
