@@ -362,6 +362,8 @@ namespace appWelriRa.Architecture
 				MessageBox.Show(msgBox, "Occurrence of success",MessageBoxButtons.OK,MessageBoxIcon.Information);
 			} catch (MySqlException ex) {
 				string str = ex.Message;
+				MessageBox.Show("   The local cleanup after the Server update failed: " + str + "   ", "Occurrence of error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				throw;
             }
 		}
 	}
