@@ -119,7 +119,7 @@ namespace appWelriRa.Architecture
                 //Agents Remote and Local        
                 int countRemote = ds.Tables["AgentsRemote"].Rows.Count;
                 int countLocal = ds.Tables["AgentsLocal"].Rows.Count;
-                int lastIDAgLocal = Convert.ToInt32(ds.Tables["AgentsLocal"].Rows[countLocal - 1]["IDAgent"]);
+                int lastIDAgLocal = countLocal > 0 ? Convert.ToInt32(ds.Tables["AgentsLocal"].Rows[countLocal - 1]["IDAgent"]) : 0;
                 // Each remote agent is classified against the local copy by IDAgent. A found row
                 // leads to an update check, and a missing row leads to an insert.
                 for (int i = 0; i < countRemote; i++)
@@ -832,6 +832,8 @@ namespace appWelriRa.Architecture
             catch (MySqlException ex)
             {
                 string cannot_connect = ex.Message;
+                frmProgressBar.Close();
+                MessageBox.Show(cannot_connect, "Synchronization failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
