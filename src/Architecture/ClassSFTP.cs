@@ -11,7 +11,7 @@ namespace appWelriRa.Architecture
             {
                 client.Connect();
                 client.ChangeDirectory(destinationpath);
-                using (var fileStream = new FileStream(sourcefile, FileMode.Open))
+                using (var fileStream = new FileStream(sourcefile, FileMode.Open, FileAccess.Read))
                 {
                     client.BufferSize = 4 * 1024;
                     client.UploadFile(fileStream, Path.GetFileName(sourcefile), null);
