@@ -190,6 +190,8 @@ namespace appWelriRa.Architecture
         {
             bool bReturn = false;
             int iLength = byBuffer.Length;
+            if (iLength < 2)
+                return false;
 
             string sCRCMensageRX = byBuffer[byBuffer.Length - 1].ToString("X2") + byBuffer[byBuffer.Length - 2].ToString("X2");
             string sCRCValidate = CalculateCRCModbus(byBuffer, (Int16)(iLength - 2)).ToString("X2");
