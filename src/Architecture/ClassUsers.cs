@@ -140,6 +140,7 @@ namespace appWelriRa.Architecture
             catch (Exception ex)
             {
                 string msg = ex.ToString();
+                throw;
             }
 
             return ds;
@@ -190,6 +191,7 @@ namespace appWelriRa.Architecture
             catch(Exception ex)
             {
                 string msg = ex.ToString();
+                throw;
             }
         }
         public void ChangeRecord()
@@ -230,6 +232,7 @@ namespace appWelriRa.Architecture
             catch(Exception ex)
             {
                 string msg = ex.ToString();
+                throw;
             }
         }
 
@@ -256,6 +259,7 @@ namespace appWelriRa.Architecture
             catch (Exception ex)
             {
                 string msg = ex.ToString();
+                throw;
             }
         }
 
