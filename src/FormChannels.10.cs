@@ -94,11 +94,11 @@ namespace appWelriRa
                         if (iTest == 0) iLengthOrValue = (int)nudValueMinMRE.Value;
                         if (iTest == 1) iLengthOrValue = (int)nudValueMaxMRE.Value;
 
-                        while (true)
+                        while (bScanning)
                         {
                             // bAnswer is cleared before each attempt so a true left over from an
                             // earlier exchange cannot end the loop. The write is repeated until
-                            // Command06_WriteRegister sets it.
+                            // Command06_WriteRegister sets it or scanning stops.
                             bAnswer = false;
 
                             if (iTest == 0) Command06_WriteRegister(nudValueMinMRE);
@@ -110,6 +110,8 @@ namespace appWelriRa
                                 break;
                             }
                         }
+
+                        if (!bScanning) break;
 
                         // The wait comes after the write so the instrument can settle at the new
                         // setpoint before it is read. iBetweenMM_SC is a field that is not reset
@@ -135,7 +137,7 @@ namespace appWelriRa
                     // six-register block: offset 0 is the low reference, offset 1 the high
                     // reference, offset 4 the raw AD value and offset 5 the temperature. Sensor 1
                     // uses index 0, sensor 2 index 6, sensor 3 index 12 and sensor 4 index 18.
-                    while (true)
+                    while (bScanning)
                     {
                         uiUpdate = new ushort[125]; // It is not mandatory to change the size from 125 to 24 = (2 x 3 channels) x (4 sensors)
 
@@ -157,7 +159,7 @@ namespace appWelriRa
                         else
                         {
                             // The read is accepted only when both sensor-1 references are nonzero.
-                            // Otherwise it is retried with no limit.
+                            // Otherwise it is retried until scanning stops.
                             if (uiUpdate[0] > 0 && uiUpdate[1] > 0)
                             {
                                 bAnswer = false;
@@ -165,6 +167,8 @@ namespace appWelriRa
                             }
                         }
                     }
+
+                    if (!bScanning) break;
 
                     // When bUpdateReference is set the references also go to the form controls,
                     // and the flag is then cleared so this happens once. Sensor 4 is stored only
