@@ -204,9 +204,9 @@ namespace appWelriRa
             for (var i = 0; i < 4; i++)
             {
                 // A sensor's calibration passes only when its 000 flag is non-zero and its 200
-                // flag is not 2. For example, flags 1 and 1 give 1 (Aprovado), 0 and 1 give 2, and
-                // 1 and 2 give 2. The 200 flag equal to 0 still passes here.
-                iPassSC[i] = (Convert.ToInt16(dicControlSen[i]) == 0 || Convert.ToInt16(dicControlSen[i + 4]) == 2) ? 2 : 1;
+                // flag is neither 0 nor 2. For example, flags 1 and 1 give 1 (Aprovado), 0 and 1 give 2, and
+                // 1 and 2 give 2. The 200 flag equal to 0 also gives 2.
+                iPassSC[i] = (Convert.ToInt16(dicControlSen[i]) == 0 || Convert.ToInt16(dicControlSen[i + 4]) == 0 || Convert.ToInt16(dicControlSen[i + 4]) == 2) ? 2 : 1;
             }
 
             if (iPassSC[0] == 1) lblTestS1.Invoke(new Action(() => lblTestS1.ForeColor = Color.Lime)); else lblTestS1.Invoke(new Action(() => lblTestS1.ForeColor = Color.Red));
