@@ -134,9 +134,9 @@ namespace appWelriRa
                 //  Qtd or registers to be read from host
                 iLengthOrValue = 0;
 
-                // Loops until a write is acknowledged, with no retry cap or timeout, so a sensor
-                // that never answers keeps the UI thread here and the panel is never hidden.
-                while (true)
+                // Up to six attempts (0 through 5), as in ChangeMM, stopping at the first
+                // acknowledged write so the panel is hidden even if the sensor does not answer.
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     //  Desliga o SSR dos sensores selecionados
