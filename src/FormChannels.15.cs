@@ -724,7 +724,7 @@ namespace appWelriRa
                         case 3:
                             if (iExecutionValues[3] == 0)
                             {
-                                iResultTestLD[3] = puc.LED_S4;
+                                iResultTestLD[3] = puc.LED_S3;
                                 iExecutionValues[3] = 1;
                             }
                             break;
