@@ -190,8 +190,9 @@ namespace appWelriRa
                     lblGaugingS4.Invoke(new Action(() => lblGaugingS4.Enabled = false));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
