@@ -540,7 +540,7 @@ namespace appWelriRa
                         }
                         else
                         {
-                            if (i == 5)
+                            if (i == 4)
                             {
                                 bStop = true;
                                 break;
@@ -564,7 +564,7 @@ namespace appWelriRa
                         }
                         else
                         {
-                            if (i == 5)
+                            if (i == 4)
                             {
                                 bStop = true;
                                 break;
@@ -677,15 +677,17 @@ namespace appWelriRa
 
             int iCountOK = 0;
 
-            // A 2 (failed) anywhere ends the scan and stays as the result. Otherwise the result is
-            // the last item's value. With an empty list, iResultOfAll keeps whatever it held
-            // before.
+            // A 2 (failed) anywhere ends the scan and stays as the result. Otherwise any untested
+            // item (0) makes the result 0, else it is the last item's value. With an empty list,
+            // iResultOfAll keeps whatever it held before.
             for (int add = 0; add < lChecklist.Count; add++)
             {
                 iResultOfAll = Convert.ToInt16(dtChecklistOfAll.Rows[0][lChecklist[add]]);
                 if (iResultOfAll == 2) break; //Reprovado só pode uma vez...
                 if (iResultOfAll == 0) iCountOK++; //conta quantos não foram testado ( 0 = não foi feito o teste)
             }
+
+            if (iResultOfAll != 2 && iCountOK > 0) iResultOfAll = 0;
 
             // A pass with burning time of at least 1440 stays 1. For example, items 1,1,1 with
             // time 1440 give 1.
