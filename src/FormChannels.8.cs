@@ -30,9 +30,6 @@ namespace appWelriRa
                 // that thread compares every reading against arVariation.
                 MiniTableTheVariation();
 
-                // serviço de leitura das saídas
-                Thread_StartValuesReadings_CFAD_CO();
-
                 // inicializa variaveis
                 ushort[] uiUpdate = new ushort[125];
 
@@ -101,6 +98,9 @@ namespace appWelriRa
                     // muda a cor do painel
                     ChangeColorControlsGroup(iControlsGroup);
                 }
+
+                // serviço de leitura das saídas
+                Thread_StartValuesReadings_CFAD_CO();
             }
             else
             {
@@ -607,8 +607,8 @@ namespace appWelriRa
 
             // Every exit from the loop, including a caught exception, clears the scanning flag so
             // that a later call can start a new thread.
-            Thread_StopValuesReadings_CFAD_CO();
             bScanning = false;
+            Thread_StopValuesReadings_CFAD_CO();
         }
 
         private void btnEnabledCO_Click(object sender, EventArgs e)
