@@ -30,8 +30,9 @@ namespace appWelriRa
             iStartRegister = (int)nudRegisterDisabledCO.Value;
             iLengthOrValue = (int)nudValueDisabledCO.Value;
 
-            // Repeats the write until the reply handler sets bAnswer; with no reply this loop
-            // never ends and blocks the UI thread.
+            // Repeats the write until the reply handler sets bAnswer; with no reply after a few
+            // attempts the screen is left as it is.
+            int iAttempts = 0;
             while (true)
             {
                 bAnswer = false;
@@ -43,6 +44,8 @@ namespace appWelriRa
                     bAnswer = false;
                     break;
                 }
+
+                if (++iAttempts >= 3) return;
             }
 
             // The output is shown as disabled only when register row 159 does not hold 30 after
