@@ -156,6 +156,7 @@ namespace appWelriRa
                         iLengthOrValue = (Int32)nudValueRly1.Value;
 
                         Command06_WriteRegister(sender);
+                        if (!bAnswer && i++ == 2) break;
                         if (bAnswer)
                         {
                             System.Threading.Thread.Sleep(iTimeoutRelays);
@@ -284,6 +285,7 @@ namespace appWelriRa
                 {
                     int i = (int)(array[l] & 0x0f);
 
+                    Int32 k = 0;
                     while (true)
                     {
                         bAnswer = false;
@@ -291,6 +293,7 @@ namespace appWelriRa
 						iStartRegister = Convert.ToInt16(dtTemp.Rows[i][1]);
 						iLengthOrValue = Convert.ToInt16(dtTemp.Rows[i][4]);
 						Command06_WriteRegister(sender);
+						if (!bAnswer && k++ == 2) return false;
                         if (bAnswer)
                         {
                             bAnswer = false;
@@ -381,6 +384,7 @@ namespace appWelriRa
                         iStartRegister = (Int32)nudRegisterRly20.Value;
                         iLengthOrValue = (Int32)nudValueRly2.Value;
                         Command06_WriteRegister(sender);
+                        if (!bAnswer && i++ == 2) break;
                         if (bAnswer)
                         {
                             System.Threading.Thread.Sleep(iTimeoutRelays);
@@ -513,6 +517,7 @@ namespace appWelriRa
                         iLengthOrValue = (Int32)nudValueRly3.Value;
 
                         Command06_WriteRegister(sender);
+                        if (!bAnswer && i++ == 2) break;
                         if (bAnswer)
                         {
                             System.Threading.Thread.Sleep(iTimeoutRelays);
