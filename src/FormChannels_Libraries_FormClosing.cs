@@ -56,7 +56,7 @@ namespace appWelriRa
                     iAddress = (int)nudAddress.Value;
                     iStartRegister = 0xA0;
                     iLengthOrValue = 0;
-                    // Keeps resending until the device acknowledges. Register 0xA0 is written
+                    // Keeps resending until the device acknowledges or the user cancels. Register 0xA0 is written
                     // first with 0 and then, after a pause, with 50. That is the same value
                     // iDataPage is compared against, so the order of the two writes matters.
                     while (true)
@@ -64,6 +64,7 @@ namespace appWelriRa
                         bAnswer = false;
                         Command06_WriteRegister(nudAddress);
                         if (bAnswer) { bAnswer = false; break; }
+                        if (MessageBox.Show("   O dispositivo não respondeu.\n\n", "Atenção...", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Cancel) { break; }
                     }
 
                     // This gives the device time between the two writes to 0xA0.
@@ -77,6 +78,7 @@ namespace appWelriRa
                         bAnswer = false;
                         Command06_WriteRegister(nudAddress);
                         if (bAnswer) { bAnswer = false; break; }
+                        if (MessageBox.Show("   O dispositivo não respondeu.\n\n", "Atenção...", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Cancel) { break; }
                     }
                 }
 
@@ -132,6 +134,7 @@ namespace appWelriRa
                     bAnswer = false;
                     Command06_WriteRegister(nudAddress);
                     if (bAnswer) { bAnswer = false; break; }
+                    if (MessageBox.Show("   O dispositivo não respondeu.\n\n", "Atenção...", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Cancel) { return; }
                 }
 
                 // This waits for the device to start monitoring before the reader result is used.
@@ -248,6 +251,7 @@ namespace appWelriRa
                     bAnswer = false;
                     Command06_WriteRegister(nudAddress);
                     if (bAnswer) { bAnswer = false; break; }
+                    if (MessageBox.Show("   O dispositivo não respondeu.\n\n", "Atenção...", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Cancel) { break; }
                 }
 
                 Thread.Sleep(100);
@@ -593,13 +597,14 @@ namespace appWelriRa
                 iStartRegister = (int)nudTMP.Value;
                 iLengthOrValue = (int)nudTMP_.Value;
                 // Keeps resending until Command06_WriteRegister sets bAnswer. The loop has no
-                // attempt count, so it only ends on an answer or an exception, and the UI thread
-                // stays blocked until then.
+                // attempt count, so it only ends on an answer, an exception or the user
+                // cancelling, and the UI thread stays blocked until then.
                 while (true)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudAddress);
                     if (bAnswer) { bAnswer = false; break; }
+                    if (MessageBox.Show("   O dispositivo não respondeu.\n\n", "Atenção...", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Cancel) { return; }
                 }
             }
 
@@ -725,6 +730,7 @@ namespace appWelriRa
                     bAnswer = false;
                     Command06_WriteRegister(nudAddress);
                     if (bAnswer) { bAnswer = false; break; }
+                    if (MessageBox.Show("   O dispositivo não respondeu.\n\n", "Atenção...", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Cancel) { return; }
                 }
             }
 
