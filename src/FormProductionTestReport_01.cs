@@ -654,6 +654,7 @@ namespace appWelriRa
 			catch (System.Exception exc)
 			{
 				string sMensagemErro = exc.ToString();
+				MessageBox.Show("   " + exc.Message + "\n\n", mTranslate("Erro") + @"...", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 			// Runs after the try block or its catch, so the viewer is refreshed whether or not the
 			// block above finished.
