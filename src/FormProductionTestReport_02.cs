@@ -371,8 +371,9 @@ namespace appWelriRa
                 rp[118] = new ReportParameter("rpDisplay1Test", lbs[118]);
                 rp[119] = new ReportParameter("rpDisplay2Test", lbs[119]);
                 rp[120] = new ReportParameter("rpLEDsDisplaysTitulo", lbs[120]);
+                this.reportViewer1.LocalReport.SetParameters(rp);
             }
-            catch { }
+            catch (Exception exc) { MessageBox.Show("   " + exc.Message + "\n\n", ClassLanguages.RetornaMensagem("Erro") + "...", MessageBoxButtons.OK, MessageBoxIcon.Stop); }
             // Runs whether the try block finished, returned early or threw.
             this.reportViewer1.RefreshReport();
         }
