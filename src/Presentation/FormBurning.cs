@@ -158,8 +158,9 @@ namespace appWelriRa.Presentation
 
         private void btnStart_Click(object sender, EventArgs e)
         {
-            // iGetOut is a field and is not reset here, so the five attempts are shared by all
-            // three buttons for the life of the form.
+            // iGetOut is a field and is reset here, so each button press gets its own five
+            // attempts.
+            iGetOut = 0;
             while (iGetOut < 5)
             {
                 // Reloaded on every attempt because TheBurmingTime leaves the time address and
@@ -178,7 +179,7 @@ namespace appWelriRa.Presentation
                 }
                 else
                 {
-                    if (iGetOut == 5)
+                    if (iGetOut == 4)
                     {
                         bStop = true;
                         break;
@@ -188,13 +189,17 @@ namespace appWelriRa.Presentation
             }
 
             /***** SHOW THE NEW BUTTON STATUS *****/
-            this.lblStatusBurningValues.Invoke(new Action(() => lblStatusBurningValues.ForeColor = Color.Green));
-            this.lblStatusBurningValues.Invoke(new Action(() => lblStatusBurningValues.Text = "Habilitado"));
+            if (bAnswer)
+            {
+                this.lblStatusBurningValues.Invoke(new Action(() => lblStatusBurningValues.ForeColor = Color.Green));
+                this.lblStatusBurningValues.Invoke(new Action(() => lblStatusBurningValues.Text = "Habilitado"));
+            }
             TheBurmingTime(sender);
         }
 
         private void btnResetStart_Click(object sender, EventArgs e)
         {
+            iGetOut = 0;
             while (iGetOut < 5)
             {
                 iAddress = (int)nudAddressResetStart.Value;
@@ -208,7 +213,7 @@ namespace appWelriRa.Presentation
                 }
                 else
                 {
-                    if (iGetOut == 5)
+                    if (iGetOut == 4)
                     {
                         bStop = true;
                         break;
@@ -222,6 +227,7 @@ namespace appWelriRa.Presentation
 
         private void btnStop_Click(object sender, EventArgs e)
         {
+            iGetOut = 0;
             while (iGetOut < 5)
             {
                 iAddress = (int)nudAddressStop.Value;
@@ -235,7 +241,7 @@ namespace appWelriRa.Presentation
                 }
                 else
                 {
-                    if (iGetOut == 5)
+                    if (iGetOut == 4)
                     {
                         bStop = true;
                         break;
@@ -245,8 +251,11 @@ namespace appWelriRa.Presentation
             }
 
             /***** SHOW THE NEW BUTTON STATUS *****/
-            this.lblStatusBurningValues.Invoke(new Action(() => lblStatusBurningValues.ForeColor = Color.Red));
-            this.lblStatusBurningValues.Invoke(new Action(() => lblStatusBurningValues.Text = "Desabilitado"));
+            if (bAnswer)
+            {
+                this.lblStatusBurningValues.Invoke(new Action(() => lblStatusBurningValues.ForeColor = Color.Red));
+                this.lblStatusBurningValues.Invoke(new Action(() => lblStatusBurningValues.Text = "Desabilitado"));
+            }
             TheBurmingTime(sender);
         }
 
