@@ -245,8 +245,8 @@ namespace appWelriRa
                             break;
                     }
 
-                    // Up to three attempts are made. Only an empty receive buffer moves to the
-                    // next attempt; a reply whose CRC fails is retried without counting.
+                    // Up to three attempts are made. An empty receive buffer or a bad reply moves
+                    // to the next attempt.
                     int iTentative = 0;
                     while (iTentative < 3)
                     {
@@ -285,10 +285,10 @@ namespace appWelriRa
                             // After the wait, everything already in the buffer is read at once and
                             // treated as one frame.
                             if (inBuf.Length == 1 || iBytesToRead == 1) Thread.Sleep(1);
-                            // A false result means the CRC did not match, and the request is sent
-                            // again.
+                            // A false result means a bad frame, and the request is sent again.
                             if (!MakeUpdateValuesRX(inBuf))
                             {
+                                iTentative++;
                                 continue;
                             }
                             if (viaModBus != null)
@@ -394,11 +394,13 @@ namespace appWelriRa
 
         /// <summary>
         /// Checks the CRC of a received frame and copies its registers into the grid or the relay
-        /// buffer. Returns false only on a CRC mismatch. The frame must hold at least two bytes.
+        /// buffer. Returns false on a frame shorter than two bytes, a CRC mismatch or a Modbus
+        /// exception reply.
         /// </summary>
         private bool MakeUpdateValuesRX(byte[] byBuffer)
         {
             int iBytesToRead = byBuffer.Length;
+            if (iBytesToRead < 2) return false;
             // The received CRC arrives low byte first, so the last byte is placed in front to form
             // the high-low hex string that is compared with the calculated value.
             string sCRC = byBuffer[byBuffer.Length - 1].ToString("X2") + byBuffer[byBuffer.Length - 2].ToString("X2");
@@ -409,6 +411,7 @@ namespace appWelriRa
             // Byte 2 of a function 3 reply is the byte count, and each register uses two bytes;
             // for example, 10 bytes gives 5 registers.
             int iRegWritten = byBuffer[2] / 2;
+            if ((iCmd & 0x80) != 0) return false;
             if (iCmd == 3)
             {
                 int iByte = 3;
