@@ -666,9 +666,9 @@ namespace appWelriRa
                 iLengthOrValue = uiCalibration;
             else
                 iLengthOrValue = (int)nudCalibration00mA.Value;
-            // Retries without limit; each failed attempt adds a NAK row (last column 0) to
-            // dtLogCO, and the success adds an ACK row (1).
-            while (true)
+            // Up to six attempts, as in ChangeMM; each failed attempt adds a NAK row (last column
+            // 0) to dtLogCO, and the success adds an ACK row (1).
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 bAnswer = false;
                 Command06_WriteRegister(nudAddress00mA);
@@ -707,7 +707,7 @@ namespace appWelriRa
                 iLengthOrValue = uiCalibration;
             else
                 iLengthOrValue = (int)nudCalibration04mA.Value;
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 bAnswer = false;
                 Command06_WriteRegister(nudAddress04mA);
@@ -744,7 +744,7 @@ namespace appWelriRa
                 iLengthOrValue = uiCalibration;
             else
                 iLengthOrValue = (int)nudCalibration10mA.Value;
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 bAnswer = false;
                 Command06_WriteRegister(nudAddress10mA);
@@ -782,7 +782,7 @@ namespace appWelriRa
                 iLengthOrValue = uiCalibration;
             else
                 iLengthOrValue = (int)nudCalibration20mA.Value;
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 bAnswer = false;
                 Command06_WriteRegister(nudAddress20mA);
@@ -810,7 +810,7 @@ namespace appWelriRa
                 iLengthOrValue = uiCalibration;
             else
                 iLengthOrValue = (int)nudCalibrationADmA.Value;
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 bAnswer = false;
                 Command06_WriteRegister(nudAddressADmA);

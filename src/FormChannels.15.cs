@@ -220,14 +220,14 @@ namespace appWelriRa
 
                 // Each sensor is written in turn, first iFirstMRESensor and then iSecondMRESensor.
                 // The loop repeats the register write until a reply sets bAnswer, so the next step
-                // starts only after the sensor has acknowledged. The loop has no retry limit; it
-                // waits as long as no reply arrives.
+                // starts only after the sensor has acknowledged or six attempts, as in ChangeMM,
+                // went unanswered.
                 iAddress = iFirstMRESensor;
                 iStartRegister = (int)nudRegisterMRE.Value;
                 // A value of 0 is written to the register chosen in nudRegisterMRE on both
                 // sensors.
                 iLengthOrValue = 0;
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudValueMaxMRE);   // Write register and receive a reply
@@ -240,7 +240,7 @@ namespace appWelriRa
                 iAddress = iSecondMRESensor;
                 iStartRegister = (int)nudRegisterMRE.Value;
                 iLengthOrValue = 0;
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudValueMaxMRE);   // Write register and receive a reply
@@ -653,7 +653,7 @@ namespace appWelriRa
 
         /// <summary>
         /// This skips everything when on data page 60. Otherwise it writes 60 to register 160 and
-        /// then 0 to register 2, each write retried until acknowledged. It then polls the displayed
+        /// then 0 to register 2, each write tried up to six times. It then polls the displayed
         /// step value and records each LED reading once per step.
         /// </summary>
         private void Metod3ScanningLD()
@@ -663,7 +663,7 @@ namespace appWelriRa
                 iAddress = (int)nudAddress.Value;
                 iStartRegister = 160;
                 iLengthOrValue = 60;
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudAddress);   // Write register and receive a reply
@@ -676,7 +676,7 @@ namespace appWelriRa
                 iAddress = (int)nudAddress.Value;
                 iStartRegister = 2;
                 iLengthOrValue = 0;
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudAddress);   // Write register and receive a reply
@@ -973,7 +973,7 @@ namespace appWelriRa
                 iAddress = (int)nudAddress.Value;
                 iStartRegister = 160;
                 iLengthOrValue = 60;
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudAddress);   // Write register and receive a reply
@@ -986,7 +986,7 @@ namespace appWelriRa
                 iAddress = (int)nudAddress.Value;
                 iStartRegister = 2;
                 iLengthOrValue = 0;
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudAddress);   // Write register and receive a reply

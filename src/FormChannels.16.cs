@@ -661,10 +661,9 @@ namespace appWelriRa
                                     // example, with iL at 5 the board is sent 5 and iL becomes 6.
                                     iStartRegister = 147;
                                     iLengthOrValue = iL++;
-                                    // Retries the write until an answer arrives, with no count or
-                                    // time limit. If the board never answers, this thread stays in
-                                    // the inner loop and the display stops updating.
-                                    while (true)
+                                    // Retries the write until an answer arrives, up to six
+                                    // attempts as in ChangeMM.
+                                    for (int iCount = 0; iCount <= 5; iCount++)
                                     {
                                         // The flag is cleared before each attempt so that a reply
                                         // left over from an earlier command is not mistaken for
@@ -713,9 +712,9 @@ namespace appWelriRa
                     iAddress = (int)nudAddress.Value;
                     iStartRegister = 160;
                     iLengthOrValue = 60;
-                    // Same unbounded retry as above: the write is repeated until
-                    // Command06_WriteRegister sets bAnswer.
-                    while (true)
+                    // Same retry as above: the write is repeated until
+                    // Command06_WriteRegister sets bAnswer, up to six attempts.
+                    for (int iCount = 0; iCount <= 5; iCount++)
                     {
                         bAnswer = false;
                         Command06_WriteRegister(nudAddress);

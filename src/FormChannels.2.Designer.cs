@@ -12,7 +12,7 @@ namespace appWelriRa
                 iStartRegister = (int)nudRegisterMRE.Value;
                 iLengthOrValue = 0;
 
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
 
@@ -31,7 +31,7 @@ namespace appWelriRa
                 iStartRegister = (int)nudRegisterMRE.Value;
                 iLengthOrValue = (int) nudValueMinMRE.Value;
 
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
 

@@ -48,10 +48,9 @@ namespace appWelriRa
                         iStartRegister = 160;
                         iLengthOrValue = 50;
                         // This loop repeats the write until Command06_WriteRegister sets bAnswer,
-                        // so the Shown handler does not return until the device at nudAddress
-                        // answers. bAnswer is cleared before each attempt so that a stale true
-                        // cannot end the loop.
-                        while (true)
+                        // up to six attempts as in ChangeMM. bAnswer is cleared before each
+                        // attempt so that a stale true cannot end the loop.
+                        for (int iCount = 0; iCount <= 5; iCount++)
                         {
                             bAnswer = false;
                             Command06_WriteRegister(nudAddress);

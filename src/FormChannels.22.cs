@@ -325,7 +325,7 @@ namespace appWelriRa
             iAddress = (int)((NumericUpDown)Controls.Find("nudAddressSsrAD" + sSensorMM[0], true).FirstOrDefault()).Value;
             iStartRegister = (int)((NumericUpDown)Controls.Find("nudRegisterSsrAD" + sSensorMM, true).FirstOrDefault()).Value;
             iLengthOrValue = (int)nud.Value;
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 bAnswer = false;
                 Command06_WriteRegister(nudCalibration);

@@ -75,10 +75,10 @@ namespace appWelriRa
                 iStartRegister = (int)iValue;
                 iLengthOrValue = d_Temperatures[iValue];
 
-                // Repeats the write until the command reports an answer. bAnswer is cleared before
-                // each attempt so a true left over from the previous register is not taken as this
-                // one's reply.
-                while (true)
+                // Repeats the write until the command reports an answer, up to six attempts as in
+                // ChangeMM. bAnswer is cleared before each attempt so a true left over from the
+                // previous register is not taken as this one's reply.
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
 

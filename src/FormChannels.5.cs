@@ -560,13 +560,13 @@ namespace appWelriRa
         }
 
         /// <summary>
-        /// Writes the start value by function 06, retrying until the device answers. Every attempt
-        /// is logged with 1 for a reply and 0 for none. With no device attached, this loop never
-        /// ends and blocks the UI thread.
+        /// Writes the start value by function 06, retrying until the device answers, up to six
+        /// attempts as in ChangeMM. Every attempt is logged with 1 for a reply and 0 for none.
+        /// With no reply to the last attempt, the status and the time are left as they are.
         /// </summary>
         private void btnStartBurning_Click(object sender, EventArgs e)
         {
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 iAddress = (int)nudAddressStart.Value;
                 iStartRegister = (int)nudRegisterStart.Value;
@@ -582,6 +582,7 @@ namespace appWelriRa
                 else
                 {
                     dtLogCO.Rows.Add(DateTime.Now, 6, iAddress, iStartRegister, iLengthOrValue, 0);
+                    if (iCount == 5) return;
                 }
 
             }
@@ -648,7 +649,7 @@ namespace appWelriRa
         /// </summary>
         private void btnResetStartBurning_Click(object sender, EventArgs e)
         {
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 iAddress = (int)nudAddressResetStart.Value;
                 iStartRegister = (int)nudRegisterResetStart.Value;
@@ -678,7 +679,7 @@ namespace appWelriRa
         private void btnStopBurning_Click(object sender, EventArgs e)
         {
 
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 iAddress = (int)nudAddressStop.Value;
                 iStartRegister = (int)nudRegisterStop.Value;
@@ -694,6 +695,7 @@ namespace appWelriRa
                 else
                 {
                     dtLogCO.Rows.Add(DateTime.Now, 6, iAddress, iStartRegister, iLengthOrValue, 0);
+                    if (iCount == 5) return;
                 }
             }
 

@@ -415,11 +415,11 @@ namespace appWelriRa
         {
             ushort[] arrHolding_Registers;
             #region to delete all of the indications for failures indicated (deixa tudo limpo)
-            // Registers 93 to 96 at the SET2 address are cleared. These retry loops have no limit,
-            // so a device that never answers keeps the method here.
+            // Registers 93 to 96 at the SET2 address are cleared. These retry loops make up to six
+            // attempts each, as in ChangeMM.
             for (int i = 0; i < 4; i++)
             {
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     iMyTurn = 2;
                     bAnswer = false;
@@ -436,7 +436,7 @@ namespace appWelriRa
             }
             #endregion
             #region 
-            while (true)
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 iMyTurn = 1;
                 bAnswer = false;
@@ -650,8 +650,8 @@ namespace appWelriRa
             iAddress = (int)nudAddressEnableRly.Value;
             iStartRegister = iRegisterRelay;
             iLengthOrValue = 0;
-            // This retries without limit until the device answers.
-            while (true)
+            // This retries until the device answers, up to six attempts as in ChangeMM.
+            for (int iCount = 0; iCount <= 5; iCount++)
             {
                 bAnswer = false;
                 Command06_WriteRegister(sender);

@@ -44,8 +44,8 @@ namespace appWelriRa
                 else
                 {
                     i = 0;
-                    // This inner loop only ends through bFullPass or the early return, so a unit
-                    // that never answers the first write keeps this loop spinning.
+                    // This inner loop ends through bFullPass, the early return or a third write
+                    // that the unit does not answer.
                     while (true)
                     {
                         bAnswer = false;
@@ -55,6 +55,7 @@ namespace appWelriRa
                         // Command06_WriteRegister reports success only by setting the shared
                         // bAnswer field, so bAnswer must be cleared before each call.
                         Command06_WriteRegister(sender);
+                        if (!bAnswer && i++ == 2) break;
                         if (bAnswer)
                         {
                             // Waits for the relay contacts to settle before the input register is
@@ -557,8 +558,8 @@ namespace appWelriRa
         }
         /// <summary>
         /// Only on data page 50: writes 0 to the SSR register, then 4 to register 44, then 50 to
-        /// the SSR register. Each write is retried until acknowledged, so the method blocks forever
-        /// if the unit stops answering.
+        /// the SSR register. Each write is retried until acknowledged, up to six attempts as in
+        /// ChangeMM; the result is true only when the first two writes were acknowledged.
         /// </summary>
         private bool ReverseRelaySwitch3_Fault()
         {
@@ -568,7 +569,7 @@ namespace appWelriRa
                 iAddress = (int)nudAddress.Value;
                 iStartRegister = (int)nudRegisterSsrEnabled.Value;
                 iLengthOrValue = 0;
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudValueMaxMRE);
@@ -593,7 +594,7 @@ namespace appWelriRa
                 iAddress = (int)nudAddress.Value;
                 iStartRegister = (int)nudRegisterSsrEnabled.Value;
                 iLengthOrValue = 50;
-                while (true)
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     bAnswer = false;
                     Command06_WriteRegister(nudValueMaxMRE);

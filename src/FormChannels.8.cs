@@ -334,10 +334,10 @@ namespace appWelriRa
                         iStartRegister = (int)nudRegister.Value;
                         iLengthOrValue = (int)nudValue.Value;
 
-                        // The write is retried with no limit until the device acknowledges through
-                        // bAnswer. The three-second sleep lets the output settle before it is
-                        // read.
-                        while (true)
+                        // The write is retried until the device acknowledges through bAnswer, up to
+                        // six attempts as in ChangeMM. The three-second sleep lets the output
+                        // settle before it is read.
+                        for (int iCount = 0; iCount <= 5; iCount++)
                         {
                             bAnswer = false;
 
