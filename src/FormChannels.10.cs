@@ -685,9 +685,9 @@ namespace appWelriRa
             catch (Exception ex) { sMsg = ex.ToString();}
 
             // Runs after a normal exit and after a caught exception alike, so the readings are
-            // always stopped and bScanning always ends false. The exception text is kept only in
-            // sMsg.
-            Thread_StopValuesReadings_MRE_SC(); bScanning = false;
+            // always stopped and bScanning always ends false. The flag is cleared first, as the
+            // stop aborts this very thread. The exception text is kept only in sMsg.
+            bScanning = false; Thread_StopValuesReadings_MRE_SC();
         }
 
         #endregion REFERENCE_TEMPERATURE_VALUES__DATABASE
