@@ -997,12 +997,13 @@ namespace appWelriRa
                 iLengthOrValue = 1;
                 myValues = cmm.UpdateValues_DisplayValues(iAddress, iStartRegister, iLengthOrValue, ref bResult);
                 Cursor.Current = Cursors.WaitCursor;
+                bool bReadOk = bResult;
                 //
                 bResult = false;
                 // The counter restarts at 0 on every pass of the outer loop, so each pass allows
                 // six attempts to write the page value.
                 iMyLoops = 0;
-                if (myValues[0] != (ushort)50)
+                if (!bReadOk || myValues[0] != (ushort)50)
                 {
                     // Fourth
                     iAddress = (int)nudAddressEnabled.Value;
