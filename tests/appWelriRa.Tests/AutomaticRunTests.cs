@@ -62,7 +62,7 @@ namespace appWelriRa.Tests
                     {
                         if (frm.Opacity < 1.0) return false;
                         foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) Control<CheckBox>(frm, "chkTest" + s).Checked = true;
-                        Control<NumericUpDown>(frm, "nudTestSNB").Value = 79002;      // typed by the operator
+                        Control<NumericUpDown>(frm, "nudTestSNB").Value = 79003;      // typed by the operator
                         Control<DateTimePicker>(frm, "dtpTestDTC").Value = new DateTime(2024, 3, 5);
                         Control<TextBox>(frm, "txtHardwareVersionP1").Text = "1";
                         Control<TextBox>(frm, "txtHardwareVersionP2").Text = "10";
@@ -73,13 +73,18 @@ namespace appWelriRa.Tests
                         foreach (DataColumn dc in dr.Table.Columns)
                             if (dc.ColumnName.StartsWith("pr_") && dc.DataType != typeof(string)) dr[dc] = 1;
                         dr["pr_burning_time"] = 1500;
+                        // A run where relay 2 was not tested is no approved record
+                        dr["pr_relay2_na"] = 0;
+                        lSaved.Add((bool)Call(frm, "SaveInDatabase"));
+                        Control<NumericUpDown>(frm, "nudTestSNB").Value = 79002;
                         dr["pr_relay2_na"] = 2;
                         lSaved.Add((bool)Call(frm, "SaveInDatabase"));
                         return true;
                     }, boxes);
-                    Assert.Equal(new List<bool> { true }, lSaved);
+                    Assert.Equal(new List<bool> { true, true }, lSaved);
                     Assert.True(frm.BRefreshDGV);                               // FormMain reloads its grid
                 }
+                Assert.Equal(19, Convert.ToInt32(cp.ViewData_ProductionEP4Last(79003).Tables["ProductionEP4Last"].Rows[0]["TipoTeste"]));
                 DataTable dt = cp.ViewData_ProductionEP4Last(79002).Tables["ProductionEP4Last"];
                 DataRow drSaved = dt.Rows.Cast<DataRow>().Single();
                 Assert.Equal(21, Convert.ToInt32(drSaved["TipoTeste"]));       // VERIFICAÇÃO (failed)
