@@ -58,7 +58,7 @@ LEFT JOIN users u ON u.IDAgent = p.IDUsuario;
 
 DELIMITER $$
 
--- Connection probe (ClassConnection, ClassModule.3): any column will do.
+-- Connection probe (ClassConnection, ClassModule.CompareDates): any column will do.
 CREATE PROCEDURE pGetConnection()
 BEGIN
     SELECT 1 AS Connected;
@@ -69,7 +69,7 @@ BEGIN
     SELECT * FROM config;
 END$$
 
--- ClassModule.4.cs UpdateRecord.
+-- ClassModule.Identification.cs UpdateRecord.
 CREATE PROCEDURE pUpdateConfiguration(
     sDirectory VARCHAR(255), iRelatory INT, bShowActive INT, dtUpdateDate DATETIME, iTimeBR INT,
     iUnityBR INT, iTestsBT INT, iReturnBT INT, bAgroupBT INT, iTestsRL INT, iTestsCO INT,

@@ -4,7 +4,7 @@
 # so the program keeps its runs, users and settings; with --reload (the tests) it recreates it
 # from them every time:
 #   db/start.sh [--reload]
-# The server is the local connection of ClassModule.2.cs IsRemoteConnection(false): TCP
+# The server is the local connection of ClassModule.Registry.cs IsRemoteConnection(false): TCP
 # localhost:3306, user root, password YOUR_LOCAL_PASSWORD. It keeps its files in
 # $APPWELRIRA_DB_DIR (default /tmp/appWelriRa-mariadb) and runs until stopped with:
 #   kill $(cat /tmp/appWelriRa-mariadb/mysqld.pid)

@@ -1,7 +1,7 @@
--- Database electron_local of the test bench: the local server of ClassModule.2.cs
+-- Database electron_local of the test bench: the local server of ClassModule.Registry.cs
 -- IsRemoteConnection(false). db/start.sh loads this file first, then procedures.sql and seed.sql.
--- Whole numbers are INT: ClassModule.3.cs compareDates unboxes (int), and MySql.Data reads a
--- TINYINT(1) as Boolean.
+-- Whole numbers are INT: ClassModule.CompareDates.cs compareDates unboxes (int), and MySql.Data
+-- reads a TINYINT(1) as Boolean.
 DROP DATABASE IF EXISTS electron_local;
 CREATE DATABASE electron_local CHARACTER SET utf8mb4;
 USE electron_local;
