@@ -4,7 +4,7 @@
 USE electron_local;
 
 -- Layout of one production record as the test form keeps it (dtChecklistOfAll,
--- FormChannels.Designer.cs): read by name by FormMain, FormChannels and the reports.
+-- FormChannels.ChecklistAndRelays1To3.cs): read by name by FormMain, FormChannels and the reports.
 CREATE VIEW vProduction AS
 SELECT p.IDAgent, p.IDAgent AS IDAgentPR, p.NumeroSerie, p.OrderPR, p.DataNascimento,
     p.DataCalibracao, p.TipoTeste, t.Description AS StatusTeste, p.VersaoHardware,
@@ -201,8 +201,8 @@ BEGIN
 END$$
 
 -- The EP3 and EP4 reads take the record by serial number and order whatever the equipment:
--- FormChannels.4.cs reads the EP4 form for every unit, and FormMain's report runs the EP4 read
--- last when the grid row and the last detected device differ.
+-- FormChannels.SaveAndEasy.cs reads the EP4 form for every unit, and FormMain's report runs the
+-- EP4 read last when the grid row and the last detected device differ.
 CREATE PROCEDURE pGetProductionEP3(iSerialNumber INT, iOrder INT)
 BEGIN
     SELECT * FROM vProduction WHERE NumeroSerie = iSerialNumber AND OrderPR = iOrder;

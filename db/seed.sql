@@ -21,8 +21,8 @@ INSERT INTO privileges VALUES (1, 'Administrador'), (2, 'Supervisor'), (3, 'Oper
 INSERT INTO users VALUES (12, 'Administrador', 'admin', 'D033E22AE348AEB566FC214AEC3585C4DA997',
     1, 1, 'M', '2020-01-01 00:00:00', 1);
 
--- Ids used by the code: 19 new record (FormChannels.15.cs), 20 approved, 21 failed (the grid
--- colours), in the order of their InternalCode.
+-- Ids used by the code: 19 new record (FormChannels.TestsSelectionAndGauging.cs), 20 approved,
+-- 21 failed (the grid colours), in the order of their InternalCode.
 INSERT INTO tests VALUES (19, 'PRODUÇÃO COMPLETO', 0), (20, 'APROVADO', 1),
     (21, 'VERIFICAÇÃO', 2), (22, 'QUEIMA', 3);
 

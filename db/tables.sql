@@ -77,7 +77,7 @@ CREATE TABLE users (
 );
 
 -- Test statuses; InternalCode 0 not tested, 1 approved, 2 failed, 3 needs burning
--- (FormChannels.4.cs).
+-- (FormChannels.SaveAndEasy.cs).
 CREATE TABLE tests (
     IDAgent INT PRIMARY KEY DEFAULT (NEXT VALUE FOR sq_agents),
     Description VARCHAR(50) NOT NULL,

@@ -1,623 +1,1774 @@
-using System;
-using System.Data;
-using System.Drawing;
-using System.Linq;
-using System.Timers;
-using System.Windows.Forms;
-
 namespace appWelriRa
 {
-    public partial class FormChannels : Form
+    partial class FormChannels
     {
-        private DataTable CreateTableChecklistOfAll()
+        /// <summary>
+        /// The designer code, cut into ten consecutive parts: Part1 creates the components, Part2
+        /// suspends every layout, Parts 3 to 8 set the controls up, Parts 9 and 10 lay them out again.
+        /// </summary>
+        private void InitializeComponent()
         {
-            if (dtChecklistOfAll.Columns.Contains("pr_relay4_na") == false) {
-                var i = dtChecklistOfAll.Columns.Count;
-                while (dtChecklistOfAll.Columns.Count>0)
-                {
-                    dtChecklistOfAll.Columns.RemoveAt(0);
-                }
-            }
-            if (dtChecklistOfAll.Columns.Contains("IDAgent"))
-            {
-                return dtChecklistOfAll;
-            }
-            dtChecklistOfAll.Columns.Add("IDAgent", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("IDAgentPR", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("NumeroSerie", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("OrderPR", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("DataNascimento", typeof(DateTime));
-            dtChecklistOfAll.Columns.Add("DataCalibracao", typeof(DateTime));
-            dtChecklistOfAll.Columns.Add("TipoTeste", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("StatusTeste", typeof(String));
-            dtChecklistOfAll.Columns.Add("VersaoHardware", typeof(Decimal));
-            dtChecklistOfAll.Columns.Add("VersaoFirmware", typeof(Decimal));
-            dtChecklistOfAll.Columns.Add("TipoEquipamento", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("Equipamento", typeof(String));
-            dtChecklistOfAll.Columns.Add("TipoProduto", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("Produto", typeof(String));
-            dtChecklistOfAll.Columns.Add("NomeUsuario", typeof(String));
-            dtChecklistOfAll.Columns.Add("Usuario", typeof(String));
-            dtChecklistOfAll.Columns.Add("Active", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_burning_time", typeof(Int16));
-            dtChecklistOfAll.Columns.Add("pr_button1", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_button2", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_button3", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_button4", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_relay1_na", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_relay2_na", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_relay3_na", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_relay4_na", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_relay1_nf", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_relay2_nf", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_relay3_nf", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_relay4_nf", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_current_00ma", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_current_04ma", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_current_10ma", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_current_20ma", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_current_adma", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_output_00ma", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_output_04ma", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_output_10ma", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_output_20ma", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_output_adma", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_test000_calibration", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_test000_calibration", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_test000_calibration", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_test000_calibration", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_test200_calibration", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_test200_calibration", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_test200_calibration", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_test200_calibration", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_value000_calibration", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_value000_calibration", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_value000_calibration", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_value000_calibration", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_value200_calibration", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_value200_calibration", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_value200_calibration", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_value200_calibration", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_test000", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_test000", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_test000", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_test000", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_test070", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_test070", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_test070", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_test070", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_test170", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_test170", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_test170", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_test170", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_test200", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_test200", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_test200", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_test200", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_value000", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_value000", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_value000", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_value000", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_value070", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_value070", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_value070", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_value070", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_value170", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_value170", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_value170", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_value170", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor1_value200", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor2_value200", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor3_value200", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_sensor4_value200", typeof(Int32));
-            dtChecklistOfAll.Columns.Add("pr_leds_test", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_display0_test", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_display1_test", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_display2_test", typeof(byte));
-            dtChecklistOfAll.Columns.Add("pr_leds_value", typeof(String));
-            dtChecklistOfAll.Columns.Add("pr_display0_value", typeof(String));
-            dtChecklistOfAll.Columns.Add("pr_display1_value", typeof(String));
-            dtChecklistOfAll.Columns.Add("pr_display2_value", typeof(String));
-            dtChecklistOfAll.Columns.Add("CodigoProduto", typeof(String));
-            dtChecklistOfAll.Columns.Add("RelatorioGravado", typeof(byte));
-            dtChecklistOfAll.Columns.Add("AdjustedValues", typeof(Int32));
-            dtChecklistOfAll.TableName = "Checklist";
-            return dtChecklistOfAll;
+            InitializeComponentPart1();
+            InitializeComponentPart2();
+            InitializeComponentPart3();
+            InitializeComponentPart4();
+            InitializeComponentPart5();
+            InitializeComponentPart6();
+            InitializeComponentPart7();
+            InitializeComponentPart8();
+            InitializeComponentPart9();
+            InitializeComponentPart10();
         }
 
-        private void btnRly1_Click(object sender, EventArgs e)
+        private void InitializeComponentPart1()
         {
-            ushort[] ushortValues = new ushort[125];
-            Int32 iIteration = 0;
-            String strSerialNumber = String.Empty;
-            String strByteAnalysis = String.Empty;
-
-            strByteAnalysis = "10101010";
-
-            bContinuePass = true;
-            Int32 i = 0;
-            Boolean bBreak = false;
-
-            while (bContinuePass)
-            {
-                iIteration += 1;
-                if (iIteration > (Int32)nudNumberOfTimesRelays.Value)
-                {
-                    bContinuePass = false;
-                }
-                else
-                {
-                    i = 0;
-                    while (true)
-                    {
-                        bAnswer = false;
-                        iAddress = (Int32)nudAddressRly1.Value;
-                        iStartRegister = (Int32)nudRegisterRly10.Value;
-                        iLengthOrValue = (Int32)nudValueRly1.Value;
-
-                        Command06_WriteRegister(sender);
-                        if (!bAnswer && i++ == 2) break;
-                        if (bAnswer)
-                        {
-                            System.Threading.Thread.Sleep(iTimeoutRelays);
-                            iAddress = (Int32)nudAddressRlyDI1.Value;
-                            iStartRegister = (Int32)nudRegisterRly11.Value;
-                            iLengthOrValue = 1;
-
-                            ushortValues = new ushort[125];
-                            ushortValues = DisplayValuesOnlyOnce(iAddress, iStartRegister, iLengthOrValue);
-                            strByteAnalysis = Convert.ToString(ushortValues[0], 2).PadLeft(8, '0');
-
-                            if (strByteAnalysis.Substring(6, 2) == "01")
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly1.Value;
-                                iStartRegister = (Int32)nudRegisterRly1T1.Value;
-                                iLengthOrValue = 1;
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    iVectorPass[7] = 1;     // na
-                                    iVectorPass[6] = 1;     // nf
-                                    bBreak = true;
-                                }
-                            }
-                            else
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly1.Value;
-                                iStartRegister = (Int32)nudRegisterRly1T1.Value;
-                                iLengthOrValue = 2;
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    iVectorPass[7] = 2;     // na
-                                    iVectorPass[6] = 2;     // nf
-                                }
-                                else
-                                {
-                                    iVectorPass[7] = 0;     // na
-                                    iVectorPass[6] = 0;     // nf
-                                }
-                            }
-
-                            int[] iFault = new int[4];
-                            iFault = CheckIfMoreThanOneRelayWasActived(1, strByteAnalysis);
-                            if (iFault.Contains(2))
-                            {
-                                if (iFault[1] ==2)
-                                {
-                                    iVectorPass[5] = 2; iVectorPass[4] = 2;
-                                }
-                                if (iFault[2] ==2)
-                                {
-                                    iVectorPass[3] = 2; iVectorPass[2] = 2;
-                                }
-                                if (iFault[3] ==2)
-                                {
-                                    iVectorPass[1] = 2; iVectorPass[0] = 2;
-                                }
-                            }
-                            //Voltando para dado analisado
-                            Int32 k = 0;
-                            while (true)
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly1.Value;
-                                iStartRegister = (Int32)nudRegisterRly10.Value;
-                                iLengthOrValue = 0;
-
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    break;
-                                }
-                                if (k++ == 2)
-                                {
-                                    sMsg = "No Relé 1 não volta ao valor original,...";
-                                    MessageBox.Show("   " + sMsg, MTR("Erro"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    return;
-                                }
-                            }
-                            if (i++ == 2) bBreak = true;
-                            if (bBreak == true)
-                            {
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            if (iVectorPass[7] == 1)
-            {
-                lblStatusRly1.Invoke(new Action(() => lblStatusRly1.Text = "Aprovado"));
-                lblStatusRly1.Invoke(new Action(() => lblStatusRly1.ForeColor = Color.Green));
-            }
-            if (iVectorPass[7] == 2)
-            {
-                lblStatusRly1.Invoke(new Action(() => lblStatusRly1.Text = "Falha"));
-                lblStatusRly1.Invoke(new Action(() => lblStatusRly1.ForeColor = Color.Red));
-            }
+            this.components = new System.ComponentModel.Container();
+            this.myStatusStrip = new System.Windows.Forms.StatusStrip();
+            this.pnlCaption = new System.Windows.Forms.Panel();
+            this.pnlWorkArea = new System.Windows.Forms.Panel();
+            this.pnlMain = new System.Windows.Forms.Panel();
+            this.pnlRX = new System.Windows.Forms.Panel();
+            this.pnlTX = new System.Windows.Forms.Panel();
+            this.pnlViewerDashboard = new System.Windows.Forms.Panel();
+            this.nudLength = new System.Windows.Forms.NumericUpDown();
+            this.nudStartRegister = new System.Windows.Forms.NumericUpDown();
+            this.dgvRegisters = new System.Windows.Forms.DataGridView();
+            this.pnlID = new System.Windows.Forms.Panel();
+            this.panel4 = new System.Windows.Forms.Panel();
+            this.nudValueIDDisable = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterIDDisable = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressDisable = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterIDNSMSB = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressIDNSMSB = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterIDNSLSB = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressIDNSLSB = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterIDYear = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressIDYear = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterIDMonth = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressIDMonth = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterIDDay = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressIDDay = new System.Windows.Forms.NumericUpDown();
+            this.nudValueIDEnabled = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterIDEnabled = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressEnabled = new System.Windows.Forms.NumericUpDown();
+            this.nudSerialNumber = new System.Windows.Forms.NumericUpDown();
+            this.panel6 = new System.Windows.Forms.Panel();
+            this.panel5 = new System.Windows.Forms.Panel();
+            this.pnlBurning = new System.Windows.Forms.Panel();
+            this.nudRegisterTimeDD = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterTimeHH = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterTimeMM = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressTime = new System.Windows.Forms.NumericUpDown();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.nudRegisterStop = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressStop = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterResetStart = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressResetStart = new System.Windows.Forms.NumericUpDown();
+            this.nudValueStop = new System.Windows.Forms.NumericUpDown();
+            this.nudValueResetStart = new System.Windows.Forms.NumericUpDown();
+            this.nudValueStart = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterStart = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressStart = new System.Windows.Forms.NumericUpDown();
+            this.pnlDashboard = new System.Windows.Forms.Panel();
+            this.nudAddress = new System.Windows.Forms.NumericUpDown();
+            this.nudTimeout = new System.Windows.Forms.NumericUpDown();
+            this.nudPollTime = new System.Windows.Forms.NumericUpDown();
+            this.pnlButtons = new System.Windows.Forms.Panel();
+            this.panel8 = new System.Windows.Forms.Panel();
+            this.nudValueADw3 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueAUp3 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueESC3 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueSET3 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressADw2 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressAUp2 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressESC2 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSET2 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueADw2 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueAUp2 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueESC2 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueSET2 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueDisableBtn = new System.Windows.Forms.NumericUpDown();
+            this.nudValueEnableBtn = new System.Windows.Forms.NumericUpDown();
+            this.nudValueADw1 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueAUp1 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueESC1 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueSET1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterADw1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterAUp1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterESC1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSET1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterDisableBtn0 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressDisableBtn = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterEnableBtn0 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressEnableBtn = new System.Windows.Forms.NumericUpDown();
+            this.nudStatusESC = new System.Windows.Forms.NumericUpDown();
+            this.nudStatusADw = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterADw2 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressADw1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterAUp2 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressAUp1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterESC2 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressESC1 = new System.Windows.Forms.NumericUpDown();
+            this.nudStatusSET = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSET2 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSET1 = new System.Windows.Forms.NumericUpDown();
+            this.nudStatusAUp = new System.Windows.Forms.NumericUpDown();
+            this.pnlRelays = new System.Windows.Forms.Panel();
+            this.nudRegisterRly4T1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly3T1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly2T1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly1T1 = new System.Windows.Forms.NumericUpDown();
+            this.panel12 = new System.Windows.Forms.Panel();
+            this.nudStatusRly2 = new System.Windows.Forms.NumericUpDown();
+            this.nudStatusRly4 = new System.Windows.Forms.NumericUpDown();
+            this.nudStatusRly1 = new System.Windows.Forms.NumericUpDown();
+            this.nudStatusRly3 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressRlyDI4 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressRlyDI3 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressRlyDI2 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressRlyDI1 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueDisableRly = new System.Windows.Forms.NumericUpDown();
+            this.nudValueEnableRly = new System.Windows.Forms.NumericUpDown();
+            this.nudValueRly4 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueRly3 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueRly2 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueRly1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly41 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly31 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly21 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly11 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterDisableRly0 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressDisableRly = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterEnableRly0 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressEnableRly = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly40 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressRly4 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly30 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressRly3 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly20 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressRly2 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterRly10 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressRly1 = new System.Windows.Forms.NumericUpDown();
+            this.pnlCO = new System.Windows.Forms.Panel();
+            this.nudAddressReadAD = new System.Windows.Forms.NumericUpDown();
+            this.nudLengthReadAD = new System.Windows.Forms.NumericUpDown();
+            this.pnlControlsGroup4 = new System.Windows.Forms.Panel();
+            this.nudRegister20mA2 = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibration20mA = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterReadAD = new System.Windows.Forms.NumericUpDown();
+            this.pnlControlsGroup3 = new System.Windows.Forms.Panel();
+            this.nudRegister10mA2 = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibration10mA = new System.Windows.Forms.NumericUpDown();
+            this.pnlControlsGroup2 = new System.Windows.Forms.Panel();
+            this.nudRegister04mA2 = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibration04mA = new System.Windows.Forms.NumericUpDown();
+            this.pnlControlsGroup5 = new System.Windows.Forms.Panel();
+            this.nudRegisterADmA2 = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationADmA = new System.Windows.Forms.NumericUpDown();
+            this.pnlControlsGroup1 = new System.Windows.Forms.Panel();
+            this.nudRegister00mA2 = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibration00mA = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterADmA1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegister20mA1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegister10mA1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegister04mA1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegister00mA1 = new System.Windows.Forms.NumericUpDown();
+            this.panel11 = new System.Windows.Forms.Panel();
+            this.nudValueADmA = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressADmA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueDisabledCO = new System.Windows.Forms.NumericUpDown();
+            this.nudValueEnabledCO = new System.Windows.Forms.NumericUpDown();
+            this.nudValue20mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValue10mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValue04mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValue00mA = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterDisabledCO = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressDisabledCO = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterEnabledCO = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressEnabledCO = new System.Windows.Forms.NumericUpDown();
+            this.nudAddress20mA = new System.Windows.Forms.NumericUpDown();
+            this.nudAddress10mA = new System.Windows.Forms.NumericUpDown();
+            this.nudAddress04mA = new System.Windows.Forms.NumericUpDown();
+            this.nudAddress00mA = new System.Windows.Forms.NumericUpDown();
+            this.pnlSensors = new System.Windows.Forms.Panel();
+            this.pnlGigaCalibration = new System.Windows.Forms.Panel();
+            this.nudTemperatureReferenceS4T200 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureReferenceS3T200 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureReferenceS2T200 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureReferenceS1T200 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureReferenceS4T000 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureReferenceS3T000 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureReferenceS2T000 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureReferenceS1T000 = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressMRE2 = new System.Windows.Forms.NumericUpDown();
+            this.pnlCurrentMax = new System.Windows.Forms.Panel();
+            this.nudCalibrationSsrAD2Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrAD1Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrAD4Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrAD3Max = new System.Windows.Forms.NumericUpDown();
+            this.pnlCurrentMin = new System.Windows.Forms.Panel();
+            this.nudCalibrationSsrAD2Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrAD1Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrAD4Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrAD3Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrTmp2Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp4Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrTmp4Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrTmp3Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD4Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp3Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp2Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD2Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD3Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp3Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp4Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrTmp4Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrTmp3Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp2Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD3Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD2Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD4Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrTmp2Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD1Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD1Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp1Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp1Min = new System.Windows.Forms.NumericUpDown();
+            this.panel15 = new System.Windows.Forms.Panel();
+            this.nudCurrentAD3MM = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD4MM = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp4MM = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp3MM = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrTmp1Max = new System.Windows.Forms.NumericUpDown();
+            this.nudCalibrationSsrTmp1Min = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD1MM = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentAD2MM = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp1MM = new System.Windows.Forms.NumericUpDown();
+            this.nudCurrentTmp2MM = new System.Windows.Forms.NumericUpDown();
+            this.nudValueMaxMRE = new System.Windows.Forms.NumericUpDown();
+            this.nudValueMinMRE = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterMRE = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressMRE = new System.Windows.Forms.NumericUpDown();
+            this.panel14 = new System.Windows.Forms.Panel();
+            this.nudRegisterSsrAD3Max = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrAD4Max = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrTmp4Max = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrTmp3Max = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrAD2Max = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrTmp2Max = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrAD1Max = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrTmp1Max = new System.Windows.Forms.NumericUpDown();
+            this.nudValueBitsS3Max = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrAD3 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrAD3Min = new System.Windows.Forms.NumericUpDown();
+            this.nudValueBitsS4Max = new System.Windows.Forms.NumericUpDown();
+            this.nudValueBitsS4Min = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrAD4Min = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrAD4 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrTmp4Min = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrTmp4 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueBitsS3Min = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrTmp3 = new System.Windows.Forms.NumericUpDown();
+            this.nudValueSsrDisabled = new System.Windows.Forms.NumericUpDown();
+            this.nudValueSsrEnabled = new System.Windows.Forms.NumericUpDown();
+            this.nudValueBitsS2Max = new System.Windows.Forms.NumericUpDown();
+            this.nudValueBitsS2Min = new System.Windows.Forms.NumericUpDown();
+            this.nudValueBitsS1Max = new System.Windows.Forms.NumericUpDown();
+            this.nudValueBitsS1Min = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrTmp3Min = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrDisabled = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrDisabled = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrEnabled = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrEnabled = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrAD2Min = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrAD2 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrTmp2Min = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrTmp2 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrAD1Min = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrAD1 = new System.Windows.Forms.NumericUpDown();
+            this.nudRegisterSsrTmp1Min = new System.Windows.Forms.NumericUpDown();
+            this.nudAddressSsrTmp1 = new System.Windows.Forms.NumericUpDown();
+            this.pnlConfiguration = new System.Windows.Forms.Panel();
+            this.panel17 = new System.Windows.Forms.Panel();
+            this.pnlSectionAll = new System.Windows.Forms.Panel();
+            this.panel34 = new System.Windows.Forms.Panel();
+            this.panel33 = new System.Windows.Forms.Panel();
+            this.nudValueVar00mA = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperature3 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperature2 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperature4 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperature1 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS4_T200 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS3_T200 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS2_T200 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS1_T200 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS4_T170 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS3_T170 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS2_T170 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS1_T170 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS4_T070 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS3_T070 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS2_T070 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS1_T070 = new System.Windows.Forms.NumericUpDown();
+            this.nudNumberOfTimesSC_SG = new System.Windows.Forms.NumericUpDown();
+            this.nudNumberOfTimesCO = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS4_T000 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS3_T000 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS2_T000 = new System.Windows.Forms.NumericUpDown();
+            this.nudTemperatureS1_T000 = new System.Windows.Forms.NumericUpDown();
+            this.nudTimeBR = new System.Windows.Forms.NumericUpDown();
+            this.nudSCTemperatureVariation = new System.Windows.Forms.NumericUpDown();
+            this.nudValueVarADmA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueMaxADmA = new System.Windows.Forms.NumericUpDown();
+            this.nudGigValueADmA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueVar20mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueMax20mA = new System.Windows.Forms.NumericUpDown();
+            this.nudGigValue20mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueVar10mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueMax10mA = new System.Windows.Forms.NumericUpDown();
+            this.nudGigValue10mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueVar04mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueMax04mA = new System.Windows.Forms.NumericUpDown();
+            this.nudGigValue04mA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueVariationmA = new System.Windows.Forms.NumericUpDown();
+            this.nudValueMax00mA = new System.Windows.Forms.NumericUpDown();
+            this.nudGigValue00mA = new System.Windows.Forms.NumericUpDown();
+            this.pcbAgroup = new System.Windows.Forms.PictureBox();
+            this.nudNumberOfTimesRelays = new System.Windows.Forms.NumericUpDown();
+            this.nudNumberOfTimesButtons = new System.Windows.Forms.NumericUpDown();
+            this.pnlSingle = new System.Windows.Forms.Panel();
+            this.pnlHeader = new System.Windows.Forms.Panel();
+            this.picEP3_EP4 = new System.Windows.Forms.PictureBox();
+            this.picProcess = new System.Windows.Forms.PictureBox();
+            this.pnlSetID = new System.Windows.Forms.Panel();
+            this.nudTestSNB = new System.Windows.Forms.NumericUpDown();
+            this.nudTestTSB = new System.Windows.Forms.NumericUpDown();
+            this.nudTestTFD = new System.Windows.Forms.NumericUpDown();
+            this.pnlTestsArea = new System.Windows.Forms.Panel();
+            this.pnlProcessLD = new System.Windows.Forms.Panel();
+            this.pnlDisplayZoom = new System.Windows.Forms.Panel();
+            this.picSmall_EP3_EP4 = new System.Windows.Forms.PictureBox();
+            this.panel27 = new System.Windows.Forms.Panel();
+            this.pnlProcessCO = new System.Windows.Forms.Panel();
+            this.pnlProcessRL = new System.Windows.Forms.Panel();
+            this.pnlProcessSC = new System.Windows.Forms.Panel();
+            this.pnlProcessSG = new System.Windows.Forms.Panel();
+            this.tsslblVersion = new System.Windows.Forms.ToolStripStatusLabel();
+            this.myVersionMain = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tsslblClock = new System.Windows.Forms.ToolStripStatusLabel();
+            this.myTimer = new System.Windows.Forms.Timer(this.components);
+            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.myToolTip = new System.Windows.Forms.ToolTip(this.components);
+            this.btnExit = new System.Windows.Forms.Button();
+            this.lblCaption = new System.Windows.Forms.Label();
+            this.txtResults = new System.Windows.Forms.TextBox();
+            this.btnSensorsGauging = new System.Windows.Forms.Button();
+            this.btnDashboard = new System.Windows.Forms.Button();
+            this.btnOpenCV = new System.Windows.Forms.Button();
+            this.btnID = new System.Windows.Forms.Button();
+            this.btnSimulation = new System.Windows.Forms.Button();
+            this.btnSensorsCalibration = new System.Windows.Forms.Button();
+            this.btnOutputCurrent = new System.Windows.Forms.Button();
+            this.btnRelays = new System.Windows.Forms.Button();
+            this.btnButtons = new System.Windows.Forms.Button();
+            this.btnBurning = new System.Windows.Forms.Button();
+            this.btnClearRX = new System.Windows.Forms.Button();
+            this.lblRX = new System.Windows.Forms.Label();
+            this.rtbRX = new System.Windows.Forms.RichTextBox();
+            this.btnClearTX = new System.Windows.Forms.Button();
+            this.lblTX = new System.Windows.Forms.Label();
+            this.rtbTX = new System.Windows.Forms.RichTextBox();
+            this.lblScannigValue = new System.Windows.Forms.Label();
+            this.lblViewerScanning = new System.Windows.Forms.Label();
+            this.lblModeValue = new System.Windows.Forms.Label();
+            this.lblSerialPortValue = new System.Windows.Forms.Label();
+            this.lblAddressValue = new System.Windows.Forms.Label();
+            this.lblViewerMode = new System.Windows.Forms.Label();
+            this.lblViewerSerialPort = new System.Windows.Forms.Label();
+            this.lblViewerAddress = new System.Windows.Forms.Label();
+            this.lblViewer = new System.Windows.Forms.Label();
+            this.lblViewerLength = new System.Windows.Forms.Label();
+            this.cmbVariableType = new System.Windows.Forms.ComboBox();
+            this.lblViewerVariableType = new System.Windows.Forms.Label();
+            this.lblViewerStartRegister = new System.Windows.Forms.Label();
+            this.btnStartStop = new System.Windows.Forms.Button();
+            this.label68 = new System.Windows.Forms.Label();
+            this.lblStatusDisabledID = new System.Windows.Forms.Label();
+            this.lblStatusSerialNumber = new System.Windows.Forms.Label();
+            this.lblStatusDateCalibration = new System.Windows.Forms.Label();
+            this.lblStatusEnabledID = new System.Windows.Forms.Label();
+            this.label17 = new System.Windows.Forms.Label();
+            this.lblIDIdentification = new System.Windows.Forms.Label();
+            this.btnDisabledID = new System.Windows.Forms.Button();
+            this.btnSerialNumber = new System.Windows.Forms.Button();
+            this.lblCommandID = new System.Windows.Forms.Label();
+            this.lblValueID = new System.Windows.Forms.Label();
+            this.lblRegisterID = new System.Windows.Forms.Label();
+            this.lblAddressID = new System.Windows.Forms.Label();
+            this.btnCalibrationDate = new System.Windows.Forms.Button();
+            this.btnEnabledID = new System.Windows.Forms.Button();
+            this.dtpCalibrationDate = new System.Windows.Forms.DateTimePicker();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.label12 = new System.Windows.Forms.Label();
+            this.btnCloseID = new System.Windows.Forms.Button();
+            this.txtHardwareVersionP2 = new System.Windows.Forms.TextBox();
+            this.label49 = new System.Windows.Forms.Label();
+            this.txtHardwareVersionP1 = new System.Windows.Forms.TextBox();
+            this.txtFirmwareVersionP1 = new System.Windows.Forms.TextBox();
+            this.txtFirmwareVersionP2 = new System.Windows.Forms.TextBox();
+            this.lblDot = new System.Windows.Forms.Label();
+            this.label126 = new System.Windows.Forms.Label();
+            this.label132 = new System.Windows.Forms.Label();
+            this.lblStatusTime = new System.Windows.Forms.Label();
+            this.label69 = new System.Windows.Forms.Label();
+            this.lblStatusBurningValues = new System.Windows.Forms.Label();
+            this.lblStatusBurning = new System.Windows.Forms.Label();
+            this.lblTitleBurning = new System.Windows.Forms.Label();
+            this.lblCommandBurning = new System.Windows.Forms.Label();
+            this.lblValueBurning = new System.Windows.Forms.Label();
+            this.lblRegisterBurning = new System.Windows.Forms.Label();
+            this.lblAddressBurning = new System.Windows.Forms.Label();
+            this.btnStop = new System.Windows.Forms.Button();
+            this.btnResetStart = new System.Windows.Forms.Button();
+            this.btnStart = new System.Windows.Forms.Button();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.label10 = new System.Windows.Forms.Label();
+            this.btnCloseBurning = new System.Windows.Forms.Button();
+            this.label65 = new System.Windows.Forms.Label();
+            this.label7 = new System.Windows.Forms.Label();
+            this.label6 = new System.Windows.Forms.Label();
+            this.cmbDataBits = new System.Windows.Forms.ComboBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.cmbStopBits = new System.Windows.Forms.ComboBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.cmbParity = new System.Windows.Forms.ComboBox();
+            this.lblTitleDashboard = new System.Windows.Forms.Label();
+            this.btnConfigExit = new System.Windows.Forms.Button();
+            this.chkPortActive = new System.Windows.Forms.CheckBox();
+            this.label16 = new System.Windows.Forms.Label();
+            this.label15 = new System.Windows.Forms.Label();
+            this.label14 = new System.Windows.Forms.Label();
+            this.lblConfigurationAddress = new System.Windows.Forms.Label();
+            this.label11 = new System.Windows.Forms.Label();
+            this.label9 = new System.Windows.Forms.Label();
+            this.lblConfigurationMode = new System.Windows.Forms.Label();
+            this.cmbMasterSlave = new System.Windows.Forms.ComboBox();
+            this.label8 = new System.Windows.Forms.Label();
+            this.cmbBaudRate = new System.Windows.Forms.ComboBox();
+            this.lblConfigurationSerialPort = new System.Windows.Forms.Label();
+            this.cmbSerialPort = new System.Windows.Forms.ComboBox();
+            this.myIL = new System.Windows.Forms.ImageList(this.components);
+            this.label70 = new System.Windows.Forms.Label();
+            this.btnAgroup = new System.Windows.Forms.Button();
+            this.lblResultADw = new System.Windows.Forms.Label();
+            this.lblResultAUp = new System.Windows.Forms.Label();
+            this.lblResultESC = new System.Windows.Forms.Label();
+            this.lblResultSET = new System.Windows.Forms.Label();
+            this.lblStatusADw = new System.Windows.Forms.Label();
+            this.lblStatusAUp = new System.Windows.Forms.Label();
+            this.lblStatusESC = new System.Windows.Forms.Label();
+            this.lblStatusSET = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.lblTitleButtons = new System.Windows.Forms.Label();
+            this.lblStatusEnableBtn = new System.Windows.Forms.Label();
+            this.lblStatusDisableBtn = new System.Windows.Forms.Label();
+            this.lblValueBtn = new System.Windows.Forms.Label();
+            this.btnDisableBtn = new System.Windows.Forms.Button();
+            this.btnEnableBtn = new System.Windows.Forms.Button();
+            this.rdbAutomaticBtn = new System.Windows.Forms.RadioButton();
+            this.rdbManualBtn = new System.Windows.Forms.RadioButton();
+            this.lblOptionBtn = new System.Windows.Forms.Label();
+            this.btnADw = new System.Windows.Forms.Button();
+            this.btnAUp = new System.Windows.Forms.Button();
+            this.lblCommandBtn = new System.Windows.Forms.Label();
+            this.lblStatusBtn = new System.Windows.Forms.Label();
+            this.lblRegisterMBBtn = new System.Windows.Forms.Label();
+            this.lblAddressBtn = new System.Windows.Forms.Label();
+            this.btnESC = new System.Windows.Forms.Button();
+            this.btnSET = new System.Windows.Forms.Button();
+            this.panel7 = new System.Windows.Forms.Panel();
+            this.btnCloseBtn = new System.Windows.Forms.Button();
+            this.label71 = new System.Windows.Forms.Label();
+            this.label50 = new System.Windows.Forms.Label();
+            this.lblStatusRly4 = new System.Windows.Forms.Label();
+            this.lblStatusRly3 = new System.Windows.Forms.Label();
+            this.lblStatusRly2 = new System.Windows.Forms.Label();
+            this.lblStatusRly1 = new System.Windows.Forms.Label();
+            this.btnRlyDI4 = new System.Windows.Forms.Button();
+            this.btnRlyDI3 = new System.Windows.Forms.Button();
+            this.btnRlyDI2 = new System.Windows.Forms.Button();
+            this.btnRlyDI1 = new System.Windows.Forms.Button();
+            this.txtRly4Bin7 = new System.Windows.Forms.TextBox();
+            this.txtRly4Bin6 = new System.Windows.Forms.TextBox();
+            this.txtRly4Bin5 = new System.Windows.Forms.TextBox();
+            this.txtRly4Bin4 = new System.Windows.Forms.TextBox();
+            this.txtRly4Bin3 = new System.Windows.Forms.TextBox();
+            this.txtRly4Bin2 = new System.Windows.Forms.TextBox();
+            this.txtRly4Bin1 = new System.Windows.Forms.TextBox();
+            this.txtRly4Bin0 = new System.Windows.Forms.TextBox();
+            this.txtRly3Bin7 = new System.Windows.Forms.TextBox();
+            this.txtRly3Bin6 = new System.Windows.Forms.TextBox();
+            this.txtRly3Bin5 = new System.Windows.Forms.TextBox();
+            this.txtRly3Bin4 = new System.Windows.Forms.TextBox();
+            this.txtRly3Bin3 = new System.Windows.Forms.TextBox();
+            this.txtRly3Bin2 = new System.Windows.Forms.TextBox();
+            this.txtRly3Bin1 = new System.Windows.Forms.TextBox();
+            this.txtRly3Bin0 = new System.Windows.Forms.TextBox();
+            this.txtRly2Bin7 = new System.Windows.Forms.TextBox();
+            this.txtRly2Bin6 = new System.Windows.Forms.TextBox();
+            this.txtRly2Bin5 = new System.Windows.Forms.TextBox();
+            this.txtRly2Bin4 = new System.Windows.Forms.TextBox();
+            this.txtRly2Bin3 = new System.Windows.Forms.TextBox();
+            this.txtRly2Bin2 = new System.Windows.Forms.TextBox();
+            this.txtRly2Bin1 = new System.Windows.Forms.TextBox();
+            this.txtRly2Bin0 = new System.Windows.Forms.TextBox();
+            this.txtRly1Bin7 = new System.Windows.Forms.TextBox();
+            this.txtRly1Bin6 = new System.Windows.Forms.TextBox();
+            this.txtRly1Bin5 = new System.Windows.Forms.TextBox();
+            this.txtRly1Bin4 = new System.Windows.Forms.TextBox();
+            this.txtRly1Bin3 = new System.Windows.Forms.TextBox();
+            this.txtRly1Bin2 = new System.Windows.Forms.TextBox();
+            this.txtRly1Bin1 = new System.Windows.Forms.TextBox();
+            this.txtRly1Bin0 = new System.Windows.Forms.TextBox();
+            this.lblStatus1Rly4 = new System.Windows.Forms.Label();
+            this.lblStatus0Rly4 = new System.Windows.Forms.Label();
+            this.lblStatus1Rly3 = new System.Windows.Forms.Label();
+            this.lblStatus0Rly3 = new System.Windows.Forms.Label();
+            this.lblStatus1Rly2 = new System.Windows.Forms.Label();
+            this.lblStatus0Rly2 = new System.Windows.Forms.Label();
+            this.lblStatus1Rly1 = new System.Windows.Forms.Label();
+            this.lblStatus0Rly1 = new System.Windows.Forms.Label();
+            this.lblStatusEnableRly = new System.Windows.Forms.Label();
+            this.lblStatusDisableRly = new System.Windows.Forms.Label();
+            this.lblValueRly = new System.Windows.Forms.Label();
+            this.btnDisableRly = new System.Windows.Forms.Button();
+            this.btnEnableRly = new System.Windows.Forms.Button();
+            this.rdbAutomaticRly = new System.Windows.Forms.RadioButton();
+            this.rdbManualRly = new System.Windows.Forms.RadioButton();
+            this.lblOptionRly = new System.Windows.Forms.Label();
+            this.btnRly4 = new System.Windows.Forms.Button();
+            this.btnRly3 = new System.Windows.Forms.Button();
+            this.lblCommandRly = new System.Windows.Forms.Label();
+            this.lblStatusRly = new System.Windows.Forms.Label();
+            this.lblRegisterMBRly = new System.Windows.Forms.Label();
+            this.lblAddressRly = new System.Windows.Forms.Label();
+            this.btnRly2 = new System.Windows.Forms.Button();
+            this.btnRly1 = new System.Windows.Forms.Button();
+            this.lblTitleRelays = new System.Windows.Forms.Label();
+            this.panel9 = new System.Windows.Forms.Panel();
+            this.btnCloseRly = new System.Windows.Forms.Button();
+            this.label37 = new System.Windows.Forms.Label();
+            this.label67 = new System.Windows.Forms.Label();
+            this.lblCronometer = new System.Windows.Forms.Label();
+            this.lblPass = new System.Windows.Forms.Label();
+            this.lblProcessCO = new System.Windows.Forms.Label();
+            this.label27 = new System.Windows.Forms.Label();
+            this.label28 = new System.Windows.Forms.Label();
+            this.label31 = new System.Windows.Forms.Label();
+            this.label18 = new System.Windows.Forms.Label();
+            this.lblTitleCO = new System.Windows.Forms.Label();
+            this.label19 = new System.Windows.Forms.Label();
+            this.lblCalibrationCO = new System.Windows.Forms.Label();
+            this.lblStatusEnabledCO = new System.Windows.Forms.Label();
+            this.lblStatusDisabledCO = new System.Windows.Forms.Label();
+            this.lblValueCO = new System.Windows.Forms.Label();
+            this.btnDisabledCO = new System.Windows.Forms.Button();
+            this.btnEnabledCO = new System.Windows.Forms.Button();
+            this.rdbAutomaticCO = new System.Windows.Forms.RadioButton();
+            this.rdbManualCO = new System.Windows.Forms.RadioButton();
+            this.lblOptionCO = new System.Windows.Forms.Label();
+            this.lblCommandCO = new System.Windows.Forms.Label();
+            this.lblStatusCO = new System.Windows.Forms.Label();
+            this.lblRegisterCO = new System.Windows.Forms.Label();
+            this.lblAddressCO = new System.Windows.Forms.Label();
+            this.panel10 = new System.Windows.Forms.Panel();
+            this.label40 = new System.Windows.Forms.Label();
+            this.label41 = new System.Windows.Forms.Label();
+            this.label32 = new System.Windows.Forms.Label();
+            this.label39 = new System.Windows.Forms.Label();
+            this.rdbTmpADCurrentMin = new System.Windows.Forms.RadioButton();
+            this.rdbTmpADCurrentMax = new System.Windows.Forms.RadioButton();
+            this.lblStatusS3Max = new System.Windows.Forms.Label();
+            this.lblStatusS4Max = new System.Windows.Forms.Label();
+            this.lblStatusS4Min = new System.Windows.Forms.Label();
+            this.lblStatusS3Min = new System.Windows.Forms.Label();
+            this.lblStatusS2Max = new System.Windows.Forms.Label();
+            this.lblStatusS2Min = new System.Windows.Forms.Label();
+            this.lblStatusS1Max = new System.Windows.Forms.Label();
+            this.lblStatusS1Min = new System.Windows.Forms.Label();
+            this.lblStatusFinal = new System.Windows.Forms.Label();
+            this.label33 = new System.Windows.Forms.Label();
+            this.label34 = new System.Windows.Forms.Label();
+            this.label35 = new System.Windows.Forms.Label();
+            this.label36 = new System.Windows.Forms.Label();
+            this.lblTmpAD = new System.Windows.Forms.Label();
+            this.lblTitleSensors = new System.Windows.Forms.Label();
+            this.btnCloseSensors = new System.Windows.Forms.Button();
+            this.label2 = new System.Windows.Forms.Label();
+            this.lblRegisterSsrMin = new System.Windows.Forms.Label();
+            this.lblRegisterSsrMax = new System.Windows.Forms.Label();
+            this.lblStatusMax = new System.Windows.Forms.Label();
+            this.lblStatusMin = new System.Windows.Forms.Label();
+            this.lblValueSsr = new System.Windows.Forms.Label();
+            this.rdbAutomaticSC = new System.Windows.Forms.RadioButton();
+            this.rdbManualSC = new System.Windows.Forms.RadioButton();
+            this.lblOptionSsr = new System.Windows.Forms.Label();
+            this.lblCurrentTmpADMin = new System.Windows.Forms.Label();
+            this.lblRegisterSsr = new System.Windows.Forms.Label();
+            this.lblAddressSsr = new System.Windows.Forms.Label();
+            this.panel13 = new System.Windows.Forms.Panel();
+            this.btnGauging = new System.Windows.Forms.Button();
+            this.lblCronometerSCG = new System.Windows.Forms.Label();
+            this.label97 = new System.Windows.Forms.Label();
+            this.lblGaugingTestS3 = new System.Windows.Forms.Label();
+            this.lblGaugingTestS4 = new System.Windows.Forms.Label();
+            this.label100 = new System.Windows.Forms.Label();
+            this.lblGaugingTestS1 = new System.Windows.Forms.Label();
+            this.lblGaugingTestS2 = new System.Windows.Forms.Label();
+            this.lblGaugingS3_200 = new System.Windows.Forms.Label();
+            this.lblGaugingS4_200 = new System.Windows.Forms.Label();
+            this.label106 = new System.Windows.Forms.Label();
+            this.lblGaugingS1_200 = new System.Windows.Forms.Label();
+            this.lblGaugingS2_200 = new System.Windows.Forms.Label();
+            this.lblGaugingS3_170 = new System.Windows.Forms.Label();
+            this.lblGaugingS4_170 = new System.Windows.Forms.Label();
+            this.label112 = new System.Windows.Forms.Label();
+            this.lblGaugingS1_170 = new System.Windows.Forms.Label();
+            this.lblGaugingS2_170 = new System.Windows.Forms.Label();
+            this.lblGaugingS3_070 = new System.Windows.Forms.Label();
+            this.lblGaugingS4_070 = new System.Windows.Forms.Label();
+            this.label118 = new System.Windows.Forms.Label();
+            this.lblGaugingS1_070 = new System.Windows.Forms.Label();
+            this.lblGaugingS2_070 = new System.Windows.Forms.Label();
+            this.lblGaugingS3_000 = new System.Windows.Forms.Label();
+            this.lblGaugingS4_000 = new System.Windows.Forms.Label();
+            this.label127 = new System.Windows.Forms.Label();
+            this.lblGaugingS1_000 = new System.Windows.Forms.Label();
+            this.lblGaugingS2_000 = new System.Windows.Forms.Label();
+            this.label133 = new System.Windows.Forms.Label();
+            this.label134 = new System.Windows.Forms.Label();
+            this.label135 = new System.Windows.Forms.Label();
+            this.label136 = new System.Windows.Forms.Label();
+            this.label137 = new System.Windows.Forms.Label();
+            this.label13 = new System.Windows.Forms.Label();
+            this.lblTitleConfiguration = new System.Windows.Forms.Label();
+            this.panel16 = new System.Windows.Forms.Panel();
+            this.label44 = new System.Windows.Forms.Label();
+            this.btnCloseConfiguration = new System.Windows.Forms.Button();
+            this.lblTemperatureNotice = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.lblReportShowValues = new System.Windows.Forms.Label();
+            this.label20 = new System.Windows.Forms.Label();
+            this.label21 = new System.Windows.Forms.Label();
+            this.label22 = new System.Windows.Forms.Label();
+            this.label23 = new System.Windows.Forms.Label();
+            this.label24 = new System.Windows.Forms.Label();
+            this.label25 = new System.Windows.Forms.Label();
+            this.label26 = new System.Windows.Forms.Label();
+            this.label29 = new System.Windows.Forms.Label();
+            this.lblT200 = new System.Windows.Forms.Label();
+            this.lblT170 = new System.Windows.Forms.Label();
+            this.lblT070 = new System.Windows.Forms.Label();
+            this.lblT000 = new System.Windows.Forms.Label();
+            this.lblNumberOfTimesSC_SG = new System.Windows.Forms.Label();
+            this.label138 = new System.Windows.Forms.Label();
+            this.lblNumberOfTimesCO = new System.Windows.Forms.Label();
+            this.label117 = new System.Windows.Forms.Label();
+            this.label119 = new System.Windows.Forms.Label();
+            this.label115 = new System.Windows.Forms.Label();
+            this.label116 = new System.Windows.Forms.Label();
+            this.label103 = new System.Windows.Forms.Label();
+            this.label113 = new System.Windows.Forms.Label();
+            this.label98 = new System.Windows.Forms.Label();
+            this.label102 = new System.Windows.Forms.Label();
+            this.cmbUnityBR = new System.Windows.Forms.ComboBox();
+            this.lblUnitBR = new System.Windows.Forms.Label();
+            this.label147 = new System.Windows.Forms.Label();
+            this.lblSectionBurning = new System.Windows.Forms.Label();
+            this.label144 = new System.Windows.Forms.Label();
+            this.label64 = new System.Windows.Forms.Label();
+            this.label63 = new System.Windows.Forms.Label();
+            this.label62 = new System.Windows.Forms.Label();
+            this.label43 = new System.Windows.Forms.Label();
+            this.label42 = new System.Windows.Forms.Label();
+            this.label30 = new System.Windows.Forms.Label();
+            this.label72 = new System.Windows.Forms.Label();
+            this.label73 = new System.Windows.Forms.Label();
+            this.label38 = new System.Windows.Forms.Label();
+            this.label105 = new System.Windows.Forms.Label();
+            this.label122 = new System.Windows.Forms.Label();
+            this.label166 = new System.Windows.Forms.Label();
+            this.label167 = new System.Windows.Forms.Label();
+            this.label168 = new System.Windows.Forms.Label();
+            this.label171 = new System.Windows.Forms.Label();
+            this.label173 = new System.Windows.Forms.Label();
+            this.lblColumnVariation = new System.Windows.Forms.Label();
+            this.lblColumnMax = new System.Windows.Forms.Label();
+            this.lblColumnMin = new System.Windows.Forms.Label();
+            this.lblSectionCurrentOutput = new System.Windows.Forms.Label();
+            this.lblLimitMinMax00mA = new System.Windows.Forms.Label();
+            this.lblSectionRelays = new System.Windows.Forms.Label();
+            this.lblNumberOfTimesRL = new System.Windows.Forms.Label();
+            this.label175 = new System.Windows.Forms.Label();
+            this.lblSectionButtons = new System.Windows.Forms.Label();
+            this.chkAgroup = new System.Windows.Forms.CheckBox();
+            this.lblNumberOfTimesBT = new System.Windows.Forms.Label();
+            this.lblReturnTheLeverAdvance = new System.Windows.Forms.Label();
+            this.panel29 = new System.Windows.Forms.Panel();
+            this.panel32 = new System.Windows.Forms.Panel();
+            this.rdbReturnTheLeverAdvanceYes = new System.Windows.Forms.RadioButton();
+            this.rdbReturnTheLeverAdvanceNo = new System.Windows.Forms.RadioButton();
+            this.rdbReportShowValuesAdjusted = new System.Windows.Forms.RadioButton();
+            this.rdbReportShowValuesReal = new System.Windows.Forms.RadioButton();
+            this.label48 = new System.Windows.Forms.Label();
+            this.btnCV = new System.Windows.Forms.Button();
+            this.lblResultFinal = new System.Windows.Forms.Label();
+            this.btnStartTests = new System.Windows.Forms.Button();
+            this.btnTestsSave = new System.Windows.Forms.Button();
+            this.lblTermined = new System.Windows.Forms.Label();
+            this.lblScrollBox = new System.Windows.Forms.Label();
+            this.lblSaved = new System.Windows.Forms.Label();
+            this.label47 = new System.Windows.Forms.Label();
+            this.lblSerialPortSave = new System.Windows.Forms.Label();
+            this.label52 = new System.Windows.Forms.Label();
+            this.label53 = new System.Windows.Forms.Label();
+            this.btnEmergencyStop = new System.Windows.Forms.Button();
+            this.label54 = new System.Windows.Forms.Label();
+            this.label55 = new System.Windows.Forms.Label();
+            this.cmbCalibrationGaugnigMode = new System.Windows.Forms.ComboBox();
+            this.label56 = new System.Windows.Forms.Label();
+            this.lblTestsTimer = new System.Windows.Forms.Label();
+            this.btnSerialPort = new System.Windows.Forms.Button();
+            this.dtpTestDTC = new System.Windows.Forms.DateTimePicker();
+            this.label92 = new System.Windows.Forms.Label();
+            this.label46 = new System.Windows.Forms.Label();
+            this.cmbTestNEQ = new System.Windows.Forms.ComboBox();
+            this.txtProductCode = new System.Windows.Forms.TextBox();
+            this.panel23 = new System.Windows.Forms.Panel();
+            this.panel19 = new System.Windows.Forms.Panel();
+            this.panel20 = new System.Windows.Forms.Panel();
+            this.panel18 = new System.Windows.Forms.Panel();
+            this.label51 = new System.Windows.Forms.Label();
+            this.label184 = new System.Windows.Forms.Label();
+            this.label183 = new System.Windows.Forms.Label();
+            this.label165 = new System.Windows.Forms.Label();
+            this.panel28 = new System.Windows.Forms.Panel();
+            this.lblViewNumber = new System.Windows.Forms.Label();
+            this.lblTestLD = new System.Windows.Forms.Label();
+            this.chkTestLD = new System.Windows.Forms.CheckBox();
+            this.label162 = new System.Windows.Forms.Label();
+            this.label163 = new System.Windows.Forms.Label();
+            this.label164 = new System.Windows.Forms.Label();
+            this.lblTestLEDs = new System.Windows.Forms.Label();
+            this.lblDisplay0 = new System.Windows.Forms.Label();
+            this.lblDisplay1 = new System.Windows.Forms.Label();
+            this.lblLEDs = new System.Windows.Forms.Label();
+            this.lblDisplay2 = new System.Windows.Forms.Label();
+            this.lblTestLED_D0 = new System.Windows.Forms.Label();
+            this.lblTestLED_D2 = new System.Windows.Forms.Label();
+            this.lblTestLED_D1 = new System.Windows.Forms.Label();
+            this.lblTitle_ALARM = new System.Windows.Forms.Label();
+            this.lblTitle_ALARME = new System.Windows.Forms.Label();
+            this.label191 = new System.Windows.Forms.Label();
+            this.lblTitle_FAULT = new System.Windows.Forms.Label();
+            this.lblTitle_FALHA = new System.Windows.Forms.Label();
+            this.lblTitle_FAN = new System.Windows.Forms.Label();
+            this.lblTitle_RESFR = new System.Windows.Forms.Label();
+            this.lblTitle_TRIP = new System.Windows.Forms.Label();
+            this.lblTitle_DESL = new System.Windows.Forms.Label();
+            this.label182 = new System.Windows.Forms.Label();
+            this.label181 = new System.Windows.Forms.Label();
+            this.label180 = new System.Windows.Forms.Label();
+            this.label179 = new System.Windows.Forms.Label();
+            this.label178 = new System.Windows.Forms.Label();
+            this.label177 = new System.Windows.Forms.Label();
+            this.label176 = new System.Windows.Forms.Label();
+            this.lblTitle_TAMB = new System.Windows.Forms.Label();
+            this.lblLED04 = new System.Windows.Forms.Label();
+            this.lblLED05 = new System.Windows.Forms.Label();
+            this.lblLED11 = new System.Windows.Forms.Label();
+            this.lblLED06 = new System.Windows.Forms.Label();
+            this.lblLED03 = new System.Windows.Forms.Label();
+            this.lblLED10 = new System.Windows.Forms.Label();
+            this.lblLED07 = new System.Windows.Forms.Label();
+            this.lblLED02 = new System.Windows.Forms.Label();
+            this.lblLED09 = new System.Windows.Forms.Label();
+            this.lblLED01 = new System.Windows.Forms.Label();
+            this.lblLED08 = new System.Windows.Forms.Label();
+            this.lblLED00 = new System.Windows.Forms.Label();
+            this.lblLED20 = new System.Windows.Forms.Label();
+            this.lblLED19 = new System.Windows.Forms.Label();
+            this.lblLED33 = new System.Windows.Forms.Label();
+            this.lblLED12 = new System.Windows.Forms.Label();
+            this.lblLED30 = new System.Windows.Forms.Label();
+            this.lblLED18 = new System.Windows.Forms.Label();
+            this.lblLED32 = new System.Windows.Forms.Label();
+            this.lblLED15 = new System.Windows.Forms.Label();
+            this.lblLED29 = new System.Windows.Forms.Label();
+            this.lblLED13 = new System.Windows.Forms.Label();
+            this.lblLED31 = new System.Windows.Forms.Label();
+            this.lblLED16 = new System.Windows.Forms.Label();
+            this.lblLED34 = new System.Windows.Forms.Label();
+            this.lblLED14 = new System.Windows.Forms.Label();
+            this.lblLED28 = new System.Windows.Forms.Label();
+            this.lblLED17 = new System.Windows.Forms.Label();
+            this.lblLED35 = new System.Windows.Forms.Label();
+            this.lblLED27 = new System.Windows.Forms.Label();
+            this.lblLED25 = new System.Windows.Forms.Label();
+            this.lblLED22 = new System.Windows.Forms.Label();
+            this.lblLED26 = new System.Windows.Forms.Label();
+            this.lblLED24 = new System.Windows.Forms.Label();
+            this.lblLED23 = new System.Windows.Forms.Label();
+            this.lblLED21 = new System.Windows.Forms.Label();
+            this.lblTestCO = new System.Windows.Forms.Label();
+            this.chkTestCO = new System.Windows.Forms.CheckBox();
+            this.label61 = new System.Windows.Forms.Label();
+            this.lblTestCOPAD = new System.Windows.Forms.Label();
+            this.lblValueCOPAD = new System.Windows.Forms.Label();
+            this.label120 = new System.Windows.Forms.Label();
+            this.label124 = new System.Windows.Forms.Label();
+            this.label125 = new System.Windows.Forms.Label();
+            this.lblTestCOP10 = new System.Windows.Forms.Label();
+            this.lblTestCOP20 = new System.Windows.Forms.Label();
+            this.label58 = new System.Windows.Forms.Label();
+            this.lblTestCOP00 = new System.Windows.Forms.Label();
+            this.label87 = new System.Windows.Forms.Label();
+            this.lblTestCOP04 = new System.Windows.Forms.Label();
+            this.label86 = new System.Windows.Forms.Label();
+            this.lblValueCOP10 = new System.Windows.Forms.Label();
+            this.label85 = new System.Windows.Forms.Label();
+            this.lblValueCOP20 = new System.Windows.Forms.Label();
+            this.label84 = new System.Windows.Forms.Label();
+            this.lblValueCOP00 = new System.Windows.Forms.Label();
+            this.lblValueCOP04 = new System.Windows.Forms.Label();
+            this.lblTestRL = new System.Windows.Forms.Label();
+            this.chkTestRL = new System.Windows.Forms.CheckBox();
+            this.label57 = new System.Windows.Forms.Label();
+            this.label123 = new System.Windows.Forms.Label();
+            this.lblTestRLY2_NA = new System.Windows.Forms.Label();
+            this.label128 = new System.Windows.Forms.Label();
+            this.lblTestRLY1_NA = new System.Windows.Forms.Label();
+            this.label129 = new System.Windows.Forms.Label();
+            this.lblTestRLY4_NA = new System.Windows.Forms.Label();
+            this.label81 = new System.Windows.Forms.Label();
+            this.label130 = new System.Windows.Forms.Label();
+            this.label80 = new System.Windows.Forms.Label();
+            this.lblTestRLY3_NA = new System.Windows.Forms.Label();
+            this.label79 = new System.Windows.Forms.Label();
+            this.lblTestRLY2_NF = new System.Windows.Forms.Label();
+            this.lblRelay4 = new System.Windows.Forms.Label();
+            this.lblTestRLY1_NF = new System.Windows.Forms.Label();
+            this.lblTestRLY4_NF = new System.Windows.Forms.Label();
+            this.lblTestRLY3_NF = new System.Windows.Forms.Label();
+            this.lblTestRLY2 = new System.Windows.Forms.Label();
+            this.lblTestRLY1 = new System.Windows.Forms.Label();
+            this.lblTestRLY4 = new System.Windows.Forms.Label();
+            this.lblTestRLY3 = new System.Windows.Forms.Label();
+            this.lblTest200S4A = new System.Windows.Forms.Label();
+            this.lblTest200S3A = new System.Windows.Forms.Label();
+            this.lblTest200S2A = new System.Windows.Forms.Label();
+            this.lblTest200S1A = new System.Windows.Forms.Label();
+            this.lblTest000S4A = new System.Windows.Forms.Label();
+            this.lblTest000S3A = new System.Windows.Forms.Label();
+            this.lblTest000S2A = new System.Windows.Forms.Label();
+            this.lblSCAdjust200 = new System.Windows.Forms.Label();
+            this.lblSCAdjust000 = new System.Windows.Forms.Label();
+            this.lblTest000S1A = new System.Windows.Forms.Label();
+            this.lblTestSC = new System.Windows.Forms.Label();
+            this.chkTestSC = new System.Windows.Forms.CheckBox();
+            this.label82 = new System.Windows.Forms.Label();
+            this.label77 = new System.Windows.Forms.Label();
+            this.label91 = new System.Windows.Forms.Label();
+            this.label90 = new System.Windows.Forms.Label();
+            this.label89 = new System.Windows.Forms.Label();
+            this.lblTestS3 = new System.Windows.Forms.Label();
+            this.lblSC4 = new System.Windows.Forms.Label();
+            this.lblTestS4 = new System.Windows.Forms.Label();
+            this.lblTest000S2 = new System.Windows.Forms.Label();
+            this.label114 = new System.Windows.Forms.Label();
+            this.lblTest000S1 = new System.Windows.Forms.Label();
+            this.lblTestS1 = new System.Windows.Forms.Label();
+            this.lblSCReal000 = new System.Windows.Forms.Label();
+            this.lblTestS2 = new System.Windows.Forms.Label();
+            this.lblTest000S4 = new System.Windows.Forms.Label();
+            this.lblTest000S3 = new System.Windows.Forms.Label();
+            this.lblTest200S3 = new System.Windows.Forms.Label();
+            this.lblTest200S2 = new System.Windows.Forms.Label();
+            this.lblTest200S4 = new System.Windows.Forms.Label();
+            this.lblTest200S1 = new System.Windows.Forms.Label();
+            this.lblSCReal200 = new System.Windows.Forms.Label();
+            this.lblGauging200S4A = new System.Windows.Forms.Label();
+            this.lblGauging200S3A = new System.Windows.Forms.Label();
+            this.lblGauging200S2A = new System.Windows.Forms.Label();
+            this.lblSGAdjust200 = new System.Windows.Forms.Label();
+            this.lblGauging200S1A = new System.Windows.Forms.Label();
+            this.lblGauging170S4A = new System.Windows.Forms.Label();
+            this.lblGauging170S3A = new System.Windows.Forms.Label();
+            this.lblGauging170S2A = new System.Windows.Forms.Label();
+            this.lblSGAdjust170 = new System.Windows.Forms.Label();
+            this.lblGauging170S1A = new System.Windows.Forms.Label();
+            this.lblGauging070S4A = new System.Windows.Forms.Label();
+            this.lblGauging070S3A = new System.Windows.Forms.Label();
+            this.lblGauging070S2A = new System.Windows.Forms.Label();
+            this.lblSGAdjust070 = new System.Windows.Forms.Label();
+            this.btnCloseCO = new System.Windows.Forms.Button();
+            this.btnCommand00mA = new System.Windows.Forms.Button();
+            this.btnCommand04mA = new System.Windows.Forms.Button();
+            this.btnCommand10mA = new System.Windows.Forms.Button();
+            this.btnCommand20mA = new System.Windows.Forms.Button();
+            this.btnCommandADmA = new System.Windows.Forms.Button();
+            this.lblCronometerSC = new System.Windows.Forms.Label();
+            this.lblCurrentAD1Max = new System.Windows.Forms.Label();
+            this.lblCurrentAD1Min = new System.Windows.Forms.Label();
+            this.lblCurrentAD2Max = new System.Windows.Forms.Label();
+            this.lblCurrentAD2Min = new System.Windows.Forms.Label();
+            this.lblCurrentAD3Max = new System.Windows.Forms.Label();
+            this.lblCurrentAD3Min = new System.Windows.Forms.Label();
+            this.lblCurrentAD4Max = new System.Windows.Forms.Label();
+            this.lblCurrentAD4Min = new System.Windows.Forms.Label();
+            this.lblCurrentTmp1Max = new System.Windows.Forms.Label();
+            this.lblCurrentTmp1Min = new System.Windows.Forms.Label();
+            this.lblCurrentTmp2Max = new System.Windows.Forms.Label();
+            this.lblCurrentTmp2Min = new System.Windows.Forms.Label();
+            this.lblCurrentTmp3Max = new System.Windows.Forms.Label();
+            this.lblCurrentTmp3Min = new System.Windows.Forms.Label();
+            this.lblCurrentTmp4Max = new System.Windows.Forms.Label();
+            this.lblCurrentTmp4Min = new System.Windows.Forms.Label();
+            this.lblGig00mA = new System.Windows.Forms.Label();
+            this.lblGig04mA = new System.Windows.Forms.Label();
+            this.lblGig10mA = new System.Windows.Forms.Label();
+            this.lblGig20mA = new System.Windows.Forms.Label();
+            this.lblGigADmA = new System.Windows.Forms.Label();
+            this.lblProcessSC = new System.Windows.Forms.Label();
+            this.lblStatus00mA = new System.Windows.Forms.Label();
+            this.lblStatus04mA = new System.Windows.Forms.Label();
+            this.lblStatus10mA = new System.Windows.Forms.Label();
+            this.lblStatus20mA = new System.Windows.Forms.Label();
+            this.lblStatusADmA = new System.Windows.Forms.Label();
         }
 
-        public static Boolean IsEven(Int32 value)
-        {
-            return (value % 2 == 0);
-        }
-        private ushort[] UpdateValues_DisplayValues(Int32 iA, Int32 iR, Int32 iL)
-        {
-            var iIndex = (Int16)(iR - 1);
-            ushort[] ushortValues = new ushort[125];
-            ushortValues = DisplayValuesOnlyOnce(iA, iR, iL);
-            var iIteration = 0;
-            for (; iIteration < iL; iIteration++)
-                dgvRegisters.Rows[iIndex++].Cells[5].Value = ushortValues[iIteration];
-            return ushortValues;
-        }
-
-        private Boolean DisplayAnotherFaultRelays(String sFault, object sender)
-        {
-            int f = sFault.Length;
-            char[] array = sFault.ToCharArray();
-            try
-            {
-                for (int l = 0; l < f; l++)
-                {
-                    int i = (int)(array[l] & 0x0f);
-
-                    Int32 k = 0;
-                    while (true)
-                    {
-                        bAnswer = false;
-                        iAddress = (Int32)nudAddressRly1.Value;
-						iStartRegister = Convert.ToInt16(dtTemp.Rows[i][1]);
-						iLengthOrValue = Convert.ToInt16(dtTemp.Rows[i][4]);
-						Command06_WriteRegister(sender);
-						if (!bAnswer && k++ == 2) return false;
-                        if (bAnswer)
-                        {
-                            bAnswer = false;
-                            break;
-                        }   
-                    }
-                    if (i == 1)
-                    {
-                        lblStatus0Rly1.ForeColor = Color.Red;
-                        lblStatus1Rly1.ForeColor = Color.Red;
-                        lblStatusRly1.Invoke(new Action(() => lblStatusRly1.Text = "Falha"));
-                        lblStatusRly1.Invoke(new Action(() => lblStatusRly1.ForeColor = Color.Red));
-                    }
-                    if (i == 2)
-                    {
-                        lblStatus0Rly2.ForeColor = Color.Red;
-                        lblStatus1Rly2.ForeColor = Color.Red;
-                        lblStatusRly2.Invoke(new Action(() => lblStatusRly2.Text = "Falha"));
-                        lblStatusRly2.Invoke(new Action(() => lblStatusRly2.ForeColor = Color.Red));
-                    }
-                    if (i == 3)
-                    {
-                        lblStatus0Rly3.ForeColor = Color.Red;
-                        lblStatus1Rly3.ForeColor = Color.Red;
-                        lblStatusRly3.Invoke(new Action(() => lblStatusRly3.Text = "Falha"));
-                        lblStatusRly3.Invoke(new Action(() => lblStatusRly3.ForeColor = Color.Red));
-                    }
-                    if (i == 4)
-                    {
-                        lblStatus0Rly4.ForeColor = Color.Red;
-                        lblStatus1Rly4.ForeColor = Color.Red;
-                        lblStatusRly4.Invoke(new Action(() => lblStatusRly4.Text = "Falha"));
-                        lblStatusRly4.Invoke(new Action(() => lblStatusRly4.ForeColor = Color.Red));
-                    }
-                }
-            }
-            catch
-            {
-                return false;
-            }
-            return true;
-        }
-
-        private void UpdateValuesRelaysDI(String sByte)
-        {
-            txtRly1Bin0.Invoke(new Action(() => txtRly1Bin0.Text = txtRly2Bin0.Text = txtRly3Bin0.Text = txtRly4Bin0.Text = sByte.Substring(0, 1)));
-            String strBitAnalysis = sByte.Substring(1, 1);
-            txtRly1Bin1.Text = txtRly2Bin1.Text = txtRly3Bin1.Text = txtRly4Bin1.Text = strBitAnalysis;
-            strBitAnalysis = sByte.Substring(2, 1);
-            txtRly1Bin2.Text = txtRly2Bin2.Text = txtRly3Bin2.Text = txtRly4Bin2.Text = strBitAnalysis;
-            strBitAnalysis = sByte.Substring(3, 1);
-            txtRly1Bin3.Text = txtRly2Bin3.Text = txtRly3Bin3.Text = txtRly4Bin3.Text = strBitAnalysis;
-            strBitAnalysis = sByte.Substring(4, 1);
-            txtRly1Bin4.Text = txtRly2Bin4.Text = txtRly3Bin4.Text = txtRly4Bin4.Text = strBitAnalysis;
-            strBitAnalysis = sByte.Substring(5, 1);
-            txtRly1Bin5.Text = txtRly2Bin5.Text = txtRly3Bin5.Text = txtRly4Bin5.Text = strBitAnalysis;
-            txtRly1Bin6.Invoke(new Action(() => txtRly1Bin6.Text = txtRly2Bin6.Text = txtRly3Bin6.Text = txtRly4Bin6.Text = sByte.Substring(6, 1)));
-            txtRly1Bin7.Invoke(new Action(() => txtRly1Bin7.Text = txtRly2Bin7.Text = txtRly3Bin7.Text = txtRly4Bin7.Text = sByte.Substring(7, 1)));
-        }
-
-        private void btnRly2_Click(object sender, EventArgs e)
-        {
-            ushort[] ushortValues = new ushort[125];
-            Int32 iIteration = 0;
-            String strSerialNumber = String.Empty;
-            String strByteAnalysis = String.Empty;
-
-            strByteAnalysis = "10101010";
-
-            bContinuePass = true;
-            Int32 i = 0;
-            Boolean bBreak = false;
-
-            while (bContinuePass)
-            {
-                iIteration += 1;
-                if (iIteration > (Int32)nudNumberOfTimesRelays.Value)
-                {
-                    bContinuePass = false;
-                }
-                else
-                {
-                    i = 0;
-                    while (true)
-                    {
-                        bAnswer = false;
-                        iAddress = (Int32)nudAddressRly2.Value;
-                        iStartRegister = (Int32)nudRegisterRly20.Value;
-                        iLengthOrValue = (Int32)nudValueRly2.Value;
-                        Command06_WriteRegister(sender);
-                        if (!bAnswer && i++ == 2) break;
-                        if (bAnswer)
-                        {
-                            System.Threading.Thread.Sleep(iTimeoutRelays);
-                            iAddress = (Int32)nudAddressRlyDI2.Value;
-                            iStartRegister = (Int32)nudRegisterRly21.Value;
-                            iLengthOrValue = 1;
-                            ushortValues = new ushort[125];
-                            ushortValues = DisplayValuesOnlyOnce(iAddress, iStartRegister, iLengthOrValue);
-                            strByteAnalysis = Convert.ToString(ushortValues[0], 2).PadLeft(8, '0');
-                            if (strByteAnalysis.Substring(4, 2) == "01")
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly2.Value;
-                                iStartRegister = (Int32)nudRegisterRly2T1.Value;
-                                iLengthOrValue = 1;
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    iVectorPass[5] = 1;     // na
-                                    iVectorPass[4] = 1;     // nf
-                                    bBreak = true;
-                                }
-                            }
-                            else
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly2.Value;
-                                iStartRegister = (Int32)nudRegisterRly2T1.Value;
-                                iLengthOrValue = 2;
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    iVectorPass[5] = 2;     // na
-                                    iVectorPass[4] = 2;     // nf
-                                }
-                                else
-                                {
-                                    iVectorPass[5] = 0;     // na
-                                    iVectorPass[4] = 0;     // nf
-                                }
-                            }
-
-                            int[] iFault = new int[4];
-                            iFault = CheckIfMoreThanOneRelayWasActived(2, strByteAnalysis);
-                            if (iFault.Contains(2))
-                            {
-                                if (iFault[0] == 2)
-                                {
-                                    iVectorPass[7] = 2; iVectorPass[6] = 2;
-                                }
-                                if (iFault[2] == 2)
-                                {
-                                    iVectorPass[3] = 2; iVectorPass[2] = 2;
-                                }
-                                if (iFault[3] == 2)
-                                {
-                                    iVectorPass[1] = 2; iVectorPass[0] = 2;
-                                }
-                            }
-
-                            //Voltando para dado analisado
-                            Int32 k = 0;
-                            while (true)
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly2.Value;
-                                iStartRegister = (Int32)nudRegisterRly20.Value;
-                                iLengthOrValue = 0;
-
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    break;
-                                }
-                                if (k++ == 2)
-                                {
-                                    sMsg = "No Relé 2 não volta ao valor original,...";
-                                    MessageBox.Show("   " + sMsg, MTR("Erro"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    return;
-                                }
-                            }
-                            if (i++ == 2) bBreak = true;
-                            if (bBreak == true)
-                            {
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            if (iVectorPass[5] == 1)
-            {
-                lblStatusRly2.Invoke(new Action(() => lblStatusRly2.Text = "Aprovado"));
-                lblStatusRly2.Invoke(new Action(() => lblStatusRly2.ForeColor = Color.Green));
-            }
-            if (iVectorPass[5] == 2)
-            {
-                lblStatusRly2.Invoke(new Action(() => lblStatusRly2.Text = "Falha"));
-                lblStatusRly2.Invoke(new Action(() => lblStatusRly2.ForeColor = Color.Red));
-            }
-        }
-        private void btnRly3_Click(object sender, EventArgs e)
-        {
-            ushort[] ushortValues = new ushort[125];
-            Int32 iIteration = 0;
-            String strSerialNumber = String.Empty;
-            String strByteAnalysis = String.Empty;
-
-            strByteAnalysis = "10101010";
-
-            bContinuePass = true;
-            Int32 i = 0;
-            Boolean bBreak = false;
-
-            while (bContinuePass)
-            {
-                iIteration += 1;
-                if (iIteration > (Int32)nudNumberOfTimesRelays.Value)
-                {
-                    bContinuePass = false;
-                }
-                else
-                {
-                    i = 0;
-                    while (true)
-                    {
-                        bAnswer = false;
-                        iAddress = (Int32)nudAddressRly3.Value;
-                        iStartRegister = (Int32)nudRegisterRly30.Value;
-                        iLengthOrValue = (Int32)nudValueRly3.Value;
-
-                        Command06_WriteRegister(sender);
-                        if (!bAnswer && i++ == 2) break;
-                        if (bAnswer)
-                        {
-                            System.Threading.Thread.Sleep(iTimeoutRelays);
-                            iAddress = (Int32)nudAddressRlyDI3.Value;
-                            iStartRegister = (Int32)nudRegisterRly31.Value;
-                            iLengthOrValue = 1;
-
-                            ushortValues = new ushort[125];
-                            ushortValues = DisplayValuesOnlyOnce(iAddress, iStartRegister, iLengthOrValue);
-                            strByteAnalysis = Convert.ToString(ushortValues[0], 2).PadLeft(8, '0');
-                            if (strByteAnalysis.Substring(2, 2) == "01")
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly3.Value;
-                                iStartRegister = (Int32)nudRegisterRly3T1.Value;
-                                iLengthOrValue = 1;
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    iVectorPass[3] = 1;     // na
-                                    iVectorPass[2] = 1;     // nf
-                                    bBreak = true;
-                                }
-                            }
-                            else
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly3.Value;
-                                iStartRegister = (Int32)nudRegisterRly3T1.Value;
-                                iLengthOrValue = 2;
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    iVectorPass[3] = 2;     // na
-                                    iVectorPass[2] = 2;     // nf
-                                }
-                                else
-                                {
-                                    iVectorPass[3] = 0;     // na
-                                    iVectorPass[2] = 0;     // nf
-                                }
-                            }
-
-                            int[] iFault = new int[4];
-                            iFault = CheckIfMoreThanOneRelayWasActived(3, strByteAnalysis);
-                            if (iFault.Contains(2))
-                            {
-                                if (iFault[0] == 2)
-                                {
-                                    iVectorPass[7] = 2; iVectorPass[6] = 2;
-                                }
-                                if (iFault[1] == 2)
-                                {
-                                    iVectorPass[5] = 2; iVectorPass[4] = 2;
-                                }
-                                if (iFault[3] == 2)
-                                {
-                                    iVectorPass[1] = 2; iVectorPass[0] = 2;
-                                }
-                            }
-                            //Voltando para dado analisado
-                            Int32 k = 0;
-                            while (true)
-                            {
-                                bAnswer = false;
-                                iAddress = (Int32)nudAddressRly3.Value;
-                                iStartRegister = (Int32)nudRegisterRly30.Value;
-                                iLengthOrValue = 0;
-                                Command06_WriteRegister(sender);
-                                if (bAnswer)
-                                {
-                                    break;
-                                }
-                                if (k++ == 2)
-                                {
-                                    sMsg = "No Relé 3 não volta ao valor original,...";
-                                    MessageBox.Show("   " + sMsg, MTR("Erro"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    return;
-                                }
-                            }
-                            if (i++ == 2) bBreak = true;
-                            if (bBreak == true)
-                            {
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            if (iVectorPass[3] == 1)
-            {
-                lblStatusRly3.Invoke(new Action(() => lblStatusRly3.Text = "Aprovado"));
-                lblStatusRly3.Invoke(new Action(() => lblStatusRly3.ForeColor = Color.Green));
-            }
-            if (iVectorPass[3] == 2)
-            {
-                lblStatusRly3.Invoke(new Action(() => lblStatusRly3.Text = "Falha"));
-                lblStatusRly3.Invoke(new Action(() => lblStatusRly3.ForeColor = Color.Red));
-            }
-        }
-
+        private System.Windows.Forms.StatusStrip myStatusStrip;
+        private System.Windows.Forms.Panel pnlCaption;
+        private System.Windows.Forms.Panel pnlWorkArea;
+        private System.Windows.Forms.Panel pnlMain;
+        private System.Windows.Forms.Panel pnlViewerDashboard;
+        private System.Windows.Forms.Panel pnlID;
+        private System.Windows.Forms.Panel panel4;
+        private System.Windows.Forms.Panel panel6;
+        private System.Windows.Forms.Panel panel5;
+        private System.Windows.Forms.Panel pnlBurning;
+        private System.Windows.Forms.NumericUpDown nudRegisterTimeDD;
+        private System.Windows.Forms.NumericUpDown nudRegisterTimeHH;
+        private System.Windows.Forms.NumericUpDown nudRegisterTimeMM;
+        private System.Windows.Forms.NumericUpDown nudAddressTime;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.NumericUpDown nudRegisterStop;
+        private System.Windows.Forms.NumericUpDown nudAddressStop;
+        private System.Windows.Forms.NumericUpDown nudRegisterResetStart;
+        private System.Windows.Forms.NumericUpDown nudAddressResetStart;
+        private System.Windows.Forms.NumericUpDown nudValueStop;
+        private System.Windows.Forms.NumericUpDown nudValueResetStart;
+        private System.Windows.Forms.NumericUpDown nudValueStart;
+        private System.Windows.Forms.NumericUpDown nudRegisterStart;
+        private System.Windows.Forms.NumericUpDown nudAddressStart;
+        private System.Windows.Forms.Panel pnlDashboard;
+        private System.Windows.Forms.Panel panel8;
+        private System.Windows.Forms.NumericUpDown nudValueADw3;
+        private System.Windows.Forms.NumericUpDown nudValueAUp3;
+        private System.Windows.Forms.NumericUpDown nudValueESC3;
+        private System.Windows.Forms.NumericUpDown nudValueSET3;
+        private System.Windows.Forms.NumericUpDown nudAddressADw2;
+        private System.Windows.Forms.NumericUpDown nudValueADw2;
+        private System.Windows.Forms.NumericUpDown nudValueDisableBtn;
+        private System.Windows.Forms.NumericUpDown nudValueADw1;
+        private System.Windows.Forms.NumericUpDown nudRegisterADw1;
+        private System.Windows.Forms.NumericUpDown nudRegisterDisableBtn0;
+        private System.Windows.Forms.NumericUpDown nudAddressDisableBtn;
+        private System.Windows.Forms.NumericUpDown nudStatusESC;
+        private System.Windows.Forms.NumericUpDown nudStatusADw;
+        private System.Windows.Forms.NumericUpDown nudRegisterADw2;
+        private System.Windows.Forms.NumericUpDown nudAddressADw1;
+        private System.Windows.Forms.NumericUpDown nudStatusSET;
+        private System.Windows.Forms.NumericUpDown nudStatusAUp;
+        private System.Windows.Forms.Panel pnlRelays;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly4T1;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly3T1;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly2T1;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly1T1;
+        private System.Windows.Forms.Panel panel12;
+        private System.Windows.Forms.NumericUpDown nudStatusRly2;
+        private System.Windows.Forms.NumericUpDown nudStatusRly4;
+        private System.Windows.Forms.NumericUpDown nudStatusRly1;
+        private System.Windows.Forms.NumericUpDown nudStatusRly3;
+        private System.Windows.Forms.NumericUpDown nudAddressRlyDI4;
+        private System.Windows.Forms.NumericUpDown nudAddressRlyDI3;
+        private System.Windows.Forms.NumericUpDown nudAddressRlyDI2;
+        private System.Windows.Forms.NumericUpDown nudAddressRlyDI1;
+        private System.Windows.Forms.NumericUpDown nudValueDisableRly;
+        private System.Windows.Forms.NumericUpDown nudValueEnableRly;
+        private System.Windows.Forms.NumericUpDown nudValueRly4;
+        private System.Windows.Forms.NumericUpDown nudValueRly3;
+        private System.Windows.Forms.NumericUpDown nudValueRly2;
+        private System.Windows.Forms.NumericUpDown nudValueRly1;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly41;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly31;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly21;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly11;
+        private System.Windows.Forms.NumericUpDown nudRegisterDisableRly0;
+        private System.Windows.Forms.NumericUpDown nudAddressDisableRly;
+        private System.Windows.Forms.NumericUpDown nudRegisterEnableRly0;
+        private System.Windows.Forms.NumericUpDown nudAddressEnableRly;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly40;
+        private System.Windows.Forms.NumericUpDown nudAddressRly4;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly30;
+        private System.Windows.Forms.NumericUpDown nudAddressRly3;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly20;
+        private System.Windows.Forms.NumericUpDown nudAddressRly2;
+        private System.Windows.Forms.NumericUpDown nudRegisterRly10;
+        private System.Windows.Forms.NumericUpDown nudAddressRly1;
+        private System.Windows.Forms.Panel pnlCO;
+        private System.Windows.Forms.NumericUpDown nudAddressReadAD;
+        private System.Windows.Forms.NumericUpDown nudLengthReadAD;
+        private System.Windows.Forms.Panel pnlControlsGroup4;
+        private System.Windows.Forms.NumericUpDown nudRegister20mA2;
+        private System.Windows.Forms.NumericUpDown nudCalibration20mA;
+        private System.Windows.Forms.NumericUpDown nudRegisterReadAD;
+        private System.Windows.Forms.Panel pnlControlsGroup3;
+        private System.Windows.Forms.NumericUpDown nudRegister10mA2;
+        private System.Windows.Forms.NumericUpDown nudCalibration10mA;
+        private System.Windows.Forms.Panel pnlControlsGroup2;
+        private System.Windows.Forms.NumericUpDown nudRegister04mA2;
+        private System.Windows.Forms.NumericUpDown nudCalibration04mA;
+        private System.Windows.Forms.Panel pnlControlsGroup5;
+        private System.Windows.Forms.NumericUpDown nudRegisterADmA2;
+        private System.Windows.Forms.NumericUpDown nudCalibrationADmA;
+        private System.Windows.Forms.Panel pnlControlsGroup1;
+        private System.Windows.Forms.NumericUpDown nudRegister00mA2;
+        private System.Windows.Forms.NumericUpDown nudCalibration00mA;
+        private System.Windows.Forms.NumericUpDown nudRegisterADmA1;
+        private System.Windows.Forms.NumericUpDown nudRegister20mA1;
+        private System.Windows.Forms.NumericUpDown nudRegister10mA1;
+        private System.Windows.Forms.NumericUpDown nudRegister04mA1;
+        private System.Windows.Forms.NumericUpDown nudRegister00mA1;
+        private System.Windows.Forms.Panel panel11;
+        private System.Windows.Forms.NumericUpDown nudValueADmA;
+        private System.Windows.Forms.NumericUpDown nudAddressADmA;
+        private System.Windows.Forms.NumericUpDown nudValueDisabledCO;
+        private System.Windows.Forms.NumericUpDown nudValueEnabledCO;
+        private System.Windows.Forms.NumericUpDown nudValue20mA;
+        private System.Windows.Forms.NumericUpDown nudValue10mA;
+        private System.Windows.Forms.NumericUpDown nudValue04mA;
+        private System.Windows.Forms.NumericUpDown nudValue00mA;
+        private System.Windows.Forms.NumericUpDown nudRegisterDisabledCO;
+        private System.Windows.Forms.NumericUpDown nudAddressDisabledCO;
+        private System.Windows.Forms.NumericUpDown nudRegisterEnabledCO;
+        private System.Windows.Forms.NumericUpDown nudAddressEnabledCO;
+        private System.Windows.Forms.NumericUpDown nudAddress20mA;
+        private System.Windows.Forms.NumericUpDown nudAddress10mA;
+        private System.Windows.Forms.NumericUpDown nudAddress04mA;
+        private System.Windows.Forms.NumericUpDown nudAddress00mA;
+        private System.Windows.Forms.Panel pnlSensors;
+        private System.Windows.Forms.Panel pnlGigaCalibration;
+        private System.Windows.Forms.NumericUpDown nudTemperatureReferenceS4T200;
+        private System.Windows.Forms.NumericUpDown nudTemperatureReferenceS3T200;
+        private System.Windows.Forms.NumericUpDown nudTemperatureReferenceS2T200;
+        private System.Windows.Forms.NumericUpDown nudTemperatureReferenceS1T200;
+        private System.Windows.Forms.NumericUpDown nudTemperatureReferenceS4T000;
+        private System.Windows.Forms.NumericUpDown nudTemperatureReferenceS3T000;
+        private System.Windows.Forms.NumericUpDown nudTemperatureReferenceS2T000;
+        private System.Windows.Forms.NumericUpDown nudTemperatureReferenceS1T000;
+        private System.Windows.Forms.NumericUpDown nudAddressMRE2;
+        private System.Windows.Forms.Panel pnlCurrentMax;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrAD2Max;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrAD1Max;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrAD4Max;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrAD3Max;
+        private System.Windows.Forms.Panel pnlCurrentMin;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrAD2Min;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrAD1Min;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrAD4Min;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrAD3Min;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrTmp2Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp4Max;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrTmp4Max;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrTmp3Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD4Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp3Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp2Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD2Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD3Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp3Min;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp4Min;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrTmp4Min;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrTmp3Min;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp2Min;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD3Min;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD2Min;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD4Min;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrTmp2Min;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD1Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD1Min;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp1Max;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp1Min;
+        private System.Windows.Forms.Panel panel15;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD3MM;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD4MM;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp4MM;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp3MM;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrTmp1Max;
+        private System.Windows.Forms.NumericUpDown nudCalibrationSsrTmp1Min;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD1MM;
+        private System.Windows.Forms.NumericUpDown nudCurrentAD2MM;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp1MM;
+        private System.Windows.Forms.NumericUpDown nudCurrentTmp2MM;
+        private System.Windows.Forms.NumericUpDown nudValueMaxMRE;
+        private System.Windows.Forms.NumericUpDown nudValueMinMRE;
+        private System.Windows.Forms.NumericUpDown nudRegisterMRE;
+        private System.Windows.Forms.NumericUpDown nudAddressMRE;
+        private System.Windows.Forms.Panel panel14;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrAD3Max;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrAD4Max;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrTmp4Max;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrTmp3Max;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrAD2Max;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrTmp2Max;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrAD1Max;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrTmp1Max;
+        private System.Windows.Forms.NumericUpDown nudValueBitsS3Max;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrAD3;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrAD3Min;
+        private System.Windows.Forms.NumericUpDown nudValueBitsS4Max;
+        private System.Windows.Forms.NumericUpDown nudValueBitsS4Min;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrAD4Min;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrAD4;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrTmp4Min;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrTmp4;
+        private System.Windows.Forms.NumericUpDown nudValueBitsS3Min;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrTmp3;
+        private System.Windows.Forms.NumericUpDown nudValueSsrDisabled;
+        private System.Windows.Forms.NumericUpDown nudValueSsrEnabled;
+        private System.Windows.Forms.NumericUpDown nudValueBitsS2Max;
+        private System.Windows.Forms.NumericUpDown nudValueBitsS2Min;
+        private System.Windows.Forms.NumericUpDown nudValueBitsS1Max;
+        private System.Windows.Forms.NumericUpDown nudValueBitsS1Min;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrTmp3Min;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrDisabled;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrDisabled;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrEnabled;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrEnabled;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrAD2Min;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrAD2;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrTmp2Min;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrTmp2;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrAD1Min;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrAD1;
+        private System.Windows.Forms.NumericUpDown nudRegisterSsrTmp1Min;
+        private System.Windows.Forms.NumericUpDown nudAddressSsrTmp1;
+        private System.Windows.Forms.Panel panel34;
+        private System.Windows.Forms.Panel panel33;
+        private System.Windows.Forms.NumericUpDown nudValueVar00mA;
+        private System.Windows.Forms.NumericUpDown nudTemperature3;
+        private System.Windows.Forms.NumericUpDown nudTemperature2;
+        private System.Windows.Forms.NumericUpDown nudTemperature4;
+        private System.Windows.Forms.NumericUpDown nudTemperature1;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS4_T200;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS3_T200;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS2_T200;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS1_T200;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS4_T170;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS3_T170;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS2_T170;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS1_T170;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS4_T070;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS3_T070;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS2_T070;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS1_T070;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS4_T000;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS3_T000;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS2_T000;
+        private System.Windows.Forms.NumericUpDown nudTemperatureS1_T000;
+        private System.Windows.Forms.NumericUpDown nudValueMax10mA;
+        private System.Windows.Forms.NumericUpDown nudGigValue10mA;
+        private System.Windows.Forms.NumericUpDown nudValueVar04mA;
+        private System.Windows.Forms.NumericUpDown nudValueMax04mA;
+        private System.Windows.Forms.NumericUpDown nudGigValue04mA;
+        private System.Windows.Forms.NumericUpDown nudValueVariationmA;
+        private System.Windows.Forms.NumericUpDown nudValueMax00mA;
+        private System.Windows.Forms.NumericUpDown nudGigValue00mA;
+        private System.Windows.Forms.PictureBox pcbAgroup;
+        private System.Windows.Forms.NumericUpDown nudNumberOfTimesRelays;
+        private System.Windows.Forms.Panel pnlSingle;
+        private System.Windows.Forms.Panel pnlHeader;
+        private System.Windows.Forms.PictureBox picEP3_EP4;
+        private System.Windows.Forms.PictureBox picProcess;
+        private System.Windows.Forms.Panel pnlSetID;
+        private System.Windows.Forms.NumericUpDown nudTestSNB;
+        private System.Windows.Forms.NumericUpDown nudTestTSB;
+        private System.Windows.Forms.NumericUpDown nudTestTFD;
+        private System.Windows.Forms.Panel pnlTestsArea;
+        private System.Windows.Forms.Panel pnlProcessLD;
+        private System.Windows.Forms.Panel pnlDisplayZoom;
+        private System.Windows.Forms.PictureBox picSmall_EP3_EP4;
+        private System.Windows.Forms.Panel panel27;
+        private System.Windows.Forms.Panel pnlProcessCO;
+        private System.Windows.Forms.Panel pnlProcessRL;
+        private System.Windows.Forms.Panel pnlProcessSC;
+        private System.Windows.Forms.Panel pnlProcessSG;
+        private System.Windows.Forms.ToolStripStatusLabel myVersionMain;
+        private System.Windows.Forms.ToolStripStatusLabel tsslblClock;
+        private System.Windows.Forms.ToolStripStatusLabel tsslblVersion;
+        private System.Windows.Forms.Timer myTimer;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolTip myToolTip;
+        private System.Windows.Forms.Button btnExit;
+        private System.Windows.Forms.Label lblCaption;
+        private System.Windows.Forms.TextBox txtResults;
+        private System.Windows.Forms.Button btnSensorsGauging;
+        private System.Windows.Forms.Button btnDashboard;
+        private System.Windows.Forms.Button btnOpenCV;
+        private System.Windows.Forms.Button btnID;
+        private System.Windows.Forms.Button btnSimulation;
+        private System.Windows.Forms.Button btnSensorsCalibration;
+        private System.Windows.Forms.Button btnOutputCurrent;
+        private System.Windows.Forms.Button btnRelays;
+        private System.Windows.Forms.Button btnButtons;
+        private System.Windows.Forms.Button btnBurning;
+        private System.Windows.Forms.Label lblRX;
+        private System.Windows.Forms.RichTextBox rtbRX;
+        private System.Windows.Forms.Label lblTX;
+        private System.Windows.Forms.RichTextBox rtbTX;
+        private System.Windows.Forms.Label lblViewerScanning;
+        private System.Windows.Forms.Label lblModeValue;
+        private System.Windows.Forms.Label lblSerialPortValue;
+        private System.Windows.Forms.Label lblAddressValue;
+        private System.Windows.Forms.Label lblViewerMode;
+        private System.Windows.Forms.Label lblViewerSerialPort;
+        private System.Windows.Forms.Label lblViewerAddress;
+        private System.Windows.Forms.Label lblViewer;
+        private System.Windows.Forms.Label lblViewerLength;
+        private System.Windows.Forms.ComboBox cmbVariableType;
+        private System.Windows.Forms.Label lblViewerVariableType;
+        private System.Windows.Forms.Label lblViewerStartRegister;
+        private System.Windows.Forms.Button btnStartStop;
+        private System.Windows.Forms.Label label68;
+        private System.Windows.Forms.Label lblStatusSerialNumber;
+        private System.Windows.Forms.Label lblStatusDateCalibration;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label lblIDIdentification;
+        private System.Windows.Forms.Label lblCommandID;
+        private System.Windows.Forms.Label lblValueID;
+        private System.Windows.Forms.Label lblRegisterID;
+        private System.Windows.Forms.Label lblAddressID;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Button btnCloseID;
+        private System.Windows.Forms.TextBox txtHardwareVersionP2;
+        private System.Windows.Forms.Label label49;
+        private System.Windows.Forms.TextBox txtHardwareVersionP1;
+        private System.Windows.Forms.TextBox txtFirmwareVersionP1;
+        private System.Windows.Forms.TextBox txtFirmwareVersionP2;
+        private System.Windows.Forms.Label lblDot;
+        private System.Windows.Forms.Label label126;
+        private System.Windows.Forms.Label label132;
+        private System.Windows.Forms.Label lblStatusTime;
+        private System.Windows.Forms.Label label69;
+        private System.Windows.Forms.Label lblStatusBurningValues;
+        private System.Windows.Forms.Label lblStatusBurning;
+        private System.Windows.Forms.Label lblTitleBurning;
+        private System.Windows.Forms.Label lblCommandBurning;
+        private System.Windows.Forms.Label lblValueBurning;
+        private System.Windows.Forms.Label lblRegisterBurning;
+        private System.Windows.Forms.Label lblAddressBurning;
+        private System.Windows.Forms.Button btnStop;
+        private System.Windows.Forms.Button btnResetStart;
+        private System.Windows.Forms.Button btnStart;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Button btnCloseBurning;
+        private System.Windows.Forms.Label label65;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.ComboBox cmbDataBits;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.ComboBox cmbStopBits;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.ComboBox cmbParity;
+        private System.Windows.Forms.Label lblTitleDashboard;
+        private System.Windows.Forms.Button btnConfigExit;
+        private System.Windows.Forms.CheckBox chkPortActive;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label lblConfigurationAddress;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label lblConfigurationMode;
+        private System.Windows.Forms.ComboBox cmbMasterSlave;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.ComboBox cmbBaudRate;
+        private System.Windows.Forms.Label lblConfigurationSerialPort;
+        private System.Windows.Forms.ComboBox cmbSerialPort;
+        private System.Windows.Forms.ImageList myIL;
+        private System.Windows.Forms.Label label70;
+        private System.Windows.Forms.Label lblResultADw;
+        private System.Windows.Forms.Label lblResultAUp;
+        private System.Windows.Forms.Label lblResultESC;
+        private System.Windows.Forms.Label lblResultSET;
+        private System.Windows.Forms.Label lblStatusADw;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblTitleButtons;
+        private System.Windows.Forms.Label lblStatusEnableBtn;
+        private System.Windows.Forms.Label lblStatusDisableBtn;
+        private System.Windows.Forms.Label lblValueBtn;
+        private System.Windows.Forms.Button btnDisableBtn;
+        private System.Windows.Forms.Button btnEnableBtn;
+        private System.Windows.Forms.RadioButton rdbAutomaticBtn;
+        private System.Windows.Forms.RadioButton rdbManualBtn;
+        private System.Windows.Forms.Label lblOptionBtn;
+        private System.Windows.Forms.Label lblCommandBtn;
+        private System.Windows.Forms.Label lblStatusBtn;
+        private System.Windows.Forms.Label lblRegisterMBBtn;
+        private System.Windows.Forms.Label lblAddressBtn;
+        private System.Windows.Forms.Panel panel7;
+        private System.Windows.Forms.Button btnCloseBtn;
+        private System.Windows.Forms.Label label71;
+        private System.Windows.Forms.Label label50;
+        private System.Windows.Forms.Label lblStatusRly4;
+        private System.Windows.Forms.Label lblStatusRly3;
+        private System.Windows.Forms.Label lblStatusRly2;
+        private System.Windows.Forms.Label lblStatusRly1;
+        private System.Windows.Forms.Button btnRlyDI4;
+        private System.Windows.Forms.Button btnRlyDI3;
+        private System.Windows.Forms.Button btnRlyDI2;
+        private System.Windows.Forms.Button btnRlyDI1;
+        private System.Windows.Forms.TextBox txtRly4Bin7;
+        private System.Windows.Forms.TextBox txtRly4Bin6;
+        private System.Windows.Forms.TextBox txtRly4Bin5;
+        private System.Windows.Forms.TextBox txtRly4Bin4;
+        private System.Windows.Forms.TextBox txtRly4Bin3;
+        private System.Windows.Forms.TextBox txtRly4Bin2;
+        private System.Windows.Forms.TextBox txtRly4Bin1;
+        private System.Windows.Forms.TextBox txtRly4Bin0;
+        private System.Windows.Forms.TextBox txtRly3Bin7;
+        private System.Windows.Forms.TextBox txtRly3Bin6;
+        private System.Windows.Forms.TextBox txtRly3Bin5;
+        private System.Windows.Forms.TextBox txtRly3Bin4;
+        private System.Windows.Forms.TextBox txtRly3Bin3;
+        private System.Windows.Forms.TextBox txtRly3Bin2;
+        private System.Windows.Forms.TextBox txtRly3Bin1;
+        private System.Windows.Forms.TextBox txtRly3Bin0;
+        private System.Windows.Forms.TextBox txtRly2Bin7;
+        private System.Windows.Forms.TextBox txtRly2Bin6;
+        private System.Windows.Forms.TextBox txtRly2Bin5;
+        private System.Windows.Forms.TextBox txtRly2Bin4;
+        private System.Windows.Forms.TextBox txtRly2Bin3;
+        private System.Windows.Forms.TextBox txtRly2Bin2;
+        private System.Windows.Forms.TextBox txtRly2Bin1;
+        private System.Windows.Forms.TextBox txtRly2Bin0;
+        private System.Windows.Forms.TextBox txtRly1Bin7;
+        private System.Windows.Forms.TextBox txtRly1Bin6;
+        private System.Windows.Forms.TextBox txtRly1Bin5;
+        private System.Windows.Forms.TextBox txtRly1Bin4;
+        private System.Windows.Forms.TextBox txtRly1Bin3;
+        private System.Windows.Forms.TextBox txtRly1Bin2;
+        private System.Windows.Forms.TextBox txtRly1Bin1;
+        private System.Windows.Forms.TextBox txtRly1Bin0;
+        private System.Windows.Forms.Label lblStatus1Rly4;
+        private System.Windows.Forms.Label lblStatus0Rly4;
+        private System.Windows.Forms.Label lblStatus1Rly3;
+        private System.Windows.Forms.Label lblStatus0Rly3;
+        private System.Windows.Forms.Label lblStatus1Rly2;
+        private System.Windows.Forms.Label lblStatus0Rly2;
+        private System.Windows.Forms.Label lblStatus1Rly1;
+        private System.Windows.Forms.Label lblStatus0Rly1;
+        private System.Windows.Forms.Label lblStatusEnableRly;
+        private System.Windows.Forms.Label lblStatusDisableRly;
+        private System.Windows.Forms.Label lblValueRly;
+        private System.Windows.Forms.Button btnDisableRly;
+        private System.Windows.Forms.Button btnEnableRly;
+        private System.Windows.Forms.RadioButton rdbAutomaticRly;
+        private System.Windows.Forms.RadioButton rdbManualRly;
+        private System.Windows.Forms.Label lblOptionRly;
+        private System.Windows.Forms.Button btnRly4;
+        private System.Windows.Forms.Button btnRly3;
+        private System.Windows.Forms.Label lblCommandRly;
+        private System.Windows.Forms.Label lblStatusRly;
+        private System.Windows.Forms.Label lblRegisterMBRly;
+        private System.Windows.Forms.Label lblAddressRly;
+        private System.Windows.Forms.Button btnRly2;
+        private System.Windows.Forms.Button btnRly1;
+        private System.Windows.Forms.Label lblTitleRelays;
+        private System.Windows.Forms.Panel panel9;
+        private System.Windows.Forms.Button btnCloseRly;
+        private System.Windows.Forms.Label label37;
+        private System.Windows.Forms.Label label67;
+        private System.Windows.Forms.Label lblCronometer;
+        private System.Windows.Forms.Label lblPass;
+        private System.Windows.Forms.Label lblProcessCO;
+        private System.Windows.Forms.Label label27;
+        private System.Windows.Forms.Label label28;
+        private System.Windows.Forms.Label label31;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label lblTitleCO;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Label lblCalibrationCO;
+        private System.Windows.Forms.Label lblStatusEnabledCO;
+        private System.Windows.Forms.Label lblStatusDisabledCO;
+        private System.Windows.Forms.Label lblValueCO;
+        private System.Windows.Forms.Button btnDisabledCO;
+        private System.Windows.Forms.Button btnEnabledCO;
+        private System.Windows.Forms.RadioButton rdbAutomaticCO;
+        private System.Windows.Forms.RadioButton rdbManualCO;
+        private System.Windows.Forms.Label lblOptionCO;
+        private System.Windows.Forms.Label lblCommandCO;
+        private System.Windows.Forms.Label lblStatusCO;
+        private System.Windows.Forms.Label lblRegisterCO;
+        private System.Windows.Forms.Label lblAddressCO;
+        private System.Windows.Forms.Panel panel10;
+        private System.Windows.Forms.Label label40;
+        private System.Windows.Forms.Label label41;
+        private System.Windows.Forms.Label label32;
+        private System.Windows.Forms.Label label39;
+        private System.Windows.Forms.RadioButton rdbTmpADCurrentMin;
+        private System.Windows.Forms.RadioButton rdbTmpADCurrentMax;
+        private System.Windows.Forms.Label lblStatusS3Max;
+        private System.Windows.Forms.Label lblStatusS4Max;
+        private System.Windows.Forms.Label lblStatusS4Min;
+        private System.Windows.Forms.Label lblStatusS3Min;
+        private System.Windows.Forms.Label lblStatusS2Max;
+        private System.Windows.Forms.Label lblStatusS2Min;
+        private System.Windows.Forms.Label lblStatusS1Max;
+        private System.Windows.Forms.Label lblStatusS1Min;
+        private System.Windows.Forms.Label lblStatusFinal;
+        private System.Windows.Forms.Label label33;
+        private System.Windows.Forms.Label label34;
+        private System.Windows.Forms.Label label35;
+        private System.Windows.Forms.Label label36;
+        private System.Windows.Forms.Label lblTmpAD;
+        private System.Windows.Forms.Label lblTitleSensors;
+        private System.Windows.Forms.Button btnCloseSensors;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblRegisterSsrMin;
+        private System.Windows.Forms.Label lblRegisterSsrMax;
+        private System.Windows.Forms.Label lblStatusMax;
+        private System.Windows.Forms.Label lblStatusMin;
+        private System.Windows.Forms.Label lblValueSsr;
+        private System.Windows.Forms.RadioButton rdbAutomaticSC;
+        private System.Windows.Forms.RadioButton rdbManualSC;
+        private System.Windows.Forms.Label lblOptionSsr;
+        private System.Windows.Forms.Label lblCurrentTmpADMin;
+        private System.Windows.Forms.Label lblRegisterSsr;
+        private System.Windows.Forms.Label lblAddressSsr;
+        private System.Windows.Forms.Panel panel13;
+        private System.Windows.Forms.Button btnGauging;
+        private System.Windows.Forms.Label lblCronometerSCG;
+        private System.Windows.Forms.Label label97;
+        private System.Windows.Forms.Label lblGaugingTestS3;
+        private System.Windows.Forms.Label lblGaugingTestS4;
+        private System.Windows.Forms.Label label100;
+        private System.Windows.Forms.Label lblGaugingTestS1;
+        private System.Windows.Forms.Label lblGaugingTestS2;
+        private System.Windows.Forms.Label lblGaugingS3_200;
+        private System.Windows.Forms.Label lblGaugingS4_200;
+        private System.Windows.Forms.Label label106;
+        private System.Windows.Forms.Label lblGaugingS1_200;
+        private System.Windows.Forms.Label lblGaugingS2_200;
+        private System.Windows.Forms.Label lblGaugingS3_170;
+        private System.Windows.Forms.Label lblGaugingS4_170;
+        private System.Windows.Forms.Label label112;
+        private System.Windows.Forms.Label lblGaugingS1_170;
+        private System.Windows.Forms.Label lblGaugingS2_170;
+        private System.Windows.Forms.Label lblGaugingS3_070;
+        private System.Windows.Forms.Label lblGaugingS4_070;
+        private System.Windows.Forms.Label label118;
+        private System.Windows.Forms.Label lblGaugingS1_070;
+        private System.Windows.Forms.Label lblGaugingS2_070;
+        private System.Windows.Forms.Label lblGaugingS3_000;
+        private System.Windows.Forms.Label lblGaugingS4_000;
+        private System.Windows.Forms.Label label127;
+        private System.Windows.Forms.Label lblGaugingS1_000;
+        private System.Windows.Forms.Label lblGaugingS2_000;
+        private System.Windows.Forms.Label label133;
+        private System.Windows.Forms.Label label134;
+        private System.Windows.Forms.Label label135;
+        private System.Windows.Forms.Label label136;
+        private System.Windows.Forms.Label label137;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label lblTitleConfiguration;
+        private System.Windows.Forms.Panel panel16;
+        private System.Windows.Forms.Label label44;
+        private System.Windows.Forms.Label lblTemperatureNotice;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblReportShowValues;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.Label label22;
+        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.Label label24;
+        private System.Windows.Forms.Label label25;
+        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.Label lblT200;
+        private System.Windows.Forms.Label lblT170;
+        private System.Windows.Forms.Label lblT070;
+        private System.Windows.Forms.Label lblT000;
+        private System.Windows.Forms.Label label138;
+        private System.Windows.Forms.Label label117;
+        private System.Windows.Forms.Label label119;
+        private System.Windows.Forms.Label label115;
+        private System.Windows.Forms.Label label116;
+        private System.Windows.Forms.Label label103;
+        private System.Windows.Forms.Label label113;
+        private System.Windows.Forms.Label label98;
+        private System.Windows.Forms.Label label102;
+        private System.Windows.Forms.Label label147;
+        private System.Windows.Forms.Label label144;
+        private System.Windows.Forms.Label label64;
+        private System.Windows.Forms.Label label63;
+        private System.Windows.Forms.Label label43;
+        private System.Windows.Forms.Label label167;
+        private System.Windows.Forms.Label label168;
+        private System.Windows.Forms.Label label171;
+        private System.Windows.Forms.Label label173;
+        private System.Windows.Forms.Label lblColumnVariation;
+        private System.Windows.Forms.Label lblColumnMax;
+        private System.Windows.Forms.Label lblColumnMin;
+        private System.Windows.Forms.Label lblSectionCurrentOutput;
+        private System.Windows.Forms.Label lblLimitMinMax00mA;
+        private System.Windows.Forms.Label lblSectionRelays;
+        private System.Windows.Forms.Label lblNumberOfTimesRL;
+        private System.Windows.Forms.Label label175;
+        private System.Windows.Forms.Label lblSectionButtons;
+        private System.Windows.Forms.Label lblNumberOfTimesBT;
+        private System.Windows.Forms.Label lblReturnTheLeverAdvance;
+        private System.Windows.Forms.Panel panel29;
+        private System.Windows.Forms.Panel panel32;
+        private System.Windows.Forms.RadioButton rdbReturnTheLeverAdvanceNo;
+        private System.Windows.Forms.RadioButton rdbReportShowValuesAdjusted;
+        private System.Windows.Forms.RadioButton rdbReportShowValuesReal;
+        private System.Windows.Forms.Label label48;
+        private System.Windows.Forms.Button btnCV;
+        private System.Windows.Forms.Label lblResultFinal;
+        private System.Windows.Forms.Button btnStartTests;
+        private System.Windows.Forms.Button btnTestsSave;
+        private System.Windows.Forms.Label lblTermined;
+        private System.Windows.Forms.Label lblScrollBox;
+        private System.Windows.Forms.Label lblSaved;
+        private System.Windows.Forms.Label label47;
+        private System.Windows.Forms.Label lblSerialPortSave;
+        private System.Windows.Forms.Label label52;
+        private System.Windows.Forms.Label label53;
+        private System.Windows.Forms.Button btnEmergencyStop;
+        private System.Windows.Forms.Label label54;
+        private System.Windows.Forms.Label label55;
+        private System.Windows.Forms.ComboBox cmbCalibrationGaugnigMode;
+        private System.Windows.Forms.Label label56;
+        private System.Windows.Forms.Label lblTestsTimer;
+        private System.Windows.Forms.Button btnSerialPort;
+        private System.Windows.Forms.DateTimePicker dtpTestDTC;
+        private System.Windows.Forms.Label label92;
+        private System.Windows.Forms.Label label46;
+        private System.Windows.Forms.ComboBox cmbTestNEQ;
+        private System.Windows.Forms.TextBox txtProductCode;
+        private System.Windows.Forms.Panel panel23;
+        private System.Windows.Forms.Panel panel19;
+        private System.Windows.Forms.Panel panel20;
+        private System.Windows.Forms.Panel panel18;
+        private System.Windows.Forms.Label label51;
+        private System.Windows.Forms.Label label184;
+        private System.Windows.Forms.Label label183;
+        private System.Windows.Forms.Label label165;
+        private System.Windows.Forms.Panel panel28;
+        private System.Windows.Forms.Label lblViewNumber;
+        private System.Windows.Forms.Label lblTestLD;
+        private System.Windows.Forms.CheckBox chkTestLD;
+        private System.Windows.Forms.Label label162;
+        private System.Windows.Forms.Label label163;
+        private System.Windows.Forms.Label label164;
+        private System.Windows.Forms.Label lblTestLEDs;
+        private System.Windows.Forms.Label lblDisplay0;
+        private System.Windows.Forms.Label lblDisplay1;
+        private System.Windows.Forms.Label lblLEDs;
+        private System.Windows.Forms.Label lblDisplay2;
+        private System.Windows.Forms.Label lblTestLED_D0;
+        private System.Windows.Forms.Label lblTestLED_D2;
+        private System.Windows.Forms.Label lblTestLED_D1;
+        private System.Windows.Forms.Label lblTitle_ALARM;
+        private System.Windows.Forms.Label lblTitle_ALARME;
+        private System.Windows.Forms.Label label191;
+        private System.Windows.Forms.Label lblTitle_FAULT;
+        private System.Windows.Forms.Label lblTitle_FALHA;
+        private System.Windows.Forms.Label lblTitle_FAN;
+        private System.Windows.Forms.Label lblTitle_RESFR;
+        private System.Windows.Forms.Label lblTitle_TRIP;
+        private System.Windows.Forms.Label lblTitle_DESL;
+        private System.Windows.Forms.Label label182;
+        private System.Windows.Forms.Label label181;
+        private System.Windows.Forms.Label label180;
+        private System.Windows.Forms.Label label179;
+        private System.Windows.Forms.Label label178;
+        private System.Windows.Forms.Label label177;
+        private System.Windows.Forms.Label label176;
+        private System.Windows.Forms.Label lblTitle_TAMB;
+        private System.Windows.Forms.Label lblLED04;
+        private System.Windows.Forms.Label lblLED05;
+        private System.Windows.Forms.Label lblLED11;
+        private System.Windows.Forms.Label lblLED06;
+        private System.Windows.Forms.Label lblLED03;
+        private System.Windows.Forms.Label lblLED10;
+        private System.Windows.Forms.Label lblLED07;
+        private System.Windows.Forms.Label lblLED02;
+        private System.Windows.Forms.Label lblLED09;
+        private System.Windows.Forms.Label lblLED01;
+        private System.Windows.Forms.Label lblLED08;
+        private System.Windows.Forms.Label lblLED00;
+        private System.Windows.Forms.Label lblLED20;
+        private System.Windows.Forms.Label lblLED19;
+        private System.Windows.Forms.Label lblLED33;
+        private System.Windows.Forms.Label lblLED12;
+        private System.Windows.Forms.Label lblLED30;
+        private System.Windows.Forms.Label lblLED18;
+        private System.Windows.Forms.Label lblLED32;
+        private System.Windows.Forms.Label lblLED15;
+        private System.Windows.Forms.Label lblLED29;
+        private System.Windows.Forms.Label lblLED13;
+        private System.Windows.Forms.Label lblLED31;
+        private System.Windows.Forms.Label lblLED16;
+        private System.Windows.Forms.Label lblLED34;
+        private System.Windows.Forms.Label lblLED14;
+        private System.Windows.Forms.Label lblLED28;
+        private System.Windows.Forms.Label lblLED17;
+        private System.Windows.Forms.Label lblLED35;
+        private System.Windows.Forms.Label lblLED27;
+        private System.Windows.Forms.Label lblLED25;
+        private System.Windows.Forms.Label lblLED22;
+        private System.Windows.Forms.Label lblLED26;
+        private System.Windows.Forms.Label lblLED24;
+        private System.Windows.Forms.Label lblLED23;
+        private System.Windows.Forms.Label lblLED21;
+        private System.Windows.Forms.Label lblTestCO;
+        private System.Windows.Forms.CheckBox chkTestCO;
+        private System.Windows.Forms.Label label61;
+        private System.Windows.Forms.Label lblTestCOPAD;
+        private System.Windows.Forms.Label lblValueCOPAD;
+        private System.Windows.Forms.Label label120;
+        private System.Windows.Forms.Label label124;
+        private System.Windows.Forms.Label label125;
+        private System.Windows.Forms.Label lblTestCOP10;
+        private System.Windows.Forms.Label lblTestCOP20;
+        private System.Windows.Forms.Label label58;
+        private System.Windows.Forms.Label lblTestCOP00;
+        private System.Windows.Forms.Label label87;
+        private System.Windows.Forms.Label lblTestCOP04;
+        private System.Windows.Forms.Label label86;
+        private System.Windows.Forms.Label lblValueCOP10;
+        private System.Windows.Forms.Label label85;
+        private System.Windows.Forms.Label lblValueCOP20;
+        private System.Windows.Forms.Label label84;
+        private System.Windows.Forms.Label lblValueCOP00;
+        private System.Windows.Forms.Label lblValueCOP04;
+        private System.Windows.Forms.Label lblTestRL;
+        private System.Windows.Forms.CheckBox chkTestRL;
+        private System.Windows.Forms.Label label57;
+        private System.Windows.Forms.Label label123;
+        private System.Windows.Forms.Label lblTestRLY2_NA;
+        private System.Windows.Forms.Label label128;
+        private System.Windows.Forms.Label lblTestRLY1_NA;
+        private System.Windows.Forms.Label label129;
+        private System.Windows.Forms.Label lblTestRLY4_NA;
+        private System.Windows.Forms.Label label81;
+        private System.Windows.Forms.Label label130;
+        private System.Windows.Forms.Label label80;
+        private System.Windows.Forms.Label lblTestRLY3_NA;
+        private System.Windows.Forms.Label label79;
+        private System.Windows.Forms.Label lblTestRLY2_NF;
+        private System.Windows.Forms.Label lblRelay4;
+        private System.Windows.Forms.Label lblTestRLY1_NF;
+        private System.Windows.Forms.Label lblTestRLY4_NF;
+        private System.Windows.Forms.Label lblTestRLY3_NF;
+        private System.Windows.Forms.Label lblTestRLY2;
+        private System.Windows.Forms.Label lblTestRLY1;
+        private System.Windows.Forms.Label lblTestRLY4;
+        private System.Windows.Forms.Label lblTestRLY3;
+        private System.Windows.Forms.Label lblTest200S4A;
+        private System.Windows.Forms.Label lblTest200S3A;
+        private System.Windows.Forms.Label lblTest200S2A;
+        private System.Windows.Forms.Label lblTest200S1A;
+        private System.Windows.Forms.Label lblTest000S4A;
+        private System.Windows.Forms.Label lblTest000S3A;
+        private System.Windows.Forms.Label lblTest000S2A;
+        private System.Windows.Forms.Label lblSCAdjust200;
+        private System.Windows.Forms.Label lblSCAdjust000;
+        private System.Windows.Forms.Label lblTest000S1A;
+        private System.Windows.Forms.Label lblTestSC;
+        private System.Windows.Forms.CheckBox chkTestSC;
+        private System.Windows.Forms.Label label82;
+        private System.Windows.Forms.Label label77;
+        private System.Windows.Forms.Label label91;
+        private System.Windows.Forms.Label label90;
+        private System.Windows.Forms.Label label89;
+        private System.Windows.Forms.Label lblTestS3;
+        private System.Windows.Forms.Label lblSC4;
+        private System.Windows.Forms.Label lblTestS4;
+        private System.Windows.Forms.Label lblTest000S2;
+        private System.Windows.Forms.Label label114;
+        private System.Windows.Forms.Label lblTest000S1;
+        private System.Windows.Forms.Label lblTestS1;
+        private System.Windows.Forms.Label lblSCReal000;
+        private System.Windows.Forms.Label lblTestS2;
+        private System.Windows.Forms.Label lblTest000S4;
+        private System.Windows.Forms.Label lblTest000S3;
+        private System.Windows.Forms.Label lblTest200S3;
+        private System.Windows.Forms.Label lblTest200S2;
+        private System.Windows.Forms.Label lblTest200S4;
+        private System.Windows.Forms.Label lblTest200S1;
+        private System.Windows.Forms.Label lblSCReal200;
+        private System.Windows.Forms.Label lblGauging200S4A;
+        private System.Windows.Forms.Label lblGauging200S3A;
+        private System.Windows.Forms.Label lblGauging200S2A;
+        private System.Windows.Forms.Label lblSGAdjust200;
+        private System.Windows.Forms.Label lblGauging200S1A;
+        private System.Windows.Forms.Label lblGauging170S4A;
+        private System.Windows.Forms.Label lblGauging170S3A;
+        private System.Windows.Forms.Label lblGauging170S2A;
+        private System.Windows.Forms.Label lblSGAdjust170;
+        private System.Windows.Forms.Label lblGauging170S1A;
+        private System.Windows.Forms.Label lblGauging070S4A;
+        private System.Windows.Forms.Label lblGauging070S3A;
+        private System.Windows.Forms.Label lblGauging070S2A;
+        private System.Windows.Forms.Label lblSGAdjust070;
+        private System.Windows.Forms.Button btnCloseCO;
+        private System.Windows.Forms.Button btnCommand00mA;
+        private System.Windows.Forms.Button btnCommand04mA;
+        private System.Windows.Forms.Button btnCommand10mA;
+        private System.Windows.Forms.Button btnCommand20mA;
+        private System.Windows.Forms.Button btnCommandADmA;
+        private System.Windows.Forms.Label lblCronometerSC;
+        private System.Windows.Forms.Label lblCurrentAD1Max;
+        private System.Windows.Forms.Label lblCurrentAD1Min;
+        private System.Windows.Forms.Label lblCurrentAD2Max;
+        private System.Windows.Forms.Label lblCurrentAD2Min;
+        private System.Windows.Forms.Label lblCurrentAD3Max;
+        private System.Windows.Forms.Label lblCurrentAD3Min;
+        private System.Windows.Forms.Label lblCurrentAD4Max;
+        private System.Windows.Forms.Label lblCurrentAD4Min;
+        private System.Windows.Forms.Label lblCurrentTmp1Max;
+        private System.Windows.Forms.Label lblCurrentTmp1Min;
+        private System.Windows.Forms.Label lblCurrentTmp2Max;
+        private System.Windows.Forms.Label lblCurrentTmp2Min;
+        private System.Windows.Forms.Label lblCurrentTmp3Max;
+        private System.Windows.Forms.Label lblCurrentTmp3Min;
+        private System.Windows.Forms.Label lblCurrentTmp4Max;
+        private System.Windows.Forms.Label lblCurrentTmp4Min;
+        private System.Windows.Forms.Label lblGig00mA;
+        private System.Windows.Forms.Label lblGig04mA;
+        private System.Windows.Forms.Label lblGig10mA;
+        private System.Windows.Forms.Label lblGig20mA;
+        private System.Windows.Forms.Label lblGigADmA;
+        private System.Windows.Forms.Label lblProcessSC;
+        private System.Windows.Forms.Label lblStatus00mA;
+        private System.Windows.Forms.Label lblStatus04mA;
+        private System.Windows.Forms.Label lblStatus10mA;
+        private System.Windows.Forms.Label lblStatus20mA;
+        private System.Windows.Forms.Label lblStatusADmA;
     }
 }
