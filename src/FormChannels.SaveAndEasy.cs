@@ -675,7 +675,7 @@ namespace appWelriRa
                 lChecklist.Add("pr_display2_test");
             }
 
-            int iCountOK = 0;
+            int iCountNotTested = 0;
 
             // A 2 (failed) anywhere ends the scan and stays as the result. Otherwise any untested
             // item (0) makes the result 0, else it is the last item's value. With an empty list,
@@ -684,10 +684,10 @@ namespace appWelriRa
             {
                 iResultOfAll = Convert.ToInt16(dtChecklistOfAll.Rows[0][lChecklist[add]]);
                 if (iResultOfAll == 2) break; //Reprovado só pode uma vez...
-                if (iResultOfAll == 0) iCountOK++; //conta quantos não foram testado ( 0 = não foi feito o teste)
+                if (iResultOfAll == 0) iCountNotTested++; //conta quantos não foram testado ( 0 = não foi feito o teste)
             }
 
-            if (iResultOfAll != 2 && iCountOK > 0) iResultOfAll = 0;
+            if (iResultOfAll != 2 && iCountNotTested > 0) iResultOfAll = 0;
 
             // A pass with burning time of at least 1440 stays 1. For example, items 1,1,1 with
             // time 1440 give 1.
