@@ -598,11 +598,8 @@ namespace appWelriRa
                                 if (puc.LED_D1_S1 == 122)
                                     iResultTestLD[21] = 1;
 
-                                // This slot is indexed by the field iEQUIPMENT_EP3 rather than a
-                                // literal. Its position in the array depends on that field's
-                                // value.
                                 if (puc.LED_D1_S2 == 120)
-                                    iResultTestLD[iEQUIPMENT_EP3] = 1;
+                                    iResultTestLD[22] = 1;
 
                                 if (puc.LED_D1_S3 == 121)
                                     iResultTestLD[23] = 1;
@@ -634,11 +631,8 @@ namespace appWelriRa
                                 if (puc.LED_D0_S4 == 132)
                                     iResultTestLD[32] = 1;
 
-                                // This slot is indexed by the field iEQUIPMENT_EP4 rather than a
-                                // literal. Its position in the array depends on that field's
-                                // value.
                                 if (puc.LED_D0_S5 == 131)
-                                    iResultTestLD[iEQUIPMENT_EP4] = 1;
+                                    iResultTestLD[33] = 1;
 
                                 if (puc.LED_D0_S6 == 134)
                                     iResultTestLD[34] = 1;

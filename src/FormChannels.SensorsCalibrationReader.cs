@@ -361,10 +361,10 @@ namespace appWelriRa
                             if (dicControlSen[4] != 1)
                             {
                                 nudCurrentTmp4Min.Invoke(new Action(() => nudCurrentTmp4Min.Value = Convert.ToDecimal(uiUpdate[23] - 1000) / 10));
-                                nudCurrentAD4Min.Invoke(new Action(() => nudCurrentAD4Min.Value = uiUpdate[iEQUIPMENT_EP3]));
+                                nudCurrentAD4Min.Invoke(new Action(() => nudCurrentAD4Min.Value = uiUpdate[22]));
 
                                 lblCurrentTmp4Min.Invoke(new Action(() => lblCurrentTmp4Min.Text = (Convert.ToDecimal(uiUpdate[23] - 1000) / 10).ToString() + "°C"));
-                                lblCurrentAD4Min.Invoke(new Action(() => lblCurrentAD4Min.Text = (uiUpdate[iEQUIPMENT_EP3]).ToString()));
+                                lblCurrentAD4Min.Invoke(new Action(() => lblCurrentAD4Min.Text = (uiUpdate[22]).ToString()));
 
                                 // Same offset-1000, tenths-of-a-degree encoding as the other
                                 // sensors.
@@ -549,10 +549,10 @@ namespace appWelriRa
                             if (dicControlSen[8] != 1)
                             {
                                 nudCurrentTmp4Max.Invoke(new Action(() => nudCurrentTmp4Max.Value = Convert.ToDecimal(uiUpdate[23] - 1000) / 10));
-                                nudCurrentAD4Max.Invoke(new Action(() => nudCurrentAD4Max.Value = uiUpdate[iEQUIPMENT_EP3]));
+                                nudCurrentAD4Max.Invoke(new Action(() => nudCurrentAD4Max.Value = uiUpdate[22]));
 
                                 lblCurrentTmp4Max.Invoke(new Action(() => lblCurrentTmp4Max.Text = (Convert.ToDecimal(uiUpdate[23] - 1000) / 10).ToString() + "°C"));
-                                lblCurrentAD4Max.Invoke(new Action(() => lblCurrentAD4Max.Text = (uiUpdate[iEQUIPMENT_EP3]).ToString()));
+                                lblCurrentAD4Max.Invoke(new Action(() => lblCurrentAD4Max.Text = (uiUpdate[22]).ToString()));
 
                                 decimal dTemperatureReferenceS4T200 = (this.nudTemperatureReferenceS4T200.Value - 1000) / 10;
 

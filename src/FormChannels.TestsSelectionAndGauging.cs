@@ -854,11 +854,11 @@ namespace appWelriRa
                                 iExecutionValues[21] = 1;
                             }
                             break;
-                        case iEQUIPMENT_EP3:
-                            if (iExecutionValues[iEQUIPMENT_EP3] == 0)
+                        case 22:
+                            if (iExecutionValues[22] == 0)
                             {
-                                iResultTestLD[iEQUIPMENT_EP3] = puc.LED_D1_S2;
-                                iExecutionValues[iEQUIPMENT_EP3] = 1;
+                                iResultTestLD[22] = puc.LED_D1_S2;
+                                iExecutionValues[22] = 1;
                             }
                             break;
                         case 23:
@@ -931,11 +931,11 @@ namespace appWelriRa
                                 iExecutionValues[32] = 1;
                             }
                             break;
-                        case iEQUIPMENT_EP4:
-                            if (iExecutionValues[iEQUIPMENT_EP4] == 0)
+                        case 33:
+                            if (iExecutionValues[33] == 0)
                             {
-                                iResultTestLD[iEQUIPMENT_EP4] = puc.LED_D0_S5;
-                                iExecutionValues[iEQUIPMENT_EP4] = 1;
+                                iResultTestLD[33] = puc.LED_D0_S5;
+                                iExecutionValues[33] = 1;
                             }
                             break;
                         case 34:
