@@ -679,11 +679,11 @@ namespace appWelriRa
 
 
                     }
-                    catch (Exception abc)
+                    catch (Exception ex)
                     {
                         // The error text is kept only in this local. Nothing is shown or logged,
                         // and the loop simply continues.
-                        String erro = abc.ToString();
+                        String erro = ex.ToString();
                     }
 
                 }

@@ -584,7 +584,7 @@ namespace appWelriRa
             }
             catch (Exception ex)
             {
-                string xx = ex.ToString();
+                string sError = ex.ToString();
             }
 
             return bResult;
