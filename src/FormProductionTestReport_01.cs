@@ -94,7 +94,7 @@ namespace appWelriRa
 				// Each branch sets its own layout, labels and parameter arrays.
 				int iEquipamento = System.Convert.ToInt16(dt.Rows[0]["TipoEquipamento"]);
 				//e*Lynx P3 - Parametrizador Termografo
-				if (iEquipamento == 22 || iEquipamento == 13)
+				if (iEquipamento == FormMain.iEQUIPMENT_EP3 || iEquipamento == 13)
 				{
 					// Labels from the language table fill sValue[0] to [35], and data and verdicts
 					// fill [36] to [91]. parameters[i] is always built from sValue[i]. Both arrays
@@ -337,7 +337,7 @@ namespace appWelriRa
 					parameters[91] = new ReportParameter("rpLEDsDisplaysTitulo", sValue[91]);
 				}
 				//e*Lynx P4 - Parametrizador ATEX
-				if (iEquipamento == 33 || iEquipamento == 14)
+				if (iEquipamento == FormMain.iEQUIPMENT_EP4 || iEquipamento == 14)
 				{
 					// Labels fill sValue[0] to [44], and data and verdicts fill [45] to [120].
 					// Both arrays are 121 long to match ProductionTestReportEP4_01.rdlc, and each
