@@ -48,9 +48,9 @@ namespace appWelriRa
                             iStartRegister = (int)nudRegisterMRE.Value;
                             if (iP == 0) iLengthOrValue = (int)nudValueMinMRE.Value;
                             if (iP == 1) iLengthOrValue = (int)nudValueMaxMRE.Value;
-                            // Repeats the write until bAnswer is set by a confirmed reply or
-                            // scanning stops.
-                            while (bScanning)
+                            // Repeats the write until bAnswer is set by a confirmed reply; there
+                            // is no retry limit, so an unreachable device keeps the scan here.
+                            while (true)
                             {
                                 bAnswer = false;
                                 if (iP == 0) Command06_WriteRegister(nudValueMinMRE);
@@ -63,8 +63,6 @@ namespace appWelriRa
                                 }
                             }
 
-                            if (!bScanning) break;
-
                             // Waits 20 s after a set-point change before reading the reference
                             // sensors.
                             Thread.Sleep(20000);
@@ -75,8 +73,8 @@ namespace appWelriRa
                         uiUpdate = new ushort[125];
                         // Reads 25 registers starting at the first sensor's register and repeats
                         // until the first one is non-zero, so a zero reading counts as no data
-                        // yet, or until scanning stops.
-                        while (bScanning)
+                        // yet.
+                        while (true)
                         {
                             uiUpdate = new ushort[125];
                             iAddress = (int)nudAddressSsrTmp1.Value;
@@ -89,8 +87,6 @@ namespace appWelriRa
                                 break;
                             }
                         }
-
-                        if (!bScanning) break;
 
                         // Each sensor takes six registers, and its reference value is the sixth of
                         // its group: indices 5, 11, 17 and 23 for sensors 1 to 4. The fourth

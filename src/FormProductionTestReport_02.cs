@@ -373,7 +373,7 @@ namespace appWelriRa
                 rp[120] = new ReportParameter("rpLEDsDisplaysTitulo", lbs[120]);
                 this.reportViewer1.LocalReport.SetParameters(rp);
             }
-            catch (Exception exc) { MessageBox.Show("   " + exc.Message + "\n\n", ClassLanguages.RetornaMensagem("Erro") + "...", MessageBoxButtons.OK, MessageBoxIcon.Stop); }
+            catch { }
             // Runs whether the try block finished, returned early or threw.
             this.reportViewer1.RefreshReport();
         }
