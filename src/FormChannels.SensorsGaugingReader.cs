@@ -109,10 +109,10 @@ namespace appWelriRa
                     iAddress = (int)nudAddressMRE.Value;          // Node  
                     iStartRegister = (int)nudRegisterMRE.Value;   // Register
                     iLengthOrValue = iAddresses[iRoutine, 0];     // Register new value
-                    // The write repeats until bAnswer is true after a call, with no count limit.
-                    // bAnswer is cleared before every try, so a true left over from an earlier
-                    // command cannot end the loop early.
-                    do { bAnswer = false; Command06_WriteRegister(nudAddressMRE); } while (bAnswer == false);
+                    // The write repeats until bAnswer is true after a call, up to six attempts as
+                    // in ChangeMM. bAnswer is cleared before the first try, so a true left over
+                    // from an earlier command cannot end the loop early.
+                    bAnswer = false; for (int iCount = 0; iCount <= 5 && !bAnswer; iCount++) Command06_WriteRegister(nudAddressMRE);
                     bAnswer = false;
                     // A short gap separates the two node writes. After the second write the only
                     // pause is the 12 s wait, and on the final pass there is none.
@@ -124,7 +124,7 @@ namespace appWelriRa
                     iStartRegister = (int)nudRegisterMRE.Value;   // Register
                     // Column 1 of the same row goes to the second node. Row 4 writes 0 here too.
                     iLengthOrValue = iAddresses[iRoutine, 1];     // Register new value
-                    do { bAnswer = false; Command06_WriteRegister(nudAddressMRE); } while (bAnswer == false);
+                    bAnswer = false; for (int iCount = 0; iCount <= 5 && !bAnswer; iCount++) Command06_WriteRegister(nudAddressMRE);
                     bAnswer = false;
 
                     // remove the wait period only for the last gauging for the adjusted values
@@ -602,9 +602,9 @@ namespace appWelriRa
                     iAddress = (int)nudAddressMRE.Value;          // Node  
                     iStartRegister = (int)nudRegisterMRE.Value;   // Register
                     iLengthOrValue = iAddresses[iRoutine, 0];     // Register new value
-                    // The write repeats without a count limit until bAnswer is true after a call.
-                    // It is cleared before each try.
-                    do { bAnswer = false; Command06_WriteRegister(nudAddressMRE); } while (bAnswer == false);
+                    // The write repeats until bAnswer is true after a call, up to six attempts as
+                    // in ChangeMM. It is cleared before the first try.
+                    bAnswer = false; for (int iCount = 0; iCount <= 5 && !bAnswer; iCount++) Command06_WriteRegister(nudAddressMRE);
                     bAnswer = false;
                     Thread.Sleep(200);
 
@@ -613,7 +613,7 @@ namespace appWelriRa
                     iAddress = (int)nudAddressMRE.Value;          // Node  
                     iStartRegister = (int)nudRegisterMRE.Value;   // Register
                     iLengthOrValue = iAddresses[iRoutine, 1];     // Register new value
-                    do { bAnswer = false; Command06_WriteRegister(nudAddressMRE); } while (bAnswer == false);
+                    bAnswer = false; for (int iCount = 0; iCount <= 5 && !bAnswer; iCount++) Command06_WriteRegister(nudAddressMRE);
                     bAnswer = false;
 
                     // remove the wait period only for the last gauging for the adjusted values
