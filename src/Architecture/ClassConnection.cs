@@ -191,7 +191,7 @@ namespace appWelriRa.Architecture
 
             try
             {
-                using (MySqlConnection myConn = new MySqlConnection("server=db.example; database=app_db; uid=app_user; password=<DB_PASSWORD>;"))
+                using (MySqlConnection myConn = new MySqlConnection(System.Configuration.ConfigurationManager.AppSettings["RemoteProbeConnection"]))
                 using (MySqlCommand cmd = new MySqlCommand("CALL pGetConnection()", myConn))
                 {
                     myConn.Open();

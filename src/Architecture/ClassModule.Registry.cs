@@ -247,13 +247,13 @@ namespace appWelriRa.Architecture {
 
         /// <summary>
         /// Chooses a connection string without reading the registry. true gives the db2 remote
-        /// server and false gives localhost. The remote server here is not the db1 server that
+        /// server named in App.config and false gives localhost. The remote server here is not the db1 server that
         /// readRegistry("Host") returns.
         /// </summary>
         public string IsRemoteConnection(bool bRemote) {
             string sIsRemoteConnection = "";
             if (bRemote == true) {
-				sIsRemoteConnection = "server =db2.remote.example; database=elect01_app; uid=YOUR_USER; password=YOUR_PASSWORD;";
+				sIsRemoteConnection = System.Configuration.ConfigurationManager.AppSettings["RemoteConnection"];
             } else {
                 sIsRemoteConnection = "Server=localhost; Database=electron_local; UID=root; Password=YOUR_LOCAL_PASSWORD;";
 			}
