@@ -92,16 +92,16 @@ namespace appWelriRa.Architecture
                 int i = 0;
 
                 byBufferIn[i++] = Convert.ToByte(iAdr);
-                byBufferIn[i++] = 0x06;//function
-                // Function 06 frame body: bytes 2-3 carry register address iReg - 1 and bytes 4-5
-                // carry iReg itself as the value, each high byte first. Each number is padded to
-                // four hex digits and split, so iReg = 10 gives address "0009" (0x00, 0x09) and
-                // value "000A" (0x00, 0x0A). iReg must lie in 1..65535 for this split to give two
+                byBufferIn[i++] = 0x03;//function
+                // Function 03 frame body: bytes 2-3 carry register address iReg - 1 and bytes 4-5
+                // the register count iLen, each high byte first. Each number is padded to four hex
+                // digits and split, so iReg = 10 and iLen = 2 give address "0009" (0x00, 0x09) and
+                // count "0002" (0x00, 0x02). iReg must lie in 1..65535 for this split to give two
                 // bytes.
                 byBufferIn[i++] = Convert.ToByte(Convert.ToInt16((iReg - 1).ToString("X2").PadLeft(4, '0').Substring(0, 2), 16));
                 byBufferIn[i++] = Convert.ToByte(Convert.ToInt16((iReg - 1).ToString("X2").PadLeft(4, '0').Substring(2, 2), 16));
-                byBufferIn[i++] = Convert.ToByte(Convert.ToInt16((iReg).ToString("X2").PadLeft(4, '0').Substring(0, 2), 16));
-                byBufferIn[i++] = Convert.ToByte(Convert.ToInt16((iReg).ToString("X2").PadLeft(4, '0').Substring(2, 2), 16));
+                byBufferIn[i++] = Convert.ToByte(Convert.ToInt16((iLen).ToString("X2").PadLeft(4, '0').Substring(0, 2), 16));
+                byBufferIn[i++] = Convert.ToByte(Convert.ToInt16((iLen).ToString("X2").PadLeft(4, '0').Substring(2, 2), 16));
 
                 // The CRC covers only the six bytes written so far, and it goes out low byte
                 // first. A CRC of 0x1234 becomes "1234" and is sent as 0x34, then 0x12.
