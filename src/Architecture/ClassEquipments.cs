@@ -52,9 +52,10 @@ namespace appWelriRa.Architecture
             }
             catch (Exception exc)
             {
-                // Any failure is swallowed, and the DataSet goes back with Equipments empty or
-                // missing.
+                // The user is warned as ClassProduction.ViewData warns, and the DataSet goes back
+                // with Equipments empty or missing.
                 string exstd = exc.ToString();
+                System.Windows.Forms.MessageBox.Show("   Houve uma falha na comunicação com o banco de dados,...\n\n   Tente de novo!", cm.mTranslate("Erro") + "...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
             }
 
             return ds;

@@ -53,8 +53,10 @@ namespace appWelriRa.Architecture
             }
             catch (Exception exc)
             {
-                // Errors are swallowed; the caller gets the DataSet with Tests possibly empty.
+                // The user is warned as ClassProduction.ViewData warns; the caller gets the
+                // DataSet with Tests possibly empty.
                 string exstd = exc.ToString();
+                System.Windows.Forms.MessageBox.Show("   Houve uma falha na comunicação com o banco de dados,...\n\n   Tente de novo!", cm.mTranslate("Erro") + "...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
             }
 
             return ds;
