@@ -1044,7 +1044,7 @@ namespace appWelriRa
                             }
 
                             //Sensor Gauging
-                            if (this.dicExternal_EnablesTesting[7] == 1)
+                            if (this.dicExternal_EnablesTesting[7] == 1 || this.dicExternal_EnablesTesting[7] == 2)
                             {
                                 if (chkTestSG.Checked)
                                 {
@@ -1080,13 +1080,12 @@ namespace appWelriRa
                                             this.dicExternal_EnablesTesting[7] = 3;
                                             this.pnlProcessSG_Paint(sender, null);
 
-                                            // Only the final pass of gauging requests the save. A
-                                            // retry does not request it, but it still sets
-                                            // bTheNextText below.
+                                            // Only the final pass of gauging requests the save and
+                                            // hands on to the next routine; a retry does neither.
                                             this.dicExternal_EnablesTesting[8] = 1; //Let's a save routine trigger
-                                        }
 
-                                        this.bTheNextText = true; //Send control for next accuse routine
+                                            this.bTheNextText = true; //Send control for next accuse routine
+                                        }
                                     }
                                 }
                             }
