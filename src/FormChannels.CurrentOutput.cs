@@ -33,8 +33,9 @@ namespace appWelriRa
                 // inicializa variaveis
                 ushort[] uiUpdate = new ushort[125];
 
-                // verifica se foi feita a calibração
-                while (true)
+                // verifica se foi feita a calibração, up to six reads as in ChangeMM; with the last
+                // one still out of range the panel is not opened
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     uiUpdate = new ushort[125];
 
@@ -55,6 +56,7 @@ namespace appWelriRa
                         bAnswer = false;
                         break;
                     }
+                    if (iCount == 5) { iSectionForTimeout = 0; Cursor.Current = Cursors.Default; return; }
                 }
 
                 // atribui valore no numeric
@@ -643,8 +645,8 @@ namespace appWelriRa
                 // inicializa variaveis
                 ushort[] uiUpdate = new ushort[125];
 
-                // verifica se foi feita a calibração
-                while (true)
+                // verifica se foi feita a calibração, up to six reads as in ChangeMM
+                for (int iCount = 0; iCount <= 5; iCount++)
                 {
                     uiUpdate = new ushort[125];
 
@@ -663,6 +665,7 @@ namespace appWelriRa
                         bAnswer = false;
                         break;
                     }
+                    if (iCount == 5) return;
                 }
 
                 // atribui valore no numeric
