@@ -48,9 +48,9 @@ namespace appWelriRa
                             iStartRegister = (int)nudRegisterMRE.Value;
                             if (iP == 0) iLengthOrValue = (int)nudValueMinMRE.Value;
                             if (iP == 1) iLengthOrValue = (int)nudValueMaxMRE.Value;
-                            // Repeats the write until bAnswer is set by a confirmed reply; there
-                            // is no retry limit, so an unreachable device keeps the scan here.
-                            while (true)
+                            // Repeats the write until bAnswer is set by a confirmed reply or the
+                            // scan is stopped.
+                            while (bScanning)
                             {
                                 bAnswer = false;
                                 if (iP == 0) Command06_WriteRegister(nudValueMinMRE);
@@ -73,8 +73,8 @@ namespace appWelriRa
                         uiUpdate = new ushort[125];
                         // Reads 25 registers starting at the first sensor's register and repeats
                         // until the first one is non-zero, so a zero reading counts as no data
-                        // yet.
-                        while (true)
+                        // yet, or until the scan is stopped.
+                        while (bScanning)
                         {
                             uiUpdate = new ushort[125];
                             iAddress = (int)nudAddressSsrTmp1.Value;
@@ -87,6 +87,7 @@ namespace appWelriRa
                                 break;
                             }
                         }
+                        if (!bScanning) break;
 
                         // Each sensor takes six registers, and its reference value is the sixth of
                         // its group: indices 5, 11, 17 and 23 for sensors 1 to 4. The fourth
@@ -424,7 +425,7 @@ namespace appWelriRa
                         // Convert.ToInt16 reads hex above 7FFF as negative, for example FFFF as
                         // -1; the ushort cast gives back 65535.
                         int iValor = Convert.ToInt16(byBuffer[iByte++].ToString("X2") + byBuffer[iByte++].ToString("X2"), 16);
-                        if (bEditMode && iRowIndex == i)
+                        if (bEditMode && iRowIndex == i - 1)
                         {
                         }
                         else dgvRegisters.Rows[i - 1].Cells[5].Value = (ushort)iValor;
