@@ -370,11 +370,10 @@ namespace appWelriRa
         private void dgvRegisters_SelectionChanged(object sender, EventArgs e)
         {
             // This flag guards against re-entry while the handler is already running, including
-            // the direct calls from makeRangeValues.
-            if (bActive_dgvRegisters_SelectionChanged) return;
+            // the direct calls from makeRangeValues. CurrentCell can be null, for example when
+            // the grid is cleared, and then the saved row and column are kept.
+            if (bActive_dgvRegisters_SelectionChanged || dgvRegisters.CurrentCell == null) return;
             bActive_dgvRegisters_SelectionChanged = true;
-            // CurrentCell can be null, for example when the grid is cleared, and then this line
-            // throws.
             iRowIndex = dgvRegisters.CurrentCell.RowIndex;
             iColIndex = dgvRegisters.CurrentCell.ColumnIndex;
             // Every selection change, including those raised from the range controls, plays a

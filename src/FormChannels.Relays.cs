@@ -270,13 +270,13 @@ namespace appWelriRa
             {
                 if (sButtonsEnableded != "")
                 {
-                    // The restore reads positions 0–3, but the saved string starts with the enable
-                    // button. Relay 1 therefore receives the enable button's state, and each
-                    // following relay is shifted by one.
+                    // The restore reads the six positions in the order they were saved.
+                    btnEnableRly.Enabled = sButtonsEnableded.Substring(s++, 1) == "1";
                     btnRly1.Enabled = sButtonsEnableded.Substring(s++, 1) == "1";
                     btnRly2.Enabled = sButtonsEnableded.Substring(s++, 1) == "1";
                     btnRly3.Enabled = sButtonsEnableded.Substring(s++, 1) == "1";
                     btnRly4.Enabled = sButtonsEnableded.Substring(s++, 1) == "1";
+                    btnDisableRly.Enabled = sButtonsEnableded.Substring(s++, 1) == "1";
                 }
             }
             if (rdbAutomaticRly.Checked)
@@ -320,7 +320,7 @@ namespace appWelriRa
                 nudTimeout.Value = 300;
 
                 lblAddressValue.Text = nudAddress.Value.ToString();
-                lblSerialPortValue.Text = cmbSerialPort.SelectedItem.ToString();
+                lblSerialPortValue.Text = Convert.ToString(cmbSerialPort.SelectedItem);
                 lblModeValue.Text = cmbMasterSlave.SelectedItem.ToString();
                 if (chkPortActive.Checked & cmbSerialPort.Items.Count >= 1)
                 {
