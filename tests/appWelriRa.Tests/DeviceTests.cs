@@ -481,7 +481,15 @@ namespace appWelriRa.Tests
                         viaModBus = F<Thread>(frm, "viaModBus");
                         return true;
                     },
-                    () => !viaModBus.IsAlive);
+                    () => !viaModBus.IsAlive,
+                    () =>
+                    {
+                        F<Button>(frm, "btnStartStop").PerformClick();          // stop
+                        F<ComboBox>(frm, "cmbSerialPort").Items.Clear();          // no port listed
+                        F<Button>(frm, "btnStartStop").PerformClick();
+                        return true;
+                    });
+                Assert.Equal("Inativo", F<Label>(frm, "lblScannigValue").Text);
                 string sTX = F<RichTextBox>(frm, "rtbTX").Text;
                 Assert.Equal(3, (sTX.Length - sTX.Replace("[01][03][00][00][00][64]", "").Length) / 24);
                 Assert.Equal("", F<RichTextBox>(frm, "rtbRX").Text);
@@ -848,6 +856,13 @@ namespace appWelriRa.Tests
             using (DeviceFixture dev = DeviceFixture.Start("--type ep4"))
             {
                 SerialPort sp = dev.Open();
+                // A 0 mA calibration word of 0 (below the panel's least): the panel stays shut.
+                bool bShown = true;
+                new ClassTXRXEquipments().Command06_WriteRegister(sp, 1, 3, 0, 0, 2);
+                using (FormChannels frm0 = Bench.NewTestForm(sp, 33, 70001))
+                    Assert.Empty(Bench.Run(frm0, 60, Click(frm0, "btnOutputCurrent"), Bench.Do(() => bShown = Get<Panel>(frm0, "pnlCO").Visible)));
+                Assert.False(bShown);
+                new ClassTXRXEquipments().Command06_WriteRegister(sp, 1, 3, 10, 0, 2);
                 using (FormChannels frm = Bench.NewTestForm(sp, 33, 70001))
                 {
                     // The reading the status label of a channel shows, green inside the tolerance.
@@ -1027,6 +1042,31 @@ namespace appWelriRa.Tests
                     // Both simulators are switched off.
                     Assert.Equal(new ushort[] { 0 }, Bench.Registers(sp, 153, 69, 1));
                     Assert.Equal(new ushort[] { 0 }, Bench.Registers(sp, 21, 69, 1));
+                }
+            }
+        }
+
+        [Fact]
+        public void AutomaticRunWithOnlyTheGaugingGaugesAFailureOnceMoreAndThenEndsTheSection()
+        {
+            using (FormChannels frm = new FormChannels())
+            {
+                string sTemps = string.Join(",", Enumerable.Range(1, 4).SelectMany(k => new[] { "000", "070", "170", "200" }.Select(sT =>
+                    Get<NumericUpDown>(frm, "nudTemperatureS" + k + "_T" + sT).Value.ToString(System.Globalization.CultureInfo.InvariantCulture))));
+                using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail sensor:3 --slot-temps " + sTemps))
+                {
+                    Bench.NewTestForm(dev.Open(), 33, 70001, 1, frm);
+                    Assert.Empty(Bench.Run(frm, 400,
+                        Bench.Do(() =>
+                        {
+                            foreach (string s in new[] { "LD", "BR", "BT", "RL", "CO", "SC", "SG" }) Get<CheckBox>(frm, "chkTest" + s).Checked = s == "SG";
+                            Get<NumericUpDown>(frm, "nudNumberOfTimesSC_SG").Value = 1;
+                        }),
+                        Click(frm, "btnStartTests"),
+                        () => frm.dicExternal_EnablesTesting[7] == 3 && !Get<bool>(frm, "bTheNextText")));
+                    // Gauged twice; the sequence was handed on at the start and at the section's end alone.
+                    Assert.Equal(1, Get<int[]>(frm, "iLimitOfRetest")[7]);
+                    Assert.Equal(2, Get<int>(frm, "iSeqNum"));
                 }
             }
         }
