@@ -38,7 +38,7 @@ namespace appWelriRa.Architecture
             catch (Exception exc)
             {
                 string exstd = exc.ToString();
-                System.Windows.Forms.MessageBox.Show("   Houve uma falha na comunicação com o banco de dados,...\n\n   Tente de novo!", cm.mTranslate("Erro") + "...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                cm.WarnDatabaseFailure();
             }
 
             return ds;

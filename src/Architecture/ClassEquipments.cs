@@ -55,7 +55,7 @@ namespace appWelriRa.Architecture
                 // The user is warned as ClassProduction.ViewData warns, and the DataSet goes back
                 // with Equipments empty or missing.
                 string exstd = exc.ToString();
-                System.Windows.Forms.MessageBox.Show("   Houve uma falha na comunicação com o banco de dados,...\n\n   Tente de novo!", cm.mTranslate("Erro") + "...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                cm.WarnDatabaseFailure();
             }
 
             return ds;

@@ -168,6 +168,14 @@ namespace appWelriRa.Architecture
             return ClassLanguages.RetornaMensagem(sValue);
         }
 
+        /// <summary>
+        /// The warning ClassProduction.ViewData shows when the database fails.
+        /// </summary>
+        public void WarnDatabaseFailure()
+        {
+            MessageBox.Show("   Houve uma falha na comunicação com o banco de dados,...\n\n   Tente de novo!", mTranslate("Erro") + "...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
         public void exitDirectory(string sPath)
         {
             if (!System.IO.Directory.Exists(sPath)) System.IO.Directory.CreateDirectory(sPath);

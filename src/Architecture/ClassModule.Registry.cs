@@ -247,8 +247,8 @@ namespace appWelriRa.Architecture {
 
         /// <summary>
         /// Chooses a connection string without reading the registry. true gives the db2 remote
-        /// server named in App.config and false gives localhost. The remote server here is not the db1 server that
-        /// readRegistry("Host") returns.
+        /// server named in App.config and false gives localhost. The remote server here is not the
+        /// db1 server that readRegistry("Host") returns.
         /// </summary>
         public string IsRemoteConnection(bool bRemote) {
             string sIsRemoteConnection = "";

@@ -56,7 +56,7 @@ namespace appWelriRa.Architecture
                 // On failure the user is warned as ClassProduction.ViewData warns, and the DataSet
                 // is returned as it stands, with Privilege empty or absent.
                 string exstd = exc.ToString();
-                System.Windows.Forms.MessageBox.Show("   Houve uma falha na comunicação com o banco de dados,...\n\n   Tente de novo!", cm.mTranslate("Erro") + "...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                cm.WarnDatabaseFailure();
             }
 
             return ds;

@@ -56,7 +56,7 @@ namespace appWelriRa.Architecture
                 // The user is warned as ClassProduction.ViewData warns; the caller gets the
                 // DataSet with Tests possibly empty.
                 string exstd = exc.ToString();
-                System.Windows.Forms.MessageBox.Show("   Houve uma falha na comunicação com o banco de dados,...\n\n   Tente de novo!", cm.mTranslate("Erro") + "...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                cm.WarnDatabaseFailure();
             }
 
             return ds;

@@ -1016,15 +1016,23 @@ namespace appWelriRa.Tests
             }
         }
 
+        /// <summary>
+        /// An EP4 whose sensor 3 fails, on a rig that simulates at each slot the temperature the
+        /// form expects of each sensor.
+        /// </summary>
+        static DeviceFixture GaugingRig(FormChannels frm)
+        {
+            string sTemps = string.Join(",", Enumerable.Range(1, 4).SelectMany(k => new[] { "000", "070", "170", "200" }.Select(sT =>
+                Get<NumericUpDown>(frm, "nudTemperatureS" + k + "_T" + sT).Value.ToString(System.Globalization.CultureInfo.InvariantCulture))));
+            return DeviceFixture.Start("--type ep4 --fail sensor:3 --slot-temps " + sTemps);
+        }
+
         [Fact]
         public void SensorGaugingPassesTheSensorsOnTheirTemperaturesAndFailsTheOneOff()
         {
             using (FormChannels frm = new FormChannels())
             {
-                // The rig simulates at each slot the temperature the form expects of each sensor.
-                string sTemps = string.Join(",", Enumerable.Range(1, 4).SelectMany(k => new[] { "000", "070", "170", "200" }.Select(sT =>
-                    Get<NumericUpDown>(frm, "nudTemperatureS" + k + "_T" + sT).Value.ToString(System.Globalization.CultureInfo.InvariantCulture))));
-                using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail sensor:3 --slot-temps " + sTemps))
+                using (DeviceFixture dev = GaugingRig(frm))
                 {
                     SerialPort sp = dev.Open();
                     Bench.NewTestForm(sp, 33, 70001, 1, frm);
@@ -1051,9 +1059,7 @@ namespace appWelriRa.Tests
         {
             using (FormChannels frm = new FormChannels())
             {
-                string sTemps = string.Join(",", Enumerable.Range(1, 4).SelectMany(k => new[] { "000", "070", "170", "200" }.Select(sT =>
-                    Get<NumericUpDown>(frm, "nudTemperatureS" + k + "_T" + sT).Value.ToString(System.Globalization.CultureInfo.InvariantCulture))));
-                using (DeviceFixture dev = DeviceFixture.Start("--type ep4 --fail sensor:3 --slot-temps " + sTemps))
+                using (DeviceFixture dev = GaugingRig(frm))
                 {
                     Bench.NewTestForm(dev.Open(), 33, 70001, 1, frm);
                     Assert.Empty(Bench.Run(frm, 400,
