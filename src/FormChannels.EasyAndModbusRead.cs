@@ -99,10 +99,9 @@ namespace appWelriRa
             if (sDay != "0" && sMount != "0" && sYear != "0")
             {
                 DateTime dDateCalibration = new DateTime();
-                // The text is built as day/month/year and parsed with the thread's current
-                // culture, so the date only comes out right where that culture reads dates in that
-                // order.
-                dDateCalibration = Convert.ToDateTime(sDay + "/" + sMount + "/" + sYear + " 00:00:00");
+                // The text is built as day/month/year and read in that order whatever the
+                // thread's culture.
+                dDateCalibration = DateTime.ParseExact(sDay + "/" + sMount + "/" + sYear + " 00:00:00", "d/M/y HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 lblStatusDateCalibration.Invoke(new Action(() => lblStatusDateCalibration.Text = dDateCalibration.ToShortDateString()));
                 lblStatusDateCalibration.Invoke(new Action(() => lblStatusDateCalibration.ForeColor = Color.Green));
             };

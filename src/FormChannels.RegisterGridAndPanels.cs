@@ -27,7 +27,7 @@ namespace appWelriRa
         /// </summary>
         public void ExportToExcel(DataTable dt, string excelFilePath)
         {
-
+            Microsoft.Office.Interop.Excel.Application excelApp = null;
             try
             {
                 // A table with no columns is rejected before Excel is started, so no Excel process
@@ -37,7 +37,7 @@ namespace appWelriRa
                     throw new Exception("ExportToExcel: Null or empty input table!\n");
 
                 // load excel, and create a new workbook
-                Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
+                excelApp = new Microsoft.Office.Interop.Excel.Application();
                 // Workbooks.Add makes the new book the active one, which is why ActiveSheet on the
                 // next step refers to its first sheet.
                 excelApp.Workbooks.Add();
@@ -72,9 +72,6 @@ namespace appWelriRa
                         // the access mode and the conflict rule. The file format passed is the
                         // .xlsx Open XML workbook, whatever extension the path carries.
                         excelSheet.SaveAs(excelFilePath, Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, false, false, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlShared, Microsoft.Office.Interop.Excel.XlSaveConflictResolution.xlLocalSessionChanges, Type.Missing, Type.Missing);
-                        // Quit is called only after a successful save. If SaveAs throws, the inner
-                        // catch shows the error and Excel is not quit from here.
-                        excelApp.Quit();
                         MessageBox.Show("Excel file saved!");
                     }
                     catch (Exception ex)
@@ -93,7 +90,8 @@ namespace appWelriRa
                 sMsg = MTR("Corrompido") + ex.ToString();
                 MessageBox.Show(sMsg, MTR("Atencao"), MessageBoxButtons.OK);
             }
-
+            // Excel is quit whether the sheet was saved or not, so no hidden Excel stays running.
+            finally { if (excelApp != null) excelApp.Quit(); }
         }
 
         /// <summary>
@@ -144,9 +142,8 @@ namespace appWelriRa
 
                     string connectionString = string.Empty;
                     var fileInfo = new FileInfo(sPathName);
-                    // The Extension comparison is case-sensitive, so ".XLSX" falls to the default
-                    // branch and uses the Jet 8.0 provider.
-                    switch (fileInfo.Extension)
+                    // The extension is compared in lower case, so ".XLSX" reads as ".xlsx".
+                    switch (fileInfo.Extension.ToLower())
                     {
                         case ".xls":
                             // HDR=Yes makes the first sheet row the column names, so dataSet row 0
@@ -157,12 +154,14 @@ namespace appWelriRa
                                  "';Extended Properties='Excel 8.0;HDR=Yes;'";
                             break;
                         case ".xlsx":
+                        case ".xlsm":
+                        case ".xlsb":
                             connectionString =
                                  "Provider=Microsoft.ACE.OLEDB.12.0;" +
                                  "Data Source='" + sPathName +
                                  "';Extended Properties='Excel 12.0;HDR=Yes;'";
                             break;
-                        // .xml, .xlsm and .xlsb all use the Jet 4.0 / Excel 8.0 settings here.
+                        // .xml uses the Jet 4.0 / Excel 8.0 settings here.
                         default:
                             connectionString =
                                  "Provider=Microsoft.Jet.OLEDB.4.0;" +
@@ -786,9 +785,9 @@ namespace appWelriRa
                     }
                 }
 
-                // The date is built as "a/b/c" and parsed with the current culture, so the meaning
-                // of each field depends on the machine's date format.
-                DateTime DTC = Convert.ToDateTime(RegValues[0].ToString() + "/" + RegValues[1].ToString() + "/" + RegValues[2].ToString());
+                // The date is built as "day/month/year" and read in that order whatever the
+                // machine's date format.
+                DateTime DTC = DateTime.ParseExact(RegValues[0].ToString() + "/" + RegValues[1].ToString() + "/" + RegValues[2].ToString(), "d/M/y", System.Globalization.CultureInfo.InvariantCulture);
                 dtpCalibrationDate.Invoke(new Action(() => dtpCalibrationDate.Value = DTC));
                 dtpTestDTC.Invoke(new Action(() => dtpTestDTC.Value = DTC));
 

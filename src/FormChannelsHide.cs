@@ -240,11 +240,9 @@ namespace appWelriRa
             int iCounter = 0;
             bool bEnd = false;
 
-            // The date is split on sSeparators2 from the default ToString() text. The code assumes
-            // day is field 0, month field 1 and a four-digit year starting field 2. A culture with
-            // a different order or separators feeds the wrong fields or throws in Convert.ToInt16
-            // or Substring.
-            string sDate = dtpCalibrationDate.Value.ToString();
+            // The date is written as dd/MM/yyyy whatever the culture and split on sSeparators2:
+            // day is field 0, month field 1 and the four-digit year field 2.
+            string sDate = dtpCalibrationDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             string[] sVector = sDate.Split(sSeparators2);
 
             for (int i = 0; i < 3; i++)

@@ -1078,7 +1078,7 @@ namespace appWelriRa
                     if (myValues[0] != 0)
                     {
                         //
-                        dCalibrationDate = Convert.ToDateTime(myValues[0] + "/" + myValues[1] + "/" + myValues[2]);
+                        dCalibrationDate = DateTime.ParseExact(myValues[0] + "/" + myValues[1] + "/" + myValues[2], "d/M/y", System.Globalization.CultureInfo.InvariantCulture);
                         // The serial number is two 16-bit words joined as 32 binary digits:
                         // myValues[3] gives the upper 16 bits and myValues[4] the lower 16.
                         // Example: 1 and 4464 give 0000000000000001 0001000101110000, which is

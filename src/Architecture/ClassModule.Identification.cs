@@ -359,10 +359,9 @@ namespace appWelriRa.Architecture
                 uSerialValues = UpdateValues_DisplayValues(iAddress, iStartRegister, iLengthOrValue, ref bResult);
                 if (bResult == true && uSerialValues[0] != 0)
                 {
-                    // The first three registers are joined with "/" and parsed with the current
-                    // culture, so the order of day, month and year depends on the machine's date
-                    // settings; an invalid combination throws out of this method.
-                    dCalibrationDate = Convert.ToDateTime(uSerialValues[0] + "/" + uSerialValues[1] + "/" + uSerialValues[2]);
+                    // The first three registers are day, month and year, joined with "/" and read
+                    // in that order; an invalid combination throws out of this method.
+                    dCalibrationDate = DateTime.ParseExact(uSerialValues[0] + "/" + uSerialValues[1] + "/" + uSerialValues[2], "d/M/y", System.Globalization.CultureInfo.InvariantCulture);
                     // Registers 3 and 4 form one 32-bit serial number, register 3 as the high 16
                     // bits; e.g. 0x0001 and 0x86A0 give 0x000186A0 = 100000. Both halves are
                     // padded to 16 binary digits so the low word keeps its position.

@@ -303,6 +303,31 @@ namespace appWelriRa.Tests
                 Assert.False(F<Button>(frm, "btnSerialNumber").Enabled);
                 frm.MySerialPort.Close();
             }
+            // A machine whose culture puts the month first reads and writes the same day/month/year.
+            System.Globalization.CultureInfo ciBefore = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                using (DeviceFixture dev = DeviceFixture.Start("--date 14/12/24"))
+                using (FormChannels frm = OpenOn(dev))
+                {
+                    DateTime dtRead = DateTime.MinValue;
+                    Drive(frm, boxes, () =>
+                    {
+                        F<Button>(frm, "btnID").PerformClick();
+                        dtRead = F<DateTimePicker>(frm, "dtpCalibrationDate").Value;
+                        F<Button>(frm, "btnEnabledID").PerformClick();
+                        F<DateTimePicker>(frm, "dtpCalibrationDate").Value = new DateTime(2025, 3, 7);
+                        F<Button>(frm, "btnCalibrationDate").PerformClick();
+                        return true;
+                    });
+                    Assert.Equal(new DateTime(2024, 12, 14), dtRead.Date);
+                    ClassTXRXEquipments cxx = new ClassTXRXEquipments { MySerialPort = frm.MySerialPort };
+                    Assert.Equal(new ushort[] { 7, 3, 25 }, cxx.DisplayValuesOnlyOnce(1, 136, 3).Take(3));
+                    frm.MySerialPort.Close();
+                }
+            }
+            finally { Thread.CurrentThread.CurrentCulture = ciBefore; }
             Assert.Empty(boxes);
         }
 
