@@ -101,7 +101,7 @@ namespace appWelriRa
                 DateTime dDateCalibration = new DateTime();
                 // The text is built as day/month/year and read in that order whatever the
                 // thread's culture.
-                dDateCalibration = DateTime.ParseExact(sDay + "/" + sMount + "/" + sYear + " 00:00:00", "d/M/y HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                dDateCalibration = DateTime.ParseExact(sDay + "/" + sMount + "/" + sYear, "d/M/y", System.Globalization.CultureInfo.InvariantCulture);
                 lblStatusDateCalibration.Invoke(new Action(() => lblStatusDateCalibration.Text = dDateCalibration.ToShortDateString()));
                 lblStatusDateCalibration.Invoke(new Action(() => lblStatusDateCalibration.ForeColor = Color.Green));
             };
